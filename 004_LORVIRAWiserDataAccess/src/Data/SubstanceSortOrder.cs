@@ -1,0 +1,14 @@
+namespace LORVIRA.Wiser.DataAccess.Data
+{
+	/// <summary>
+	/// Represents a sort order for a substance list.  By default the substances
+	/// will be sort by name.
+	/// </summary>
+	public enum SubstanceSortOrder
+	{
+		Name,
+		CAS_RN,
+		STCC,
+		UN_NA
+	}
+}

@@ -1,0 +1,42 @@
+using System.Windows;
+using System.Windows.Navigation;
+using System.Diagnostics;
+
+namespace LORVIRA.Wiser.GuiLayer.Controls.Chemmist
+{
+	/// <summary>
+	/// Interaction logic for ChemmistDisclaimer.xaml
+	/// </summary>
+	public partial class ChemmistDisclaimer : Window
+	{
+		public ChemmistDisclaimer()
+		{
+			InitializeComponent();
+		}
+
+		public bool AllowContinue
+		{
+			get { return mContinueButton.Visibility == Visibility.Visible; }
+			// The message is shown and hidden together with the continue button.
+			set { mContinueButton.Visibility = value ? Visibility.Visible : Visibility.Collapsed; mMsg.Visibility = mContinueButton.Visibility; }
+		}
+
+		private void ContinueButton_Click(object sender, RoutedEventArgs e)
+		{
+			// False means continue the current assessment. True means start a new one.
+			DialogResult = false;
+		}
+
+		private void NewButton_Click(object sender, RoutedEventArgs e)
+		{
+			DialogResult = true;
+		}
+
+		private void Hyperlink_RequestNavigate(object sender, RequestNavigateEventArgs e)
+		{
+			// Opens the link outside the dialog. Handled stops the dialog from navigating itself.
+			Process.Start(e.Uri.ToString());
+			e.Handled = true;
+		}
+	}
+}

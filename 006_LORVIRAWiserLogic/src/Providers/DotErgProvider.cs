@@ -1,0 +1,19 @@
+using LORVIRA.Wiser.Logic.Formatters.ERG;
+using DOT.ERG.Logic.DataAccess.Data;
+using DOT.ERG.Logic.DataAccess.Util;
+using LORVIRA.Wiser.DataAccess.DAO.ERG;
+
+namespace LORVIRA.Wiser.Logic.Providers
+{
+    /// <summary>
+    /// Formats every guide page found for the substance, using the current locale and TIIPAD
+    /// availability.
+    /// </summary>
+    public class DotErgProvider : SimpleProvider
+    {
+        public override ProviderContent GetContent(LORVIRA.Wiser.DataAccess.Data.Substance substance, int elementCatId)
+        {
+            return new SimpleContent(WiserGuidePageDataFormatter.FormatAllGuidePageInBrowser(WiserGuidePageDAO.FindBySubstance(substance), substance.HasTiipadData, Locale));
+        }
+    }
+}

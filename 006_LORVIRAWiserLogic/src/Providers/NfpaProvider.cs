@@ -1,0 +1,22 @@
+using DOT.ERG.Logic.DataAccess.Data;
+using LORVIRA.Wiser.DataAccess.DAO;
+using DOT.ERG.Logic.DataAccess.Util;
+using LORVIRA.Wiser.Logic.Formatters;
+
+namespace LORVIRA.Wiser.Logic.Providers
+{	
+	/// <summary>
+	/// Passes the NFPA record straight to the formatter, which handles any case where no record
+	/// exists.
+	/// </summary>
+	public class NfpaProvider : SimpleProvider
+	{
+		public override ProviderContent GetContent(DataAccess.Data.Substance substance, int elementCatId)
+		{
+			return new SimpleContent(
+				NfpaDataFormatter.FormatNFPAInfo(
+				NfpaDAO.FindBySubstance(substance)
+				));
+		}
+	}
+}

@@ -1,0 +1,24 @@
+using System;
+using DOT.ERG.Logic.Util;
+
+namespace LORVIRA.Wiser.Logic.Util
+{
+    /// <summary>
+    /// Exception for a substance that cannot be found. It can wrap the underlying cause.
+    /// </summary>
+    public class SubstanceNotFoundException : ChainingException
+    {
+       public SubstanceNotFoundException()
+            : base()
+        { }
+
+        public SubstanceNotFoundException(String message)
+            : base(message)
+        { }
+
+        public SubstanceNotFoundException(String message,
+           Exception innerException)
+            : base(message, innerException)
+        { }
+    }
+}
