@@ -26,7 +26,7 @@ namespace LORVIRA.Wiser.Common.Util
 				{
 					m_fullAppPath = Assembly.GetExecutingAssembly().GetName().CodeBase;
 					//  remove the executable file name leaving the executable path.
-					m_fullAppPath = Path.GetDirectoryName(m_fullAppPath);
+					m_fullAppPath = Path.GetDirectoryName(new Uri(m_fullAppPath).LocalPath);
 					//  remove the URI prefix leaving the aboslute path.
 					m_fullAppPath = m_fullAppPath.Replace(URI_PREFIX, string.Empty);
 				}

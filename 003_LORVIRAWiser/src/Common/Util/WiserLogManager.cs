@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 
-using LORVIRA.Wiser.Common.Exceptions;
-
 using log4net;
 using log4net.Layout;
 using log4net.Appender;
