@@ -74,7 +74,7 @@ namespace LORVIRA.Wiser.Logic
         private Distance m_protectiveActionDistance;
         private Distance m_isolationDistance;
         private bool m_haveDistances;
-        private Wiser.DataAccess.Data.Mapable m_mapable;
+        private Wiser.DataAccess.Data.Mappable m_mapable;
         private bool m_isStandardUnits;
         private bool m_hideLabels;
 
@@ -85,6 +85,7 @@ namespace LORVIRA.Wiser.Logic
         private int m_windDirection;
         private static System.Globalization.CultureInfo m_Culture = new System.Globalization.CultureInfo("en-US");
         private Logic.Util.GeoLocation m_location;
+        private static Logic.Util.GeoLocation s_lastLocation; // the location last given to any zone
         private StringBuilder m_distanceSentence;
 
         private int m_WindSpeed;
@@ -118,15 +119,27 @@ namespace LORVIRA.Wiser.Logic
         }
 
         /// <summary>
-        /// Mapable must be assigned first, because it loads the data that the other setters'
+        /// With useLastLocation set, the zone starts at the location the last zone was given.
+        /// </summary>
+        public ErgProtectiveZone(bool useLastLocation)
+        {
+            Init();
+            if (useLastLocation && s_lastLocation != null)
+            {
+                m_location = (Logic.Util.GeoLocation)s_lastLocation.Clone();
+            }
+        }
+
+        /// <summary>
+        /// Mappable must be assigned first, because it loads the data that the other setters'
         /// recalculation reads. Setting those first would throw once a recalculation runs.
         /// </summary>
         public ErgProtectiveZone(DataAccess.Data.ProtectiveDistanceRequest request)
         {
             Init();
-            Mapable = request.Substance;
+            Mappable = request.Substance;
             IsDaytime = request.IsDayTime;
-            IsLargeSpill = request.SpillSize == SpillSize.LARGE ? true : false;
+            IsLargeSpill = request.SpillSize == DataAccess.Data.SpillSize.LARGE ? true : false;
             IsStandardUnits = request.IsStandardUnits;
         }
 
@@ -195,7 +208,7 @@ namespace LORVIRA.Wiser.Logic
 
         #region Properties
 
-        public DataAccess.Data.Mapable Mapable
+        public DataAccess.Data.Mappable Mappable
         {
             get { return m_mapable; }
             set
@@ -236,7 +249,7 @@ namespace LORVIRA.Wiser.Logic
                 if (m_selectedMaterial == null)
                 {
             
-                    List<DataAccess.Data.ErgMaterial> ergMatList = m_mapable.ergMaterialList();
+                    List<DataAccess.Data.ErgMaterial> ergMatList = m_mapable.ErgMaterialList();
 
                     if ((ergMatList.Count == 1) && (ergMatList[0].HasTable3Data))
                     {
@@ -249,7 +262,7 @@ namespace LORVIRA.Wiser.Logic
                 }
                 else
                 {
-                    foreach (DataAccess.Data.ErgMaterial ergMat in m_mapable.ergMaterialList())
+                    foreach (DataAccess.Data.ErgMaterial ergMat in m_mapable.ErgMaterialList())
                     {
                         // Matches by UN number only, so several materials with that number all add
                         // their containers.
@@ -311,7 +324,7 @@ namespace LORVIRA.Wiser.Logic
                 // this zone.
                 if (!m_haveDistances)
                 {
-                    throw new Exception("Improper use of Logic.ErgProtectiveZone; " + m_mapable.GetUniqueName() + " does not have distance data.");
+                    throw new Exception("Improper use of Logic.ErgProtectiveZone; " + m_mapable.GetMappableName() + " does not have distance data.");
                 }
                 return m_isolationDistance;
             }
@@ -327,7 +340,7 @@ namespace LORVIRA.Wiser.Logic
             {
                 if (!m_haveDistances)
                 {
-                    throw new Exception("Improper use of Logic.ErgProtectiveZone; " + m_mapable.GetUniqueName() + " does not have distance data.");
+                    throw new Exception("Improper use of Logic.ErgProtectiveZone; " + m_mapable.GetMappableName() + " does not have distance data.");
                 }
                 return m_protectiveActionDistance;
             }
@@ -358,6 +371,15 @@ namespace LORVIRA.Wiser.Logic
                     OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("IsStandardUnits"));
                 }
             }
+        }
+
+        /// <summary>
+        /// IsStandardUnits as a unit system: standard units are the English ones.
+        /// </summary>
+        public DataAccess.Data.UnitSystem UnitSystem
+        {
+            get { return m_isStandardUnits ? DataAccess.Data.UnitSystem.English : DataAccess.Data.UnitSystem.METRIC; }
+            set { IsStandardUnits = value == DataAccess.Data.UnitSystem.English; }
         }
 
         public bool HideLabels
@@ -403,6 +425,24 @@ namespace LORVIRA.Wiser.Logic
 
                 }
             }
+        }
+
+        /// <summary>
+        /// IsLargeSpill as a spill size.
+        /// </summary>
+        public DataAccess.Data.SpillSize SpillSize
+        {
+            get { return m_isLargeSpill ? DataAccess.Data.SpillSize.large : DataAccess.Data.SpillSize.small; }
+            set { IsLargeSpill = value == DataAccess.Data.SpillSize.large; }
+        }
+
+        /// <summary>
+        /// IsDaytime as a time of day.
+        /// </summary>
+        public DataAccess.Data.TimeOfDay TimeOfDay
+        {
+            get { return m_isDaytime ? DataAccess.Data.TimeOfDay.day : DataAccess.Data.TimeOfDay.night; }
+            set { IsDaytime = value == DataAccess.Data.TimeOfDay.day; }
         }
 
         public int ContainerTypeID
@@ -547,10 +587,19 @@ namespace LORVIRA.Wiser.Logic
                 // Raised on every assignment, even of the same location, with locationChanged true
                 // and no recalculation.
                 m_location = value;
+                s_lastLocation = value;
                 OnProtectiveZoneChanged(false, true);
             }
         }
 
+
+        /// <summary>
+        /// Forgets the location new zones start at.
+        /// </summary>
+        public static void clearLastLocation()
+        {
+            s_lastLocation = null;
+        }
 
         public int ProtectiveDistanceCategoryId
         {
@@ -588,7 +637,7 @@ namespace LORVIRA.Wiser.Logic
             m_currentGuideDist = null;
 
             List<DataAccess.Data.ErgGuidePage> guidePages = new List<DataAccess.Data.ErgGuidePage>();
-            foreach (DataAccess.Data.ErgMaterial mat in m_mapable.ergMaterialList())
+            foreach (DataAccess.Data.ErgMaterial mat in m_mapable.ErgMaterialList())
             {
                 guidePages.Add(dao.FindByMaterial(mat));
             }
@@ -605,7 +654,7 @@ namespace LORVIRA.Wiser.Logic
             }
             DataAccess.Data.ErgGuideDistances gd;
             DataAccess.DAO.ErgMaterialDAO dao2 = new LORVIRA.Wiser.DataAccess.DAO.ErgMaterialDAO();
-            List<DataAccess.Data.Tiipad> tiipadList = dao2.FindAndCombineTiipad(m_mapable.ergMaterialList());
+            List<DataAccess.Data.Tiipad> tiipadList = dao2.FindAndCombineTiipad(m_mapable.ErgMaterialList());
 
             if (tiipadList != null && tiipadList.Count > 0)
             {
@@ -777,7 +826,7 @@ namespace LORVIRA.Wiser.Logic
             {
                 if (m_isLargeSpill)
                 {
-                    if (m_mapable.ergMaterialList().Count > 1)
+                    if (m_mapable.ErgMaterialList().Count > 1)
                     {
                         // With several materials and none selected, the Table 1 worst case is
                         // used. Table 3 applies only to a selected material or a single-material
@@ -793,7 +842,7 @@ namespace LORVIRA.Wiser.Logic
                             // More than one material and one is selected: use its Table 3 values when available.
                             DataAccess.Data.ErgMaterial ergMat = null;
                             DataAccess.Data.ProtectiveDistanceMaterial pm = SelectedMaterial;
-                            foreach (DataAccess.Data.ErgMaterial m in m_mapable.ergMaterialList())
+                            foreach (DataAccess.Data.ErgMaterial m in m_mapable.ErgMaterialList())
                             {
                                 // Matches on UN number only and takes the first hit.
                                 if (pm.UnNumber == m.UnNumber)
@@ -809,7 +858,7 @@ namespace LORVIRA.Wiser.Logic
                     else
                     {
                         // Only one material
-                        DataAccess.Data.ErgMaterial ergMat = m_mapable.ergMaterialList()[0];
+                        DataAccess.Data.ErgMaterial ergMat = m_mapable.ErgMaterialList()[0];
                         checkTable3SetlLargeDist(ergMat);
                     }
                 }
@@ -1004,7 +1053,7 @@ namespace LORVIRA.Wiser.Logic
                 worstCase = new DataAccess.Data.Tiipad();
                 foreach (DataAccess.Data.Tiipad t in tiipadList)
                 {
-                    List<DataAccess.Data.ErgMaterial> ergMatList = m_mapable.ergMaterialList();
+                    List<DataAccess.Data.ErgMaterial> ergMatList = m_mapable.ErgMaterialList();
                     DataAccess.Data.ErgMaterial ergMat = null;
 
                     foreach (DataAccess.Data.ErgMaterial mat in ergMatList)
@@ -1239,7 +1288,7 @@ namespace LORVIRA.Wiser.Logic
                     {
                         m_ProtectiveDistanceMaterials.Add(new DataAccess.Data.ProtectiveDistanceMaterial(tiipad.UnNumber, tiipad.Name));
                     }
-                    List<DataAccess.Data.ErgMaterial> ergMatList = m_mapable.ergMaterialList();
+                    List<DataAccess.Data.ErgMaterial> ergMatList = m_mapable.ErgMaterialList();
                     // m_materials is rebuilt only here, and CalculateDistances relies on it to
                     // find guide distances for a selected material.
                     m_materials = new List<LORVIRA.Wiser.DataAccess.Data.ErgMaterial>();

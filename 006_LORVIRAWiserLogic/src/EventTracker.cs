@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Collections;
-using DOT.ERG.Logic.Util;
+using LORVIRA.Wiser.Common.Util;
 
 namespace LORVIRA.Wiser.Logic
 {
@@ -85,7 +85,7 @@ namespace LORVIRA.Wiser.Logic
 					maxFileLengthKb = DEFAULT_MAX_FILE_LENGTH_KB;
 				}
 			}
-			string pkgDataPath = DOT.ERG.Logic.Util.UserAppDataPath.FullPath;
+			string pkgDataPath = LORVIRA.Wiser.Common.Util.UserAppDataPath.FullPath;
 			FileInfo aFile = new FileInfo( Path.Combine( pkgDataPath, FILE_NAME_ROOT + ".txt" ));
 			// Rolls over once the file exceeds the limit in bytes, e.g. 512 KB gives 524288 bytes.
 			// The check runs only when a tracker is created, so the file can grow past the limit

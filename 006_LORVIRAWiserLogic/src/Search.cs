@@ -136,7 +136,7 @@ namespace LORVIRA.Wiser.Logic
                 Search.subcatSearchSubjects = SearchSubjectDAO.GetSearchSubjectsByType(SearchSubjectType.SUBCAT);
                 Search.ergImageSearchSubjects = SearchSubjectDAO.GetSearchSubjectsByType(SearchSubjectType.ERG_IMAGE);
             }
-            catch (DOT.ERG.Logic.DataAccess.Util.DataAccessException dae)
+            catch (LORVIRA.Wiser.DataAccess.Util.DataAccessException dae)
             {
                 throw new SearchException("Search init", dae);
             }
@@ -304,7 +304,7 @@ namespace LORVIRA.Wiser.Logic
                     this.AddSearchValue(foundSqc);
                 }
             }
-            catch (DOT.ERG.Logic.DataAccess.Util.DataAccessException dae)
+            catch (LORVIRA.Wiser.DataAccess.Util.DataAccessException dae)
             {
                 throw new SearchException("Search ctor", dae);
             }
@@ -402,7 +402,7 @@ namespace LORVIRA.Wiser.Logic
 
                 this.resultSetSize = this.resultSet.Count;
             }
-            catch (DOT.ERG.Logic.DataAccess.Util.DataAccessException dae)
+            catch (LORVIRA.Wiser.DataAccess.Util.DataAccessException dae)
             {
                 throw new SearchException("Search.UpdateSearchWithValue", dae);
             }
@@ -612,7 +612,7 @@ namespace LORVIRA.Wiser.Logic
                 }
                 return subs;
             }
-            catch (DOT.ERG.Logic.DataAccess.Util.DataAccessException dae)
+            catch (LORVIRA.Wiser.DataAccess.Util.DataAccessException dae)
             {
                 throw new SearchException("Search.SetSubstancePrefix", dae);
             }
@@ -794,7 +794,7 @@ namespace LORVIRA.Wiser.Logic
                 }
                 return groupedResults;
             }
-            catch (DOT.ERG.Logic.DataAccess.Util.DataAccessException dae)
+            catch (LORVIRA.Wiser.DataAccess.Util.DataAccessException dae)
             {
                 throw new SearchException("Search.GetGroupedResults", dae);
             }
@@ -924,7 +924,7 @@ namespace LORVIRA.Wiser.Logic
 
                 return s;
             }
-            catch (DOT.ERG.Logic.DataAccess.Util.DataAccessException dae)
+            catch (LORVIRA.Wiser.DataAccess.Util.DataAccessException dae)
             {
                 throw new SearchException("Search.GetSearchValueSubject", dae);
             }
@@ -941,7 +941,7 @@ namespace LORVIRA.Wiser.Logic
                 }
                 return foundSubjs;
             }
-            catch (DOT.ERG.Logic.DataAccess.Util.DataAccessException dae)
+            catch (LORVIRA.Wiser.DataAccess.Util.DataAccessException dae)
             {
                 throw new SearchException("Search.GetSearchValueSubjects", dae);
             }
@@ -1005,7 +1005,7 @@ namespace LORVIRA.Wiser.Logic
                 }
                 return sqcs;
             }
-            catch (DOT.ERG.Logic.DataAccess.Util.DataAccessException dae)
+            catch (LORVIRA.Wiser.DataAccess.Util.DataAccessException dae)
             {
                 throw new SearchException("Search.GetSearchValuesForSubject", dae);
             }
@@ -1041,7 +1041,7 @@ namespace LORVIRA.Wiser.Logic
                 }
                 return sqcs;
             }
-            catch (DOT.ERG.Logic.DataAccess.Util.DataAccessException dae)
+            catch (LORVIRA.Wiser.DataAccess.Util.DataAccessException dae)
             {
                 throw new SearchException("Search.GetSearchValuesForType", dae);
             }

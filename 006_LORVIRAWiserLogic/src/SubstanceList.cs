@@ -24,11 +24,6 @@ namespace LORVIRA.Wiser.Logic
     /// </summary>
     private const int UNINIT_NUM_SUBSTANCES = -1;
 
-    /// <summary>
-    /// Shared by every instance and by the static lookups.
-    /// </summary>
-    private static SubstanceDAO sSubstanceDAO = new SubstanceDAO();
-
     private SubstanceSortOrder mSortOrder;
     private CategoryFilter mFilter;
     private string mSearchText;
@@ -45,7 +40,7 @@ namespace LORVIRA.Wiser.Logic
     {
       try
       {
-        return sSubstanceDAO.FindPackage(searchType, displayId);
+        return SubstanceDAO.FindPackage(searchType, displayId);
       }
       catch (DataAccessException e)
       {
@@ -57,7 +52,7 @@ namespace LORVIRA.Wiser.Logic
     {
       try
       {
-        return sSubstanceDAO.FindPackage(searchType, identifier);
+        return SubstanceDAO.FindPackage(searchType, identifier);
       }
       catch (DataAccessException e)
       {
@@ -71,7 +66,7 @@ namespace LORVIRA.Wiser.Logic
       Substance s = new Substance();
       try
       {
-        s = sSubstanceDAO.FindByID(substance.SubstanceID);
+        s = SubstanceDAO.FindByID(substance.SubstanceID);
       }
       catch (DataAccessException e)
       {
@@ -84,7 +79,7 @@ namespace LORVIRA.Wiser.Logic
     {
       try
       {
-        return sSubstanceDAO.GetSortedSubstanceBySortedID(sortedId, identifier);
+        return SubstanceDAO.GetSortedSubstanceBySortedID(sortedId, identifier);
       }
       catch (DataAccessException e)
       {
@@ -174,7 +169,7 @@ namespace LORVIRA.Wiser.Logic
       List<DisplaySubstance> substances = new List<DisplaySubstance>();
       try
       {
-        substances = sSubstanceDAO.FindDisplaySubstances(SortOrder, Filter, GetProcessedSearchText());
+        substances = SubstanceDAO.FindDisplaySubstances(SortOrder, Filter, GetProcessedSearchText());
       }
       catch (DataAccessException e)
       {
@@ -194,7 +189,7 @@ namespace LORVIRA.Wiser.Logic
       List<DisplaySubstance> substances = new List<DisplaySubstance>();
       try
       {
-        substances = sSubstanceDAO.FindDisplaySubstancesInRange(index, numSubstances, SortOrder, Filter, GetProcessedSearchText());
+        substances = SubstanceDAO.FindDisplaySubstancesInRange(index, numSubstances, SortOrder, Filter, GetProcessedSearchText());
       }
       catch (DataAccessException e)
       {
@@ -210,7 +205,7 @@ namespace LORVIRA.Wiser.Logic
       {
         // Unlike GetSubstances, this passes the raw SearchText, with no stripping, trimming or
         // wildcards.
-        retVal = sSubstanceDAO.FindSortedSubstanceCount(SearchText, false, Filter);
+        retVal = SubstanceDAO.FindSortedSubstanceCount(SearchText, false, Filter);
       }
       catch (DataAccessException e)
       {
@@ -224,7 +219,7 @@ namespace LORVIRA.Wiser.Logic
       List<Substance> retVal = new List<Substance>();
       try
       {
-        retVal = sSubstanceDAO.FindSubstances(SearchText, chemOnly, index, numSubstances, Filter);
+        retVal = SubstanceDAO.FindSubstances(SearchText, chemOnly, index, numSubstances, Filter);
       }
       catch (DataAccessException e)
       {
@@ -246,7 +241,7 @@ namespace LORVIRA.Wiser.Logic
           // changed.
           if ((mNumSubstancesCache == UNINIT_NUM_SUBSTANCES) || mSubstancesCacheInvalid)
           {
-            mNumSubstancesCache = sSubstanceDAO.GetNumFilteredSubstances(mSortOrder, mFilter, GetProcessedSearchText());
+            mNumSubstancesCache = SubstanceDAO.GetNumFilteredSubstances(mSortOrder, mFilter, GetProcessedSearchText());
             // The flag is cleared only after a successful fetch, so a failed fetch is retried on
             // the next read.
             mSubstancesCacheInvalid = false;
@@ -272,7 +267,7 @@ namespace LORVIRA.Wiser.Logic
       {
         // Only the criteria wildcards are applied here. Leading non-letters are kept whatever the
         // sort order.
-        substances = sSubstanceDAO.FindSubstancePackages(mSortOrder, ApplyCriteriaToSearchText(mSearchText));
+        substances = SubstanceDAO.FindSubstancePackages(mSortOrder, ApplyCriteriaToSearchText(mSearchText));
       }
       catch (DataAccessException e)
       {

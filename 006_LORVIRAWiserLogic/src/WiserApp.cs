@@ -1,10 +1,10 @@
 using System;
 using System.Collections;
-using DOT.ERG.Logic.DataAccess.Data;
-using DOT.ERG.Logic.DataAccess.Util;
-using DOT.ERG.Logic.Util;
+using LORVIRA.Wiser.DataAccess.Util;
+using LORVIRA.Wiser.Common.Util;
 using LORVIRA.Wiser.DataAccess.DAO;
 using LORVIRA.Wiser.DataAccess.Data;
+using LORVIRA.Wiser.Logic.Util;
 
 namespace LORVIRA.Wiser.Logic
 {
@@ -105,6 +105,25 @@ namespace LORVIRA.Wiser.Logic
                 }
             }
             return coreSubstanceCount;
+        }
+
+        /// <summary>
+        /// Loads once and then serves the cached version.
+        /// </summary>
+        public static DatabaseVersion GetDatabaseVersion()
+        {
+            if (databaseVersion == null)
+            {
+                try
+                {
+                    databaseVersion = new DatabaseVersionDAO().GetDatabaseVersion();
+                }
+                catch (DataAccessException dae)
+                {
+                    throw new LogicDataException("Error retrieving database version", dae);
+                }
+            }
+            return databaseVersion;
         }
 
         /// <summary>

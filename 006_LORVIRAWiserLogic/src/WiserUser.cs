@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
-using DOT.ERG.Logic.DataAccess.Util;
-using DOT.ERG.Logic.Util;
+using LORVIRA.Wiser.DataAccess.Util;
+using LORVIRA.Wiser.Common.Util;
 using LORVIRA.Wiser.DataAccess.DAO;
 using LORVIRA.Wiser.DataAccess.Data;
 using LORVIRA.Wiser.Logic.Util;

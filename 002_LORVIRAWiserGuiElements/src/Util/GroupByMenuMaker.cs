@@ -5,6 +5,7 @@ using System.Collections;
 
 using LORVIRA.Wiser.DataAccess.Data;
 using LORVIRA.Wiser.DataAccess.DAO;
+using MenuItem = System.Windows.Forms.MenuItem;
 
 namespace LORVIRA.Wiser.GuiElements.Util
 {
@@ -55,7 +56,7 @@ namespace LORVIRA.Wiser.GuiElements.Util
         /// <summary>
         /// All the subject types in a list.
         /// </summary>
-        public static readonly SearchSubjectType[] TYPES = { SearchSubjectType.PROPERTY, SearchSubjectType.SYMPTOM, SearchSubjectType.CATEGORY, SearchSubjectType.NFPA704, SearchSubjectType.TRANSPORT };
+        public static readonly SearchSubjectType[] TYPES = { SearchSubjectType.PROPERTY, SearchSubjectType.SYMPTOM, SearchSubjectType.SUBSTANCE_CATEGORY, SearchSubjectType.NFPA, SearchSubjectType.ERG_IMAGE };
 
         public const String GROUP_BY_NONE_TXT = "None";
         #endregion
@@ -142,7 +143,7 @@ namespace LORVIRA.Wiser.GuiElements.Util
             MenuItem item;
 
             // Find all subjects by the given subject type.
-            ArrayList list = searchSubjectDao.GetSearchSubjectsByType(type);
+            ArrayList list = SearchSubjectDAO.GetSearchSubjectsByType(type);
 
             // Each submenu will contain one item for each subject.
             foreach (SearchSubject subject in list) {

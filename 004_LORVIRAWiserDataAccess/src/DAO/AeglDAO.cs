@@ -1,7 +1,6 @@
 namespace LORVIRA.Wiser.DataAccess.DAO
 {
-    using DOT.ERG.Logic.DataAccess.Data;
-    using DOT.ERG.Logic.DataAccess.Util;
+    using LORVIRA.Wiser.DataAccess.Util;
     using System;
     using System.Data;
     using System.Collections.Generic;

@@ -3,8 +3,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
     using System;
     using System.Data;
 
-    using DOT.ERG.Logic.DataAccess.Data;
-    using DOT.ERG.Logic.DataAccess.Util;
+    using LORVIRA.Wiser.DataAccess.Util;
     using LORVIRA.Wiser.DataAccess.Data;
     using System.Collections;
 

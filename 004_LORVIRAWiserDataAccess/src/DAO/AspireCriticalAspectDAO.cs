@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using DOT.ERG.Logic.DataAccess.Util;
+using LORVIRA.Wiser.DataAccess.Util;
 using LORVIRA.Wiser.DataAccess.Data;
 using System.Data;
 

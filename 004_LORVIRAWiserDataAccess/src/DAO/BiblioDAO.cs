@@ -3,7 +3,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
     using System;
     using System.Data;
     using System.Collections.Generic;
-    using DOT.ERG.Logic.DataAccess.Util;
+    using LORVIRA.Wiser.DataAccess.Util;
     using LORVIRA.Wiser.DataAccess.Data;
 
 

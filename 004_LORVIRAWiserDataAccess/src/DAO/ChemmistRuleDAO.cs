@@ -1,5 +1,5 @@
 using LORVIRA.Wiser.DataAccess.Data;
-using DOT.ERG.Logic.DataAccess.Util;
+using LORVIRA.Wiser.DataAccess.Util;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -4,7 +4,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
     using System.Collections;
     using System.Data;
 
-    using DOT.ERG.Logic.DataAccess.Util;
+    using LORVIRA.Wiser.DataAccess.Util;
     using LORVIRA.Wiser.DataAccess.Data;
 
     /// <summary>

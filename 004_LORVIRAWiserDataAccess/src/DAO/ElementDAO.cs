@@ -1,8 +1,8 @@
 using System;
 using System.Data;
-using DOT.ERG.Logic.DataAccess.Util;
+using LORVIRA.Wiser.DataAccess.Util;
 using LORVIRA.Wiser.DataAccess.Data;
-using DOT.ERG.Logic.Util;
+using LORVIRA.Wiser.Common.Util;
 using System.Collections.Generic;
 using System.Linq;
 

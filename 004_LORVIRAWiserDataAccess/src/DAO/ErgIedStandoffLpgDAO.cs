@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using LORVIRA.Wiser.DataAccess.Data;
 using LORVIRA.Wiser.DataAccess.Util;
 using System.Data;
-using LORVIRA.Wiser.Common.Logger;
 
 namespace LORVIRA.Wiser.DataAccess.DAO
 {

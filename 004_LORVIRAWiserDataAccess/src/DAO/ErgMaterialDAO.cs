@@ -121,6 +121,30 @@ namespace LORVIRA.Wiser.DataAccess.DAO {
         /// </summary>
         private const string NULL_STR = "null";
 
+        /// <summary>
+        /// The material table and its columns; locale_id holds a UFLocale.Locale value.
+        /// </summary>
+        public static class MaterialTable {
+            public const string TABLE_NAME = "erg_material";
+            public const string ID = "erg_material_id";
+            public const string GUIDE_NUMBER = "guide_number";
+            public const string LOCALE_ID = "locale_id";
+        }
+
+        /// <summary>
+        /// The table linking substances to their ERG materials.
+        /// </summary>
+        public static class SubstanceToMaterialKeyTable {
+            public const string TABLE_NAME = "substance_erg_material_key";
+            public const string MATERIAL_ID = "erg_material_id";
+            public const string SUBSTANCE_ID = "substance_id";
+        }
+
+        /// <summary>
+        /// Every material column, unaliased so a JOIN or WHERE clause can follow.
+        /// </summary>
+        protected const string SELECT_FROM_ERG_MATERIALS = "SELECT " + MaterialTable.TABLE_NAME + ".* FROM " + MaterialTable.TABLE_NAME;
+
         public ErgMaterialDAO() {
         }
 
@@ -222,6 +246,13 @@ namespace LORVIRA.Wiser.DataAccess.DAO {
                 }
             }
             return ergMats;
+        }
+
+        /// <summary>
+        /// Reads the material at the reader's current row.
+        /// </summary>
+        public static ErgMaterial CreateMaterial(IDataReader dataRdr) {
+            return ReadMaterial(dataRdr);
         }
 
         /// <summary>

@@ -19,6 +19,24 @@ namespace LORVIRA.Wiser.DataAccess.DAO
 			= "SELECT  p.page, s.value FROM erg_guide_page p "
 			+ "INNER JOIN erg_sentence s ON s.erg_sentence_id = p.erg_sentence_id "
 			+ " where s.code = 2 order by p.page ";
+
+		/// <summary>
+		/// Columns of the guide page table.
+		/// </summary>
+		public static class GuidePageTable
+		{
+			public const string PAGE = "page";
+		}
+
+		/// <summary>
+		/// A guide page numbered from the PAGE column of the reader's current row.
+		/// </summary>
+		public static ErgGuidePage createGuidePage(IDataReader dataRdr)
+		{
+			ErgGuidePage page = new ErgGuidePage();
+			page.GuidePageNumber = QueryUtil.GetInt(dataRdr, GuidePageTable.PAGE);
+			return page;
+		}
 		
 		/// <summary>
 		/// Lists every guide page with only its number and header filled in.

@@ -225,6 +225,20 @@ namespace LORVIRA.Wiser.DataAccess.DAO
             }
         }
         /// <summary>
+        /// Maps the id of each image that stands for a search value to that search value id.
+        /// </summary>
+        public static Dictionary<int, int> FindSearchValueIdsByImageId()
+        {
+            Dictionary<int, int> lookup = new Dictionary<int, int>();
+            foreach (ErgImage image in new QueryBuilder<ErgImage>(
+                SELECT + " FROM erg_image e where e.search_value_id IS NOT NULL").Find(ReadErgImage))
+            {
+                lookup[image.ErgImageId] = image.SearchValueId;
+            }
+            return lookup;
+        }
+
+        /// <summary>
         /// Retrieves the image data for the specified ImageID
         /// </summary>
         /// <param name="imageId">The image id whose data is to be returned</param>

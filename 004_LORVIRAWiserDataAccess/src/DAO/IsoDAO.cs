@@ -3,7 +3,6 @@ using System.Collections;
 using LORVIRA.Wiser.DataAccess.Data;
 using System.Data;
 using LORVIRA.Wiser.DataAccess.Util;
-using LORVIRA.Wiser.Common.Logger;
 using System.Collections.Generic;
 
 namespace LORVIRA.Wiser.DataAccess.DAO

@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using DOT.ERG.Logic.DataAccess.Util;
+using LORVIRA.Wiser.DataAccess.Util;
 using LORVIRA.Wiser.DataAccess.Data;
 using System.Collections;
 

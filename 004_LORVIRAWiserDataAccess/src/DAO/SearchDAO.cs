@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Text;
-using DOT.ERG.Logic.DataAccess.Util;
+using LORVIRA.Wiser.DataAccess.Util;
 using LORVIRA.Wiser.DataAccess.Data;
 
 namespace LORVIRA.Wiser.DataAccess.DAO

@@ -1,12 +1,11 @@
 using LORVIRA.Wiser.DataAccess.Data;
-using DOT.ERG.Logic.DataAccess.Util;
+using LORVIRA.Wiser.DataAccess.Util;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
-using Logic = DOT.ERG.Logic;
 
 namespace LORVIRA.Wiser.DataAccess.DAO
 {
@@ -113,7 +112,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
             {
                 // Every failure, including a DBNull cast in CreateSubstance, comes out as
                 // DataAccessException carrying the id.
-                throw new Logic.DataAccess.Util.DataAccessException("Error retrieving substance for substance_id=" + id, ex);
+                throw new DataAccessException("Error retrieving substance for substance_id=" + id, ex);
             }
             finally
             {
@@ -159,7 +158,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
             }
             catch (Exception ex)
             {
-                throw new Logic.DataAccess.Util.DataAccessException("Error retrieving substance for substance_id=" + id, ex);
+                throw new DataAccessException("Error retrieving substance for substance_id=" + id, ex);
             }
             finally
             {
@@ -194,7 +193,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
                     // The search string gets an ending wildcard, so this is a prefix match on
                     // search_identifier within the one substance id, and the alias returned is
                     // whichever row the GROUP BY keeps.
-                    param1.Value = Logic.DataAccess.Util.SearchStringUtil.PrepareWithEndingWildcard(searchIdentifier);
+                    param1.Value = SearchStringUtil.PrepareWithEndingWildcard(searchIdentifier);
                     cmd.Parameters.Add(param1);
 
                     cmd.CommandText = "select substance_id, substance_name, substance_type_id, identifier, " +
@@ -217,7 +216,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
             }
             catch (Exception ex)
             {
-                throw new Logic.DataAccess.Util.DataAccessException("Error retrieving substance for substance_id=" + sortedId, ex);
+                throw new DataAccessException("Error retrieving substance for substance_id=" + sortedId, ex);
             }
             finally
             {
@@ -324,7 +323,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
                     // The second stage compares against search_identifier, so the input goes
                     // through the same preparation as the stored search column. An equality test
                     // is used here, not LIKE, so no wildcard is added.
-                    param4.Value = Logic.DataAccess.Util.SearchStringUtil.Prepare(identifier);
+                    param4.Value = SearchStringUtil.Prepare(identifier);
 
                     cmd.CommandText = string.Format(@"
                         SELECT substance_id, substance_name, substance_type_id, identifier, identifier_type_id
@@ -434,7 +433,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
             }
             catch (Exception ex)
             {
-                throw new Logic.DataAccess.Util.DataAccessException("Error retrieving substance for searchable substance list", ex);
+                throw new DataAccessException("Error retrieving substance for searchable substance list", ex);
             }
             finally
             {
@@ -592,7 +591,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
                     param1.ParameterName = "@searchStr";
                     param1.DbType = DbType.String;
                     param1.Direction = ParameterDirection.Input;
-                    param1.Value = Logic.DataAccess.Util.SearchStringUtil.PrepareWithEndingWildcard(searchStr);
+                    param1.Value = SearchStringUtil.PrepareWithEndingWildcard(searchStr);
                     cmd.Parameters.Add(param1);
 
                     IDbDataParameter param2 = cmd.CreateParameter();
@@ -602,7 +601,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
                     // @searchStr and @searchString are distinct names bound to different patterns,
                     // one prefix and one contains. Giving both halves the same name would make
                     // them bind the same value.
-                    param2.Value = Logic.DataAccess.Util.SearchStringUtil.PrepareWithWrappedWildcard(searchStr);
+                    param2.Value = SearchStringUtil.PrepareWithWrappedWildcard(searchStr);
                     cmd.Parameters.Add(param2);
 
                     IDbDataParameter param3 = cmd.CreateParameter();
@@ -632,7 +631,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
             }
             catch (Exception ex)
             {
-                throw new Logic.DataAccess.Util.DataAccessException("Error retrieving substances during generic search.", ex);
+                throw new DataAccessException("Error retrieving substances during generic search.", ex);
             }
             finally
             {
@@ -738,14 +737,14 @@ namespace LORVIRA.Wiser.DataAccess.DAO
                     param1.ParameterName = "@searchStr";
                     param1.DbType = DbType.String;
                     param1.Direction = ParameterDirection.Input;
-                    param1.Value = Logic.DataAccess.Util.SearchStringUtil.PrepareWithEndingWildcard(searchStr);
+                    param1.Value = SearchStringUtil.PrepareWithEndingWildcard(searchStr);
                     cmd.Parameters.Add(param1);
 
                     IDbDataParameter param2 = cmd.CreateParameter();
                     param2.ParameterName = "@searchStr2";
                     param2.DbType = DbType.String;
                     param2.Direction = ParameterDirection.Input;
-                    param2.Value = Logic.DataAccess.Util.SearchStringUtil.PrepareWithWrappedWildcard(searchStr);
+                    param2.Value = SearchStringUtil.PrepareWithWrappedWildcard(searchStr);
                     cmd.Parameters.Add(param2);
 
                     DbConnectionFactory.Open(connection);
@@ -762,7 +761,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
             }
             catch (Exception ex)
             {
-                throw new Logic.DataAccess.Util.DataAccessException("Error retrieving substances during generic search.", ex);
+                throw new DataAccessException("Error retrieving substances during generic search.", ex);
             }
             finally
             {
@@ -798,7 +797,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
         {
             // The id list is turned into literal SQL text inside "in ( ... )". An empty list
             // yields "in (  )", and the ids are never bound as parameters.
-            StringBuilder substanceArray = Logic.Util.ListStringConverter.ListToString(substanceIdList);
+            StringBuilder substanceArray = LORVIRA.Wiser.Common.Util.ListStringConverter.ListToString(substanceIdList);
 
             string query = " select distinct substance_id, substance_name, substance_type_id, " +
                 " identifier, identifier_type_id " +
@@ -829,14 +828,14 @@ namespace LORVIRA.Wiser.DataAccess.DAO
                     param1.ParameterName = "@searchStr";
                     param1.DbType = DbType.String;
                     param1.Direction = ParameterDirection.Input;
-                    param1.Value = Logic.DataAccess.Util.SearchStringUtil.PrepareWithEndingWildcard(searchStr);
+                    param1.Value = SearchStringUtil.PrepareWithEndingWildcard(searchStr);
                     cmd.Parameters.Add(param1);
 
                     IDbDataParameter param2 = cmd.CreateParameter();
                     param2.ParameterName = "@searchString";
                     param2.DbType = DbType.String;
                     param2.Direction = ParameterDirection.Input;
-                    param2.Value = Logic.DataAccess.Util.SearchStringUtil.PrepareWithWrappedWildcard(searchStr);
+                    param2.Value = SearchStringUtil.PrepareWithWrappedWildcard(searchStr);
                     cmd.Parameters.Add(param2);
 
                     DbConnectionFactory.Open(connection);
@@ -856,7 +855,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
             }
             catch (Exception ex)
             {
-                throw new Logic.DataAccess.Util.DataAccessException("Error retrieving substances during generic search.", ex);
+                throw new DataAccessException("Error retrieving substances during generic search.", ex);
             }
             finally
             {
@@ -921,7 +920,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
             }
             catch (Exception ex)
             {
-                throw new Logic.DataAccess.Util.DataAccessException("Error retrieving substances.", ex);
+                throw new DataAccessException("Error retrieving substances.", ex);
             }
             finally
             {
@@ -993,7 +992,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
             }
             catch (Exception ex)
             {
-                throw new Logic.DataAccess.Util.DataAccessException("Error retrieving substances.", ex);
+                throw new DataAccessException("Error retrieving substances.", ex);
             }
             finally
             {
@@ -1040,14 +1039,14 @@ namespace LORVIRA.Wiser.DataAccess.DAO
                     param1.ParameterName = "@searchString1";
                     param1.DbType = DbType.String;
                     param1.Direction = ParameterDirection.Input;
-                    param1.Value = Logic.DataAccess.Util.SearchStringUtil.PrepareWithEndingWildcard(searchStr);
+                    param1.Value = SearchStringUtil.PrepareWithEndingWildcard(searchStr);
                     cmd.Parameters.Add(param1);
 
                     IDbDataParameter param2 = cmd.CreateParameter();
                     param2.ParameterName = "@searchString2";
                     param2.DbType = DbType.String;
                     param2.Direction = ParameterDirection.Input;
-                    param2.Value = Logic.DataAccess.Util.SearchStringUtil.PrepareWithWrappedWildcard(searchStr);
+                    param2.Value = SearchStringUtil.PrepareWithWrappedWildcard(searchStr);
                     cmd.Parameters.Add(param2);
 
                     DbConnectionFactory.Open(connection);
@@ -1063,7 +1062,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
             }
             catch (Exception ex)
             {
-                throw new Logic.DataAccess.Util.DataAccessException("Error retrieving substances.", ex);
+                throw new DataAccessException("Error retrieving substances.", ex);
             }
             finally
             {
@@ -1137,14 +1136,14 @@ namespace LORVIRA.Wiser.DataAccess.DAO
                     param1.ParameterName = "@searchString1";
                     param1.DbType = DbType.String;
                     param1.Direction = ParameterDirection.Input;
-                    param1.Value = Logic.DataAccess.Util.SearchStringUtil.PrepareWithEndingWildcard(searchStr);
+                    param1.Value = SearchStringUtil.PrepareWithEndingWildcard(searchStr);
                     cmd.Parameters.Add(param1);
 
                     IDbDataParameter param2 = cmd.CreateParameter();
                     param2.ParameterName = "@searchString2";
                     param2.DbType = DbType.String;
                     param2.Direction = ParameterDirection.Input;
-                    param2.Value = Logic.DataAccess.Util.SearchStringUtil.PrepareWithWrappedWildcard(searchStr);
+                    param2.Value = SearchStringUtil.PrepareWithWrappedWildcard(searchStr);
                     cmd.Parameters.Add(param2);
 
                     if (limit > 0)
@@ -1172,7 +1171,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
             }
             catch (Exception ex)
             {
-                throw new Logic.DataAccess.Util.DataAccessException("Error retrieving chemical reactivity substances.", ex);
+                throw new DataAccessException("Error retrieving chemical reactivity substances.", ex);
             }
             finally
             {
@@ -1254,7 +1253,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
                     param1.ParameterName = "@searchStr";
                     param1.DbType = DbType.String;
                     param1.Direction = ParameterDirection.Input;
-                    param1.Value = Logic.DataAccess.Util.SearchStringUtil.PrepareWithWrappedWildcard(searchStr);
+                    param1.Value = SearchStringUtil.PrepareWithWrappedWildcard(searchStr);
                     cmd.Parameters.Add(param1);
 
                     // The count query is not paired with DbConnectionFactory.Close in a finally
@@ -1266,7 +1265,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
             }
             catch (Exception ex)
             {
-                throw new Logic.DataAccess.Util.DataAccessException("Error retrieving substances during generic search.", ex);
+                throw new DataAccessException("Error retrieving substances during generic search.", ex);
             }
         }
 
@@ -1358,7 +1357,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
             }
             catch (Exception ex)
             {
-                throw new Logic.DataAccess.Util.DataAccessException("Error retrieving substances.", ex);
+                throw new DataAccessException("Error retrieving substances.", ex);
             }
             finally
             {
@@ -1410,7 +1409,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
             }
             catch (Exception ex)
             {
-                throw new Logic.DataAccess.Util.DataAccessException("Error retrieving Broad Sub Category for substance_id=" + substanceId, ex);
+                throw new DataAccessException("Error retrieving Broad Sub Category for substance_id=" + substanceId, ex);
             }
             finally
             {
@@ -1438,7 +1437,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
             // The SQL shape depends on this flag. When IsValidUn reports true, un_number is
             // compared with the bound @materialUn. Otherwise only rows whose un_number IS NULL
             // match, and no @materialUn parameter is added.
-            bool isUnNull = Logic.DataAccess.Data.ErgMaterial.IsValidUn(materialUn);
+            bool isUnNull = ErgMaterial.IsValidUn(materialUn);
 
             string query = string.Format("  SELECT * FROM erg_material m\r\n" +
                                     "                                    INNER JOIN substance_erg_material_key k\r\n" +
@@ -1565,7 +1564,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
             }
             catch (Exception ex)
             {
-                throw new Logic.DataAccess.Util.DataAccessException("Error validating identifier: " 
+                throw new DataAccessException("Error validating identifier: " 
                     + identifier + "and type: " + identifierType + " for " + substanceId, ex);
             }
             finally
@@ -1577,6 +1576,318 @@ namespace LORVIRA.Wiser.DataAccess.DAO
                     DbConnectionFactory.Close(connection);
             }
         }
+
+        #region display substance methods
+
+        /// <summary>
+        /// Gets a substance from the 'sorted_substance' table by the primary key of the 'substance'
+        /// table and an identifier type
+        /// </summary>
+        /// <param name="sortedId">Primary key of the 'substance' table</param>
+        /// <param name="identifierType">A SubstanceIdType value</param>
+        /// <returns>The substance with that identifier type; null if there is none</returns>
+        public static Substance GetSortedSubstanceBySortedID(int sortedId, int identifierType)
+        {
+            Substance s = null;
+            IDataReader dataRdr = null;
+            IDbConnection connection = DbConnectionFactory.Instance.GetConnection();
+
+            try
+            {
+                using (IDbCommand cmd = connection.CreateCommand())
+                {
+                    cmd.CommandText = "select substance_id, substance_name, substance_type_id, identifier, " +
+                        "identifier_type_id " +
+                        " from sorted_substance " +
+                        " where substance_id = @substanceId and identifier_type_id = @identifierType " +
+                        "GROUP BY substance_id";
+                    cmd.CommandType = CommandType.Text;
+                    cmd.addIntInputParameter("@substanceId", sortedId);
+                    cmd.addIntInputParameter("@identifierType", identifierType);
+
+                    DbConnectionFactory.Open(connection);
+                    dataRdr = cmd.ExecuteReader();
+                }
+
+                if (dataRdr.Read())
+                {
+                    s = CreateSortedSubstance(dataRdr);
+                }
+
+                return s;
+            }
+            catch (Exception ex)
+            {
+                throw new DataAccessException("Error retrieving substance for substance_id=" + sortedId, ex);
+            }
+            finally
+            {
+                if (dataRdr != null)
+                    dataRdr.Close();
+
+                if (connection != null)
+                    DbConnectionFactory.Close(connection);
+            }
+        }
+
+        /// <summary>
+        /// Finds the substance package for a display id of the sort order's list
+        /// </summary>
+        /// <param name="sortOrder">The list's sort order</param>
+        /// <param name="displayId">Display id of the entry</param>
+        /// <returns>The package; null if there is no such entry</returns>
+        public static SubstancePackage FindPackage(SubstanceSortOrder sortOrder, int displayId)
+        {
+            return FindPackage(sortOrder, SORTED_TABLE_ALIAS + "." + FLD_DISPLAY_ID, displayId);
+        }
+
+        /// <summary>
+        /// Finds the substance package for an identifier of the sort order's list, e.g. a name or
+        /// a CAS number
+        /// </summary>
+        /// <param name="sortOrder">The list's sort order</param>
+        /// <param name="identifier">The identifier, as stored</param>
+        /// <returns>The package; null if there is no such entry</returns>
+        public static SubstancePackage FindPackage(SubstanceSortOrder sortOrder, string identifier)
+        {
+            return FindPackage(sortOrder, SORTED_TABLE_ALIAS + "." + FLD_IDENTIFIER, identifier);
+        }
+
+        /// <summary>
+        /// Finds all display substances of the sort order's list that match the filter and search text
+        /// </summary>
+        /// <param name="sortOrder">The list's sort order</param>
+        /// <param name="filter">Category filter; null or inactive for none</param>
+        /// <param name="searchText">Search text with '*' wildcards; null for all</param>
+        /// <returns>The display substances in list order</returns>
+        public static List<DisplaySubstance> FindDisplaySubstances(SubstanceSortOrder sortOrder, CategoryFilter filter, string searchText)
+        {
+            // A negative limit means no limit.
+            return FindDisplaySubstancesInRange(0, -1, sortOrder, filter, searchText);
+        }
+
+        /// <summary>
+        /// Finds a page of the display substances of the sort order's list that match the filter
+        /// and search text
+        /// </summary>
+        /// <param name="startIx">Index of the first entry to return</param>
+        /// <param name="numSubs">Number of entries to return</param>
+        /// <param name="sortOrder">The list's sort order</param>
+        /// <param name="filter">Category filter; null or inactive for none</param>
+        /// <param name="searchText">Search text with '*' wildcards; null for all</param>
+        /// <returns>The display substances in list order</returns>
+        public static List<DisplaySubstance> FindDisplaySubstancesInRange(int startIx, int numSubs, SubstanceSortOrder sortOrder, CategoryFilter filter, string searchText)
+        {
+            List<DisplaySubstance> results = new List<DisplaySubstance>();
+            IDataReader dataRdr = null;
+            IDbConnection connection = DbConnectionFactory.Instance.GetConnection();
+
+            try
+            {
+                using (IDbCommand cmd = connection.CreateCommand())
+                {
+                    cmd.CommandText = string.Format("select {0}.{1}, {0}.{2}, {0}.substance_name, {0}.{3} ",
+                            SORTED_TABLE_ALIAS, FLD_DISPLAY_ID, FLD_SUBSTANCE_ID, FLD_IDENTIFIER)
+                        + BuildDisplayFromWhere(cmd, sortOrder, filter, searchText)
+                        + GROUP_BY + SORTED_TABLE_ALIAS + "." + FLD_DISPLAY_ID
+                        + string.Format(" order by upper({0}.{1}), upper({0}.substance_name) limit @limit offset @offset",
+                            SORTED_TABLE_ALIAS, FLD_IDENTIFIER);
+                    cmd.CommandType = CommandType.Text;
+                    cmd.addIntInputParameter("@limit", numSubs);
+                    cmd.addIntInputParameter("@offset", startIx);
+
+                    DbConnectionFactory.Open(connection);
+                    dataRdr = cmd.ExecuteReader();
+                }
+
+                while (dataRdr.Read())
+                {
+                    results.Add(CreateDisplaySubstance(dataRdr));
+                }
+            }
+            catch (Exception ex)
+            {
+                throw new DataAccessException("Error retrieving display substances.", ex);
+            }
+            finally
+            {
+                if (dataRdr != null)
+                    dataRdr.Close();
+
+                if (connection != null)
+                    DbConnectionFactory.Close(connection);
+            }
+
+            return results;
+        }
+
+        /// <summary>
+        /// Counts the display substances of the sort order's list that match the filter and search text
+        /// </summary>
+        /// <param name="sortOrder">The list's sort order</param>
+        /// <param name="filter">Category filter; null or inactive for none</param>
+        /// <param name="searchText">Search text with '*' wildcards; null for all</param>
+        /// <returns>Number of entries FindDisplaySubstances returns</returns>
+        public static int GetNumFilteredSubstances(SubstanceSortOrder sortOrder, CategoryFilter filter, string searchText)
+        {
+            IDbConnection connection = DbConnectionFactory.Instance.GetConnection();
+            using (IDbCommand cmd = connection.CreateCommand())
+            {
+                cmd.CommandText = "select " + SELECT_COUNT_DATA + BuildDisplayFromWhere(cmd, sortOrder, filter, searchText);
+                cmd.CommandType = CommandType.Text;
+                return QueryUtil.GetCount(connection, cmd);
+            }
+        }
+
+        /// <summary>
+        /// Finds the packages of every display substance of the sort order's list that matches the
+        /// search text
+        /// </summary>
+        /// <param name="sortOrder">The list's sort order</param>
+        /// <param name="searchText">Search text with '*' wildcards; null for all</param>
+        /// <returns>One package per display substance, in list order</returns>
+        public static List<SubstancePackage> FindSubstancePackages(SubstanceSortOrder sortOrder, string searchText)
+        {
+            List<SubstancePackage> packages = new List<SubstancePackage>();
+            foreach (DisplaySubstance displaySubstance in FindDisplaySubstances(sortOrder, null, searchText))
+            {
+                SubstancePackage package = new SubstancePackage();
+                package.DisplaySubstance = displaySubstance;
+                package.CoreSubstance = FindByID(displaySubstance.SubstanceID);
+                packages.Add(package);
+            }
+            return packages;
+        }
+
+        /// <summary>
+        /// Finds the first entry of the sort order's list whose column equals the value, with its
+        /// core substance
+        /// </summary>
+        private static SubstancePackage FindPackage(SubstanceSortOrder sortOrder, string column, object value)
+        {
+            SubstancePackage package = null;
+            IDataReader dataRdr = null;
+            IDbConnection connection = DbConnectionFactory.Instance.GetConnection();
+
+            try
+            {
+                using (IDbCommand cmd = connection.CreateCommand())
+                {
+                    cmd.CommandText = string.Format("select {0}.{1}, {0}.{2}, {0}.substance_name, {0}.{3} ",
+                            SORTED_TABLE_ALIAS, FLD_DISPLAY_ID, FLD_SUBSTANCE_ID, FLD_IDENTIFIER)
+                        + BuildDisplayFromWhere(cmd, sortOrder, null, null)
+                        + " and " + column + " = @value";
+                    cmd.CommandType = CommandType.Text;
+                    QueryUtil.AddParameter(cmd, "@value", value);
+
+                    DbConnectionFactory.Open(connection);
+                    dataRdr = cmd.ExecuteReader();
+                }
+
+                if (dataRdr.Read())
+                {
+                    package = new SubstancePackage();
+                    package.DisplaySubstance = CreateDisplaySubstance(dataRdr);
+                }
+            }
+            catch (Exception ex)
+            {
+                throw new DataAccessException("Error retrieving substance package for " + column + "=" + value, ex);
+            }
+            finally
+            {
+                if (dataRdr != null)
+                    dataRdr.Close();
+
+                if (connection != null)
+                    DbConnectionFactory.Close(connection);
+            }
+
+            if (package != null)
+            {
+                package.CoreSubstance = FindByID(package.DisplaySubstance.SubstanceID);
+            }
+            return package;
+        }
+
+        /// <summary>
+        /// The FROM and WHERE of a display list query, adding its parameters to the command: the
+        /// sort order chooses the identifier types listed, the filter's leaf categories and the
+        /// search text (matched against search_identifier) narrow it.
+        /// </summary>
+        private static string BuildDisplayFromWhere(IDbCommand cmd, SubstanceSortOrder sortOrder, CategoryFilter filter, string searchText)
+        {
+            StringBuilder sql = new StringBuilder(" from sorted_substance " + SORTED_TABLE_ALIAS);
+            bool isFiltered = filter != null && filter.Active;
+            if (isFiltered)
+            {
+                sql.Append(FILTER_JOIN_CONDITION);
+            }
+
+            List<string> typeParams = new List<string>();
+            foreach (SubstanceIdType idType in GetIdentifierTypes(sortOrder))
+            {
+                string name = "@idType" + typeParams.Count;
+                cmd.addIntInputParameter(name, (int)idType);
+                typeParams.Add(name);
+            }
+            sql.AppendFormat(" where {0}.is_aspire_specific = 0 and {0}.identifier_type_id in ({1})",
+                SORTED_TABLE_ALIAS, string.Join(QueryUtil.SET_SEPARATOR, typeParams));
+
+            if (searchText != null)
+            {
+                sql.AppendFormat(" and {0}.search_identifier like {1}", SORTED_TABLE_ALIAS, SEARCH_PARAM_NAME);
+                QueryUtil.AddParameter(cmd, SEARCH_PARAM_NAME, SearchStringUtil.Prepare(searchText));
+            }
+
+            if (isFiltered)
+            {
+                List<string> catParams = new List<string>();
+                foreach (SubstanceCategory cat in filter.Categories)
+                {
+                    if (cat.IsLeaf)
+                    {
+                        string name = "@category" + catParams.Count;
+                        cmd.addIntInputParameter(name, cat.SubstanceCategoryId);
+                        catParams.Add(name);
+                    }
+                }
+                sql.Append(" and" + FILTER_SET_PREFIX + "(" + string.Join(QueryUtil.SET_SEPARATOR, catParams) + ")");
+            }
+            return sql.ToString();
+        }
+
+        /// <summary>
+        /// The identifier types listed under a sort order: names and aliases under Name
+        /// </summary>
+        private static SubstanceIdType[] GetIdentifierTypes(SubstanceSortOrder sortOrder)
+        {
+            switch (sortOrder)
+            {
+                case SubstanceSortOrder.CAS_RN:
+                    return new SubstanceIdType[] { SubstanceIdType.casrn };
+                case SubstanceSortOrder.STCC:
+                    return new SubstanceIdType[] { SubstanceIdType.stcc };
+                case SubstanceSortOrder.UN_NA:
+                    return new SubstanceIdType[] { SubstanceIdType.unna };
+                default:
+                    return new SubstanceIdType[] { SubstanceIdType.name, SubstanceIdType.alias };
+            }
+        }
+
+        /// <summary>
+        /// Reads display_id, substance_id, substance_name and identifier, in that order
+        /// </summary>
+        private static DisplaySubstance CreateDisplaySubstance(IDataReader dataRdr)
+        {
+            DisplaySubstance ds = new DisplaySubstance();
+            ds.DisplayID = QueryUtil.GetInt(dataRdr, 0);
+            ds.SubstanceID = QueryUtil.GetInt(dataRdr, 1);
+            ds.Name = QueryUtil.GetString(dataRdr, 2);
+            ds.Identifier = QueryUtil.GetString(dataRdr, 3);
+            return ds;
+        }
+        #endregion
 
         #region Setters
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using LORVIRA.Wiser.DataAccess.Data;
-using DOT.ERG.Logic.DataAccess.Util;
+using LORVIRA.Wiser.DataAccess.Util;
 using log4net;
 
 namespace LORVIRA.Wiser.DataAccess.DAO

@@ -1,4 +1,4 @@
-using DOT.ERG.Logic.DataAccess.Util;
+using LORVIRA.Wiser.DataAccess.Util;
 using log4net;
 using LORVIRA.Wiser.DataAccess.Data;
 using System;

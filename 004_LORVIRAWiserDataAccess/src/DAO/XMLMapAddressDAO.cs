@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 using System.Collections;
-using DOT.ERG.Logic.DataAccess.DAO;
 
 namespace LORVIRA.Wiser.DataAccess.DAO
 {

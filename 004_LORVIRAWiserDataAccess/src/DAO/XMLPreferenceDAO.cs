@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 using System.Collections;
 using LORVIRA.Wiser.DataAccess.Data;
-using DOT.ERG.Logic.DataAccess.DAO;
 
 namespace LORVIRA.Wiser.DataAccess.DAO
 {

@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Xml;
-using DOT.ERG.Logic.DataAccess.DAO;
 using LORVIRA.Wiser.DataAccess.Data;
 
 namespace LORVIRA.Wiser.DataAccess.DAO

@@ -2,10 +2,8 @@ using System;
 using System.Collections;
 using System.Xml;
 using log4net;
-using DOT.ERG.Logic.DataAccess.Data;
-using DOT.ERG.Logic.DataAccess.DAO;
 
-using DOT.ERG.Logic.Util;
+using LORVIRA.Wiser.Common.Util;
 using LORVIRA.Wiser.DataAccess.Data;
 
 namespace LORVIRA.Wiser.DataAccess.DAO
@@ -30,7 +28,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
         /// </summary>
         private static int MAX_SEARCHES = 10;
 
-        private ILog logger = ErgLogManager.GetLogger(typeof(XMLSearchDAO));
+        private ILog logger = WiserLogManager.GetLogger(typeof(XMLSearchDAO));
 
         /// <summary>
         /// Constructor.

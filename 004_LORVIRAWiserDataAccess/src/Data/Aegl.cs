@@ -1,6 +1,5 @@
 using LORVIRA.Wiser.DataAccess.DAO;
 using System;
-using DOT.ERG.Logic.DataAccess.Data;
 
 namespace LORVIRA.Wiser.DataAccess.Data
 {

@@ -69,7 +69,14 @@ namespace LORVIRA.Wiser.DataAccess.Data
 			Misc = 1,
 			Html = 2,
 			DisclaimerOnly = 3,
-			Hsdb = 4
+			Hsdb = 4,
+			// The same types under the names the formatter uses: a general resource is
+			// formatted as a book, an HSDB citation is a compendium with preformatted text,
+			// and a disclaimer-only resource adds no citation.
+			Book = Misc,
+			Preformatted = Hsdb,
+			Compentium = Hsdb,
+			None = DisclaimerOnly
 		}
 	
 		/// <summary>

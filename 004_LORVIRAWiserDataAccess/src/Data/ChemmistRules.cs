@@ -4,14 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
-/// <summary>
-/// Enum to represent whether a spill is small or large
-/// </summary>
-public enum SpillSize {
-	Small,
-	Large
-}
-
 namespace LORVIRA.Wiser.DataAccess.Data {
 
 	/// <summary>

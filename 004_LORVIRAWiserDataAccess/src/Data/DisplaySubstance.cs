@@ -49,7 +49,7 @@ namespace LORVIRA.Wiser.DataAccess.Data
         [XmlIgnore]
         public Substance Substance
         {
-            get { return new SubstanceDAO().FindByID(substanceID); }
+            get { return SubstanceDAO.FindByID(substanceID); }
         }
 
         public override bool Equals(object obj)

@@ -3,8 +3,8 @@ using System.Xml;
 using System.Xml.Serialization;
 using System.Xml.Schema;
 using log4net;
-using DOT.ERG.Logic.Util;
-using DOT.ERG.Logic.DataAccess.Util;
+using LORVIRA.Wiser.Common.Util;
+using LORVIRA.Wiser.DataAccess.Util;
 
 namespace LORVIRA.Wiser.DataAccess.Data
 {
@@ -13,7 +13,7 @@ namespace LORVIRA.Wiser.DataAccess.Data
         /// <summary>
         /// Only the category ID is serialised; the rest is reloaded from the database on read.
         /// </summary>
-        private static ILog logger = ErgLogManager.GetLogger(typeof(ElementCategory));
+        private static ILog logger = WiserLogManager.GetLogger(typeof(ElementCategory));
 
         private static string ID_ELEMENT = "ID";
 

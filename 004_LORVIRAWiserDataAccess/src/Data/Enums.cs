@@ -7,7 +7,10 @@ namespace LORVIRA.Wiser.DataAccess.Data
     {
         CONTAINS,
         MATCHES,
-        STARTS_WITH
+        STARTS_WITH,
+        // English-text search names used by the substance list.
+        EN_BEGIN = STARTS_WITH,
+        EN_CONTAIN = CONTAINS
     }
 
     /// <summary>
@@ -39,7 +42,10 @@ namespace LORVIRA.Wiser.DataAccess.Data
         SYMPTOM = 2,
         NFPA = 3,
         SUBSTANCE_CATEGORY = 4,
-        ERG_IMAGE = 5
+        ERG_IMAGE = 5,
+        // PRIMARY is the first type listed (properties); SUBCAT is the substance category type.
+        PRIMARY = PROPERTY,
+        SUBCAT = SUBSTANCE_CATEGORY
     }
 
     /// <summary>
@@ -82,7 +88,12 @@ namespace LORVIRA.Wiser.DataAccess.Data
         /// </summary>
         Windows = 0,
         WinCe = 1,
-        WebWiser = 2
+        WebWiser = 2,
+        // The same platforms under the names other callers use.
+        Wiser = Windows,
+        Desktop = Windows,
+        PocketPC = WinCe,
+        Web = WebWiser
     }
 
     /// <summary>

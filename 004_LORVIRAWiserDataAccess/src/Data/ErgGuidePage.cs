@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using LORVIRA.Wiser.DataAccess.Util;
 using LORVIRA.Wiser.DataAccess.DAO;
+using static LORVIRA.Wiser.DataAccess.Util.UFLocale;
 
 namespace LORVIRA.Wiser.DataAccess.Data
 {
@@ -54,6 +55,15 @@ namespace LORVIRA.Wiser.DataAccess.Data
                 this.initSentenceData();
                 return this.ergSentences;
             }
+        }
+
+        /// <summary>
+        /// The sentences in the locale. The guide page sentences are stored in one locale only,
+        /// EN_US, the only Locale there is.
+        /// </summary>
+        public List<ErgSentence> GetErgSentences(Locale locale)
+        {
+            return ErgSentences;
         }
 
         /// <summary>

@@ -36,8 +36,25 @@ namespace LORVIRA.Wiser.DataAccess.Data
         private int searchValueId = INVALID_SEARCH_VALUE;
 
         private byte[] image;
+        private static IDictionary<int, int> searchValueIdLookup;
         #endregion
         #region Static Methods
+        /// <summary>
+        /// Older saved searches hold an image's id where its search value id now stands; this maps
+        /// each image id to that search value id. Read once.
+        /// </summary>
+        public static IDictionary<int, int> SEARCH_VALUE_ID_COMPATABILITY_LOOKUP
+        {
+            get
+            {
+                if (searchValueIdLookup == null)
+                {
+                    searchValueIdLookup = ImageDAO.FindSearchValueIdsByImageId();
+                }
+                return searchValueIdLookup;
+            }
+        }
+
         public static ErgImageType RetrieveImageType( string imageType )
         {
             return ImageDAO.FindImageType( imageType );

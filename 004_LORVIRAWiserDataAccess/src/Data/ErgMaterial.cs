@@ -12,7 +12,7 @@ namespace LORVIRA.Wiser.DataAccess.Data
 	/// A viewed material. Only MaterialId and TypeId are serialized, and the rest is reloaded from
 	/// the database on read.
 	/// </summary>
-	public class ErgMaterial: Mapable, IXmlSerializable
+	public class ErgMaterial: Mapable, IXmlSerializable, IComparable<ErgMaterial>
 	{
 		int displayID;
 		string displayIdentifier;
@@ -205,6 +205,14 @@ namespace LORVIRA.Wiser.DataAccess.Data
 		}
 
 		/// <summary>
+		/// True for a four-digit UN/NA number; 0 stands for a material without one.
+		/// </summary>
+		public static bool IsValidUn(int un)
+		{
+			return un > 0 && un <= 9999;
+		}
+
+		/// <summary>
 		/// NumericSortOrder
 		/// </summary>
 		public int NumericSortOrder
@@ -295,7 +303,7 @@ namespace LORVIRA.Wiser.DataAccess.Data
 			}
 		}
 
-		public bool HasTipadData
+		public bool HasTiipadData
 		{
 			// True if any one of the four flags is set.
 			get { return this.IsWaterReactive || this.IsTih || this.IsChemWeapon || this.HasGreenPage; }
@@ -340,6 +348,14 @@ namespace LORVIRA.Wiser.DataAccess.Data
 		public override int GetHashCode()
 		{
 			return this.MaterialId;
+		}
+
+		/// <summary>
+		/// Orders materials by UN number, as the Table 3 grouping sorts them.
+		/// </summary>
+		public int CompareTo(ErgMaterial other)
+		{
+			return UnNumber.CompareTo(other.UnNumber);
 		}
 
 		/// <summary>

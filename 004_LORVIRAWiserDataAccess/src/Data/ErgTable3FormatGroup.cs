@@ -148,7 +148,7 @@ namespace LORVIRA.Wiser.DataAccess.Data
         /// </summary>
         private static bool table3DistEqual(ErgTable3 t1, ErgTable3 t2)
         {
-            bool containerTypeEq = (t1.ErgContainerType.ContainerTypeId == t2.ErgContainerType.ContainerTypeId);
+            bool containerTypeEq = (t1.ErgTable3ContainerTypeId == t2.ErgTable3ContainerTypeId);
             bool isolateEq = (t1.IsolateDist.Equals(t2.IsolateDist));
             bool dayLowEq = (t1.ProtDayLow.Equals(t2.ProtDayLow));
             bool dayModEq = (t1.ProtDayMod.Equals(t2.ProtDayMod));

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using DOT.ERG.Logic.DataAccess.Data;
 
 namespace LORVIRA.Wiser.DataAccess.Data
 {

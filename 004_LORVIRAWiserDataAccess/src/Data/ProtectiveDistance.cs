@@ -43,5 +43,9 @@ namespace LORVIRA.Wiser.DataAccess.Data
             get { return mLabel; }
             set { mLabel = value; }
         }
+
+        public bool IsWaterReactive { get; set; }
+
+        public bool IsTable3DataAvailable { get; set; }
     }
 }

@@ -31,6 +31,22 @@ namespace LORVIRA.Wiser.DataAccess.Data
 			set {mUnNumber = value;}
 		}
 
+		/// <summary>
+		/// True for the worst-case option, the one without a name.
+		/// </summary>
+		public bool IsWorstCase
+		{
+			get {return mName == null;}
+		}
+
+		/// <summary>
+		/// The choice as an ERG material with its UN number and name.
+		/// </summary>
+		public ErgMaterial Material
+		{
+			get {return new ErgMaterial {UnNumber = mUnNumber, Name = mName};}
+		}
+
 		public override string ToString()
 		{
 			if (mName == null)

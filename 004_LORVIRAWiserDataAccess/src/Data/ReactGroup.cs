@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DOT.ERG.Logic.DataAccess.Data;
 using System.Xml.Serialization;
 using LORVIRA.Wiser.DataAccess.DAO;
 

@@ -1,9 +1,6 @@
 using System.Xml.Serialization;
 using System.Collections.Generic;
 using LORVIRA.Wiser.DataAccess.DAO;
-using LORVIRA.Wiser.Common.Exceptions;
-using LORVIRA.Wiser.Common.Text;
-using LORVIRA.Wiser.Common.Logger;
 
 namespace LORVIRA.Wiser.DataAccess.Data
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Text;
-using DOT.ERG.Logic.Util;
+using LORVIRA.Wiser.Common.Util;
 using LORVIRA.Wiser.DataAccess.DAO;
 
 namespace LORVIRA.Wiser.DataAccess.Data

@@ -1,5 +1,4 @@
-using DOT.ERG.Logic.DataAccess.Data;
-using DOT.ERG.Logic.DataAccess.Util;
+using LORVIRA.Wiser.DataAccess.Util;
 using LORVIRA.Wiser.DataAccess.DAO;
 
 namespace LORVIRA.Wiser.DataAccess.Data

@@ -1,4 +1,3 @@
-using DOT.ERG.Logic.ReferenceEngine.DataAccess.Data;
 
 namespace LORVIRA.Wiser.DataAccess.Data
 {

@@ -1,10 +1,8 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using DOT.ERG.Logic.DataAccess.Data;
-using DOT.ERG.Logic.DataAccess.Util;
-using DOT.ERG.Logic.ReferenceEngine.DataAccess.Data;
-using DOT.ERG.Logic.Util.UFLocale;
+using LORVIRA.Wiser.DataAccess.Util;
+using static LORVIRA.Wiser.DataAccess.Util.UFLocale;
 using LORVIRA.Wiser.DataAccess.DAO;
 using LORVIRA.Wiser.DataAccess.DAO.ERG;
 
@@ -357,6 +355,11 @@ namespace LORVIRA.Wiser.DataAccess.Data
 		public string GetMappableName()
 		{
 			return name;
+		}
+
+		public string GetCASNumber()
+		{
+			return CASNumber;
 		}
 	}
 }

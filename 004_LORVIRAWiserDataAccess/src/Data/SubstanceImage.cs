@@ -1,5 +1,4 @@
 using LORVIRA.Wiser.DataAccess.DAO;
-using DOT.ERG.Logic.ReferenceEngine.DataAccess.Data;
 using System;
 
 namespace LORVIRA.Wiser.DataAccess.Data

@@ -1,5 +1,4 @@
-using DOT.ERG.Logic.DataAccess.Data;
-using DOT.ERG.Logic.Util.UFLocale;
+using static LORVIRA.Wiser.DataAccess.Util.UFLocale;
 namespace LORVIRA.Wiser.DataAccess.Data
 {
     /// <summary>

@@ -9,6 +9,8 @@ namespace LORVIRA.Wiser.DataAccess.Data
 		Name,
 		CAS_RN,
 		STCC,
-		UN_NA
+		UN_NA,
+		// The name order under the name list callers use for it.
+		Default = Name
 	}
 }

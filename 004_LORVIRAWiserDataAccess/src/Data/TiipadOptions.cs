@@ -15,7 +15,8 @@ namespace LORVIRA.Wiser.DataAccess.Data
     /// </summary>
     public enum SpillSize
     {
-        small, large
+        small, large,
+        LARGE = large
     }
 
 

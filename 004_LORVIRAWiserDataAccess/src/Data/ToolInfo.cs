@@ -1,4 +1,3 @@
-using DOT.ERG.Logic.DataAccess.Data;
 using LORVIRA.Wiser.DataAccess.Data;
 using LORVIRA.Wiser.DataAccess.DAO;
 

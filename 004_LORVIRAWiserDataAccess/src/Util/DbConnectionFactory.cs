@@ -59,16 +59,16 @@ namespace LORVIRA.Wiser.DataAccess.Util
 					useApplicationPath = bool.Parse(appPath);
 				}
 
-				// The application folder from ApplicationPath and a backslash go right after "Data
-				// Source=", so "Data Source=wiser.db" becomes "Data Source=" + folder +
-				// "\wiser.db".
+				// The application folder from ApplicationPath and the directory separator go right
+				// after "Data Source=", so "Data Source=wiser.db" becomes "Data Source=" + folder +
+				// separator + "wiser.db".
 				if(useApplicationPath == true)
 				{
 					int index = connectionString.IndexOf(DATASOURCE_TAG);
 					string firstPart = connectionString.Substring(0,(index + DATASOURCE_TAG.Length));
 					string dbFilename = ApplicationPath.AppendFileName("");
 					string secondPart = connectionString.Substring((index + DATASOURCE_TAG.Length));
-					connectionString = firstPart + dbFilename + @"\" + secondPart;
+					connectionString = firstPart + dbFilename + System.IO.Path.DirectorySeparatorChar + secondPart;
                 }
 				
 				// This is appended after any configured text, so every connection is opened

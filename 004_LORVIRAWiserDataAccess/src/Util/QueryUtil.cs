@@ -32,6 +32,27 @@ namespace LORVIRA.Wiser.DataAccess.Util
         }
 
         /*
+         * Retrieves an integer from a named column
+         */
+        public static int GetInt(IDataReader dataRdr, string colName)
+        {
+            return GetInt(dataRdr, dataRdr.GetOrdinal(colName));
+        }
+
+        /*
+         * Retrieves a double from a specified column; a NULL gives INVALID_INTEGER
+         */
+        public static double GetDouble(IDataReader dataRdr, int col)
+        {
+            double num = INVALID_INTEGER;
+            if (!dataRdr.IsDBNull(col))
+            {
+                num = dataRdr.GetDouble(col);
+            }
+            return num;
+        }
+
+        /*
          * Retrieves a string from a specified column
          */
         public static string GetString(IDataReader dataRdr, int col)
@@ -69,6 +90,48 @@ namespace LORVIRA.Wiser.DataAccess.Util
                 dt = (DateTime)dataRdr[col];
             }
             return dt;
+        }
+
+        /*
+         * Retrieves a datetime from a named column
+         */
+        public static DateTime GetDateTime(IDataReader dataRdr, string colName)
+        {
+            return GetDateTime(dataRdr, dataRdr.GetOrdinal(colName));
+        }
+
+        /*
+         * Runs a count query on a new connection
+         */
+        public static int GetCount(string sql)
+        {
+            IDbConnection connection = DbConnectionFactory.Instance.GetConnection();
+            using (IDbCommand cmd = connection.CreateCommand())
+            {
+                cmd.CommandText = sql;
+                cmd.CommandType = CommandType.Text;
+                return GetCount(connection, cmd);
+            }
+        }
+
+        /*
+         * Runs a prepared count command, opening and closing its connection
+         */
+        public static int GetCount(IDbConnection connection, IDbCommand cmd)
+        {
+            try
+            {
+                DbConnectionFactory.Open(connection);
+                return Convert.ToInt32(cmd.ExecuteScalar());
+            }
+            catch (Exception e)
+            {
+                throw new DataAccessException("Error counting rows: " + cmd.CommandText, e);
+            }
+            finally
+            {
+                DbConnectionFactory.Close(connection);
+            }
         }
 
         /*

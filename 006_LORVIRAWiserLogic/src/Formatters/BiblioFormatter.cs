@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using DOT.ERG.Logic.DataAccess.Data;
-using DOT.ERG.Logic.Formatters;
-using DOT.ERG.Logic.Util.UFLocale;
-using DOT.ERG.Logic.Util.UFString;
+using static LORVIRA.Wiser.DataAccess.Util.UFLocale;
 using LORVIRA.Wiser.DataAccess.Data;
 
 namespace LORVIRA.Wiser.Logic.Formatters {
@@ -247,9 +244,10 @@ namespace LORVIRA.Wiser.Logic.Formatters {
         /// create the dropdown button that collapses / shows the bibliography.
         /// </summary>
         /// <param name="str"></param>
+        /// <param name="group">the group whose click event the button takes</param>
         /// <param name="name"></param>
-        private static void appendBibliographyDropdownButton( StringBuilder str , string name ) {
-            str.Append( string.Format( FormatResource.BiblioButtonDiv , name ) );
+        private static void appendBibliographyDropdownButton( StringBuilder str , int group , string name ) {
+            str.Append( string.Format( FormatResource.BiblioButtonDiv , group , name ) );
         } //end appendBibliographyDropdownButton().
 
         /// <summary>
@@ -278,7 +276,7 @@ namespace LORVIRA.Wiser.Logic.Formatters {
             // The button label is the short title when one exists and the full title otherwise;
             // the three leading spaces pad it away from the expand marker drawn by the button's
             // style.
-            appendBibliographyDropdownButton( elementStr , "   " + ( biblio.ShortTitle != null ? biblio.ShortTitle : biblio.Title ) );
+            appendBibliographyDropdownButton( elementStr , optionalGroup , "   " + ( biblio.ShortTitle != null ? biblio.ShortTitle : biblio.Title ) );
 
             AppendBiblioDiv( elementStr ,
                              BiblioFormatter.formatBiblio( biblio ) ,
@@ -337,7 +335,7 @@ namespace LORVIRA.Wiser.Logic.Formatters {
                 }
             }
 
-            appendBibliographyDropdownButton( elementStr , fullBib.ToString() );
+            appendBibliographyDropdownButton( elementStr , optionalGroup , fullBib.ToString() );
 
             StringBuilder formattedBib = new StringBuilder();
             // A single entry is shown as plain text. Two or more are rendered as an ordered list

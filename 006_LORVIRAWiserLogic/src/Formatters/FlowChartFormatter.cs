@@ -1,10 +1,8 @@
 using System;
 using System.Text;
-using DOT.ERG.Logic.Formatters;
-using DOT.ERG.Logic.History;
-using DOT.ERG.Logic.Util.UFString;
+using LORVIRA.Wiser.Logic.History;
 using LORVIRA.Wiser.DataAccess.Data;
-using DOT.ERG.Logic.Util;
+using LORVIRA.Wiser.Common.Util;
 
 namespace LORVIRA.Wiser.Logic.Formatters {
 

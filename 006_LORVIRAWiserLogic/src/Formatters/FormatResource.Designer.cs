@@ -75,7 +75,7 @@ namespace LORVIRA.Wiser.Logic.Formatters {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to &lt;button type=&quot;button&quot; class=&quot;collapsible{0}&quot;&gt;View Bibliography:&lt;/button&gt;  &lt;style&gt; .collapsible{0}:after {{content: &apos;\002B&apos;;color: white;font-weight: bold;float: left;margin-left: 5px;}}.active{0}:after {{content: &quot;\2212&quot;;}}&lt;/style&gt;.
+        ///   Looks up a localized string similar to &lt;button type=&quot;button&quot; class=&quot;collapsible{0}&quot;&gt;{1}&lt;/button&gt;  &lt;style&gt; .collapsible{0}:after {{content: &apos;\002B&apos;;color: white;font-weight: bold;float: left;margin-left: 5px;}}.active{0}:after {{content: &quot;\2212&quot;;}}&lt;/style&gt;.
         /// </summary>
         internal static string BiblioButtonDiv {
             get {
@@ -332,6 +332,276 @@ namespace LORVIRA.Wiser.Logic.Formatters {
         internal static string PrintUnnaIdLabel {
             get {
                 return ResourceManager.GetString("PrintUnnaIdLabel", resourceCulture);
+            }
+        }
+    
+        /// <summary>
+        ///   Looks up a localized string similar to {3}.
+        /// </summary>
+        internal static string BodyCssClass {
+            get {
+                return ResourceManager.GetString("BodyCssClass", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to {0}.
+        /// </summary>
+        internal static string DivClass {
+            get {
+                return ResourceManager.GetString("DivClass", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to &lt;div class=&quot;{0}&quot;&gt;.
+        /// </summary>
+        internal static string DivPrefix {
+            get {
+                return ResourceManager.GetString("DivPrefix", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to &lt;/div&gt;.
+        /// </summary>
+        internal static string DivSuffix {
+            get {
+                return ResourceManager.GetString("DivSuffix", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to &lt;a href=&quot;{0}&quot; class=&quot;{1}&quot; target=&quot;_blank&quot;&gt;{2}&lt;/a&gt;.
+        /// </summary>
+        internal static string ExternalLink {
+            get {
+                return ResourceManager.GetString("ExternalLink", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to file:///.
+        /// </summary>
+        internal static string FileUrlPrefix {
+            get {
+                return ResourceManager.GetString("FileUrlPrefix", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to {1}.
+        /// </summary>
+        internal static string FooterText {
+            get {
+                return ResourceManager.GetString("FooterText", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to {0}.
+        /// </summary>
+        internal static string Height {
+            get {
+                return ResourceManager.GetString("Height", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to  height=&quot;{0}&quot;.
+        /// </summary>
+        internal static string HeightText {
+            get {
+                return ResourceManager.GetString("HeightText", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to {4}.
+        /// </summary>
+        internal static string HtmlBody {
+            get {
+                return ResourceManager.GetString("HtmlBody", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to {0}.
+        /// </summary>
+        internal static string HtmlCssLocation {
+            get {
+                return ResourceManager.GetString("HtmlCssLocation", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to {2}.
+        /// </summary>
+        internal static string HtmlTitle {
+            get {
+                return ResourceManager.GetString("HtmlTitle", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to &lt;img src=&quot;{0}&quot; class=&quot;{1}&quot; alt=&quot;{2}&quot;{3}{4} /&gt;.
+        /// </summary>
+        internal static string Img {
+            get {
+                return ResourceManager.GetString("Img", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to {2}.
+        /// </summary>
+        internal static string ImgAlt {
+            get {
+                return ResourceManager.GetString("ImgAlt", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to {1}.
+        /// </summary>
+        internal static string ImgClass {
+            get {
+                return ResourceManager.GetString("ImgClass", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to {0}.
+        /// </summary>
+        internal static string ImgFileName {
+            get {
+                return ResourceManager.GetString("ImgFileName", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to {3}.
+        /// </summary>
+        internal static string ImgHeight {
+            get {
+                return ResourceManager.GetString("ImgHeight", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to &lt;img src=&quot;.
+        /// </summary>
+        internal static string ImgSrcTagStart {
+            get {
+                return ResourceManager.GetString("ImgSrcTagStart", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to {4}.
+        /// </summary>
+        internal static string ImgWidth {
+            get {
+                return ResourceManager.GetString("ImgWidth", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to {1}.
+        /// </summary>
+        internal static string LinkClass {
+            get {
+                return ResourceManager.GetString("LinkClass", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to {2}.
+        /// </summary>
+        internal static string LinkText {
+            get {
+                return ResourceManager.GetString("LinkText", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to {0}.
+        /// </summary>
+        internal static string LinkUrl {
+            get {
+                return ResourceManager.GetString("LinkUrl", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to html/wiser.css.
+        /// </summary>
+        internal static string RelativeCssLocation {
+            get {
+                return ResourceManager.GetString("RelativeCssLocation", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to {0}.
+        /// </summary>
+        internal static string SpanClass {
+            get {
+                return ResourceManager.GetString("SpanClass", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to &lt;span class=&quot;{0}&quot;&gt;.
+        /// </summary>
+        internal static string SpanPrefix {
+            get {
+                return ResourceManager.GetString("SpanPrefix", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to &lt;/span&gt;.
+        /// </summary>
+        internal static string SpanSuffix {
+            get {
+                return ResourceManager.GetString("SpanSuffix", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to &lt;html&gt;&lt;head&gt;&lt;meta http-equiv=&quot;Content-Type&quot; content=&quot;text/html; charset=utf-8&quot; /&gt;&lt;title&gt;{2}&lt;/title&gt;&lt;link rel=&quot;stylesheet&quot; type=&quot;text/css&quot; href=&quot;{0}&quot; /&gt;&lt;/head&gt;&lt;body class=&quot;{3}&quot;&gt;{4}&lt;div class=&quot;printFooter&quot;&gt;{1}&lt;/div&gt;&lt;/body&gt;&lt;/html&gt;.
+        /// </summary>
+        internal static string StandardHtml {
+            get {
+                return ResourceManager.GetString("StandardHtml", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to &lt;a href=&quot;{0}&quot; class=&quot;{1}&quot;&gt;{2}&lt;/a&gt;.
+        /// </summary>
+        internal static string StandardLink {
+            get {
+                return ResourceManager.GetString("StandardLink", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to {0}.
+        /// </summary>
+        internal static string Width {
+            get {
+                return ResourceManager.GetString("Width", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to  width=&quot;{0}&quot;.
+        /// </summary>
+        internal static string WidthText {
+            get {
+                return ResourceManager.GetString("WidthText", resourceCulture);
             }
         }
     }

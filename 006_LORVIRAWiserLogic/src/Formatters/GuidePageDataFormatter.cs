@@ -12,7 +12,7 @@ namespace LORVIRA.Wiser.Logic.Formatters
     /// Turns ERG guide pages into HTML. Each sentence's Code selects both how it is rendered and
     /// its CSS class, through ERG_STYLECODES.
     /// </summary>
-    public static class GuidePageDataFormatter
+    public class GuidePageDataFormatter
     {
         private const int SENTENCECODE_PLAIN = 0;
         private const int SENTENCECODE_BOLD = 1;
@@ -52,9 +52,8 @@ namespace LORVIRA.Wiser.Logic.Formatters
             // 0, so links built from them carry catId 0.
             try
             {
-                ElementCategoryDAO ecDAO = new ElementCategoryDAO();
-                m_ergDotCategoryId = ecDAO.FindElementCategoryIdByAbbreviation("DOT");
-                m_protdCategoryId = ecDAO.FindElementCategoryIdByAbbreviation("PROTD");
+                m_ergDotCategoryId = ElementCategoryDAO.FindElementCategoryIdByAbbreviation("DOT");
+                m_protdCategoryId = ElementCategoryDAO.FindElementCategoryIdByAbbreviation("PROTD");
             }
             catch (DataAccessException)
             {
@@ -163,10 +162,29 @@ namespace LORVIRA.Wiser.Logic.Formatters
         }
 
         /// <summary>
+        /// As above, with the guide's sentences in the given locale.
+        /// </summary>
+        public static StringBuilder FormatGuide(ErgGuidePage ergGuide, bool includeHeader, bool hasTiipadData, UFLocale.Locale locale)
+        {
+            List<ErgSentence> sentences = ergGuide.GetErgSentences(locale);
+            StringBuilder guideBuffer = FormatGuideSentences(ergGuide.GuidePageNumber,
+                sentences, ergGuide.MayPolymerize, includeHeader, hasTiipadData);
+
+            //handle blank guide pages
+            if (sentences.Count == 0)
+            {
+                guideBuffer.Append(CreateWrapper("Page Intentionally Left Blank",
+                    SENTENCECODE_MAJOR_SECTION));
+            }
+
+            return guideBuffer;
+        }
+
+        /// <summary>
         /// Walks the sentences in order. Headers and anchors depend on the guide-number sentence
         /// (code 5) coming before the category sentence (code 2), which opens the white body area.
         /// </summary>
-        private static StringBuilder FormatGuideSentences(int guideNumber, List<ErgSentence> sentences,
+        protected static StringBuilder FormatGuideSentences(int guideNumber, List<ErgSentence> sentences,
             Boolean mayPolymerize, bool includeHeader, bool hasTiipadData)
         {
             bool isFirstSection = true;

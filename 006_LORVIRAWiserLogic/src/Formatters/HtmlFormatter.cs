@@ -214,6 +214,32 @@ namespace LORVIRA.Wiser.Logic.Formatters
         }
 
         /// <summary>
+        /// A link to the data element of the given category of the current substance.
+        /// </summary>
+        public static string CreateWiserLink(int elementCategoryId, string linkText)
+        {
+            return CreateWiserLink(SUBSTANCE_HOST, SUBSTANCE_EL_CAT_ID_PARAM, elementCategoryId.ToString(), string.Empty, linkText);
+        }
+
+        /// <summary>
+        /// A link to the anchor of the given name on the same page.
+        /// </summary>
+        public static string CreateAnchorLink(string anchorName, string linkText)
+        {
+            return CreateLink("#" + anchorName, string.Empty, linkText);
+        }
+
+        /// <summary>
+        /// A link that opens in the named frame or window.
+        /// </summary>
+        public static string CreateInternalLink(string url, string linkClass, string linkText, string target)
+        {
+            StringBuilder link = new StringBuilder("<a href=\"").Append(url).Append("\" class=\"").Append(linkClass);
+            link.Append("\" target=\"").Append(target).Append("\">").Append(linkText).Append("</a>");
+            return link.ToString();
+        }
+
+        /// <summary>
         /// Expects "k=v&amp;k2=v2" with no leading '?'. A duplicate key throws from Add, a pair
         /// without '=' throws on split[1], and with extra '=' everything past the second '=' is
         /// dropped.

@@ -207,11 +207,11 @@ namespace LORVIRA.Wiser.Logic.Formatters
 			StringBuilder retVal;
 			if (Environment.OSVersion.Platform==PlatformID.WinCE)
 			{
-				retVal = srcText.Replace(IMAGE_TAG, "file://" + DOT.ERG.Logic.Util.ApplicationPath.FullAppPath);
+				retVal = srcText.Replace(IMAGE_TAG, "file://" + LORVIRA.Wiser.Common.Util.ApplicationPath.FullAppPath);
 			}
 			else
 			{
-				retVal = srcText.Replace(IMAGE_TAG, DOT.ERG.Logic.Util.ApplicationPath.FullAppPath).Replace("file:\\","file://");
+				retVal = srcText.Replace(IMAGE_TAG, LORVIRA.Wiser.Common.Util.ApplicationPath.FullAppPath).Replace("file:\\","file://");
 			}
 
 			return retVal;

@@ -1,8 +1,6 @@
 using System;
 using System.Text;
 using System.Web;
-using DOT.ERG.Logic.Formatters;
-using DOT.ERG.Logic.Util.UFString;
 
 namespace LORVIRA.Wiser.Logic.Formatters {
 

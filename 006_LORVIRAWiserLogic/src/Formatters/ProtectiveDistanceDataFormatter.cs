@@ -1,5 +1,3 @@
-using DOT.ERG.Logic.DataAccess.Data;
-using DOT.ERG.Logic.Formatters;
 using LORVIRA.Wiser.DataAccess.Data;
 using LORVIRA.Wiser.DataAccess.DAO.ERG;
 using System;
@@ -16,7 +14,7 @@ namespace LORVIRA.Wiser.Logic.Formatters
     {
         public static String Format(Substance substance, 
                                     UnitSystem unitSystem,
-                                    DOT.ERG.Logic.Util.UFLocale.Locale locale)
+                                    LORVIRA.Wiser.DataAccess.Util.UFLocale.Locale locale)
         {
            StringBuilder str = new StringBuilder();
 

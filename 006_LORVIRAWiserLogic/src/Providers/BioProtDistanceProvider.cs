@@ -1,6 +1,5 @@
 using System;
-using DOT.ERG.Logic.DataAccess.Util;
-using DOT.ERG.Logic.DataAccess.Data;
+using LORVIRA.Wiser.DataAccess.Util;
 using LORVIRA.Wiser.DataAccess.Data;
 
 namespace LORVIRA.Wiser.Logic.Providers

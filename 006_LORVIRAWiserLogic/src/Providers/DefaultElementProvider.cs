@@ -1,10 +1,9 @@
 using System;
 using System.Text;
 using System.Collections.Generic;
-using DOT.ERG.Logic.DataAccess.Data;
-using DOT.ERG.Logic.DataAccess.Util;
-using DOT.ERG.Logic.Util;
-using DOT.ERG.Logic.Formatters;
+using LORVIRA.Wiser.DataAccess.Data;
+using LORVIRA.Wiser.DataAccess.Util;
+using LORVIRA.Wiser.Common.Util;
 using LORVIRA.Wiser.Logic.Formatters;
 
 namespace LORVIRA.Wiser.Logic.Providers
@@ -50,6 +49,11 @@ namespace LORVIRA.Wiser.Logic.Providers
 				elements.Remove(element);
 			}
 			return new SimpleContent(result.ToString());
+		}
+
+		public static string FormatBiblio(Biblio bibliography)
+		{
+			return BiblioFormatter.formatBiblio(bibliography);
 		}
 
 		/// <summary>

@@ -1,7 +1,6 @@
 using LORVIRA.Wiser.DataAccess.Data;
 using LORVIRA.Wiser.DataAccess.DAO;
-using DOT.ERG.Logic.DataAccess.Data;
-using DOT.ERG.Logic.DataAccess.Util;
+using LORVIRA.Wiser.DataAccess.Util;
 
 namespace LORVIRA.Wiser.Logic.Providers
 {
@@ -13,6 +12,6 @@ namespace LORVIRA.Wiser.Logic.Providers
     {
         ProviderContent GetContent(Substance substance, int elementCatId);
         UnitSystem UnitSystem { get; set; } 
-        DOT.ERG.Logic.Util.UFLocale.Locale Locale { get; set; }
+        LORVIRA.Wiser.DataAccess.Util.UFLocale.Locale Locale { get; set; }
     }
 }

@@ -1,11 +1,10 @@
 using System;
 using System.Text;
 using System.Collections;
-using DOT.ERG.Logic.DataAccess.Data;
 using LORVIRA.Wiser.DataAccess.Data;
 using System.Collections.Generic;
 using LORVIRA.Wiser.Logic.Formatters;
-using DOT.ERG.Logic.DataAccess.Util;
+using LORVIRA.Wiser.DataAccess.Util;
 
 
 namespace LORVIRA.Wiser.Logic.Providers

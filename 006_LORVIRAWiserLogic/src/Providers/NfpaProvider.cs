@@ -1,6 +1,6 @@
-using DOT.ERG.Logic.DataAccess.Data;
+using LORVIRA.Wiser.DataAccess.Data;
 using LORVIRA.Wiser.DataAccess.DAO;
-using DOT.ERG.Logic.DataAccess.Util;
+using LORVIRA.Wiser.DataAccess.Util;
 using LORVIRA.Wiser.Logic.Formatters;
 
 namespace LORVIRA.Wiser.Logic.Providers

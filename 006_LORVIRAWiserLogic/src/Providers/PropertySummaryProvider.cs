@@ -4,8 +4,7 @@ using System.Collections.Generic;
 using LORVIRA.Wiser.DataAccess.Data;
 using LORVIRA.Wiser.DataAccess.DAO;
 using LORVIRA.Wiser.Logic.Formatters;
-using DOT.ERG.Logic.DataAccess.Data;
-using DOT.ERG.Logic.DataAccess.Util;
+using LORVIRA.Wiser.DataAccess.Util;
 
 namespace LORVIRA.Wiser.Logic.Providers
 {	

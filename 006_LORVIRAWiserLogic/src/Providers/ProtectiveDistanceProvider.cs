@@ -1,5 +1,5 @@
-using DOT.ERG.Logic.DataAccess.Util;
-using DOT.ERG.Logic.DataAccess.Data;
+using LORVIRA.Wiser.DataAccess.Util;
+using LORVIRA.Wiser.DataAccess.Data;
 using LORVIRA.Wiser.Logic.Formatters;
 
 namespace LORVIRA.Wiser.Logic.Providers

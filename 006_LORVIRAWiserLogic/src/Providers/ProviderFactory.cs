@@ -1,8 +1,8 @@
 using log4net;
 using LORVIRA.Wiser.DataAccess.Data;
 using LORVIRA.Wiser.DataAccess.DAO;
-using DOT.ERG.Logic.DataAccess.Util;
-using DOT.ERG.Logic.Util;
+using LORVIRA.Wiser.DataAccess.Util;
+using LORVIRA.Wiser.Common.Util;
 using System;
 using System.Collections.Generic;
 using System.Reflection;

@@ -1,7 +1,6 @@
-using DOT.ERG.Logic.Formatters;
-using DOT.ERG.Logic.DataAccess.Data;
-using DOT.ERG.Logic.DataAccess.Util;
-using DOT.ERG.Logic.Util;
+using LORVIRA.Wiser.Logic.Formatters;
+using LORVIRA.Wiser.DataAccess.Util;
+using LORVIRA.Wiser.Common.Util;
 using System.Text;
 using System.Collections.Generic;
 using LORVIRA.Wiser.DataAccess.Data;
@@ -18,7 +17,7 @@ namespace LORVIRA.Wiser.Logic.Providers
     /// </summary>
     public abstract class SimpleProvider : ElementProvider
     {
-        public DOT.ERG.Logic.DataAccess.Data.UnitSystem UnitSystem { get; set; }
+        public LORVIRA.Wiser.DataAccess.Data.UnitSystem UnitSystem { get; set; }
         /// <summary>
         /// Starts with the preferred locale; ProviderFactory sets it again on each fetch.
         /// </summary>

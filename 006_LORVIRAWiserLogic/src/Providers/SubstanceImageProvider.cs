@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using LORVIRA.Wiser.DataAccess.Data;
 using LORVIRA.Wiser.DataAccess.DAO;
+using LORVIRA.Wiser.DataAccess.Util;
 using LORVIRA.Wiser.Logic.Formatters;
 
 namespace LORVIRA.Wiser.Logic.Providers
@@ -11,6 +12,15 @@ namespace LORVIRA.Wiser.Logic.Providers
     {
         private SubstanceImageDAO mSubstanceImageDAO = new SubstanceImageDAO();
         private UnitsOfMeasure mDistanceUnits;
+
+        public UnitSystem UnitSystem { get; set; }
+
+        public UFLocale.Locale Locale { get; set; } = UFLocale.preferred;
+
+        public ProviderContent GetContent(Substance substance, int elementCatId)
+        {
+            return GetContent(substance, elementCatId, false);
+        }
 
         /// <summary>
         /// Every thumbnail is also returned as an image so the host can resolve its file; forcePda

@@ -1,6 +1,5 @@
 using LORVIRA.Wiser.DataAccess.Data;
-using DOT.ERG.Logic.Share;
-using DOT.ERG.Logic.Mapping;
+using LORVIRA.Wiser.Logic.Mapping;
 
 namespace LORVIRA.Wiser.Logic.Share
 {
@@ -9,7 +8,7 @@ namespace LORVIRA.Wiser.Logic.Share
     /// </summary>
     public class LinkHandlerFactory
     {
-        public static ProtectiveDistanceMapLinkHandler createFromMappable(DOT.ERG.Logic.DataAccess.Data.Mappable mappable)
+        public static ProtectiveDistanceMapLinkHandler createFromMappable(LORVIRA.Wiser.DataAccess.Data.Mappable mappable)
         {
             // The Substance check comes first; any other type returns null, and callers must
             // handle it.
@@ -17,9 +16,9 @@ namespace LORVIRA.Wiser.Logic.Share
             {
                 return new SubLinkHandler();
             } 
-            else if (mappable is DOT.ERG.Logic.DataAccess.Data.ErgMaterial)
+            else if (mappable is LORVIRA.Wiser.DataAccess.Data.ErgMaterial)
             {
-                return new DOT.ERG.Logic.Share.MaterialLinkHandler();
+                return new LORVIRA.Wiser.Logic.Share.MaterialLinkHandler();
             }
 
             return null;

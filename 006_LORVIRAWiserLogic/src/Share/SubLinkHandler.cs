@@ -1,6 +1,5 @@
 using LORVIRA.Wiser.DataAccess.Data;
-using DOT.ERG.Logic.Mapping;
-using DOT.ERG.Logic.Share;
+using LORVIRA.Wiser.Logic.Mapping;
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -87,7 +86,7 @@ namespace LORVIRA.Wiser.Logic.Share
             return tUriBuilder.Uri;
 		}
         
-        public virtual Uri buildUri(DOT.ERG.Logic.DataAccess.Data.ErgProtectiveZone zone, MapEnums.MapType mapType, string overlayColor, MenuItem menuItem)
+        public virtual Uri buildUri(LORVIRA.Wiser.Logic.ErgProtectiveZone zone, MapEnums.MapType mapType, string overlayColor, MenuItem menuItem)
 		{
 			UriBuilder tUriBuilder = uriBuilder;
 			tUriBuilder.Query = this.getMapQueryItems(zone, mapType, overlayColor, menuItem).ToString();
@@ -115,7 +114,7 @@ namespace LORVIRA.Wiser.Logic.Share
             return nameValueCollection;
         }
 
-		protected NameValueCollection getMapQueryItems(DOT.ERG.Logic.DataAccess.Data.ErgProtectiveZone zone, MapEnums.MapType mapType, string overlayColor, MenuItem menuItem)
+		protected NameValueCollection getMapQueryItems(LORVIRA.Wiser.Logic.ErgProtectiveZone zone, MapEnums.MapType mapType, string overlayColor, MenuItem menuItem)
 		{
 			NameValueCollection tNameValueCollection = base.getMapQueryItems(zone, mapType, overlayColor);
 			// Casts without a check; a zone whose Mappable is not a Substance throws here.

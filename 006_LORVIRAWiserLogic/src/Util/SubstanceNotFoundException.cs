@@ -1,5 +1,5 @@
 using System;
-using DOT.ERG.Logic.Util;
+using LORVIRA.Wiser.Common.Util;
 
 namespace LORVIRA.Wiser.Logic.Util
 {

@@ -1,5 +1,5 @@
-using DOT.ERG.Logic.Util;
-using DOT.ERG.Logic.DataAccess.Util;
+using LORVIRA.Wiser.Common.Util;
+using LORVIRA.Wiser.DataAccess.Util;
 
 namespace LORVIRA.Wiser.Logic.Util
 {

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using DOT.ERG.Logic.DataAccess.Data;
-using DOT.ERG.Logic.DataAccess.DAO;
-using DOT.ERG.Logic.DataAccess.Util;
-using DOT.ERG.Logic.Util;
+using LORVIRA.Wiser.DataAccess.Util;
+using LORVIRA.Wiser.Common.Util;
 using LORVIRA.Wiser.DataAccess.Data;
 
 namespace LORVIRA.Wiser.DataAccess.DAO.ERG

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
-using DOT.ERG.Logic.DataAccess.DAO;
-using DOT.ERG.Logic.DataAccess.Util;
+using LORVIRA.Wiser.DataAccess.Util;
 using LORVIRA.Wiser.DataAccess.Data;
 
 namespace LORVIRA.Wiser.DataAccess.DAO.ERG

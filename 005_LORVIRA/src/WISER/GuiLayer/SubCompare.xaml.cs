@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using LORVIRA.Wiser.DataAccess.Data;
 using LORVIRA.Wiser.Logic;
-using WiserGuiElements.Widgets;
 
 namespace LORVIRA.Wiser.GuiLayer {
     namespace Controls.SubData {

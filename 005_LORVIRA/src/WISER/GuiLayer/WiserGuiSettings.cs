@@ -8,7 +8,7 @@ namespace LORVIRA.Wiser.GuiLayer
     ///     Represents the Wiser User specific settings.
     /// </summary>
     [Serializable]
-    public class WiserGuiSettings : INotifyPropertyChanged, DOT.ERG.GuiLayer.Util.INotifyHistorySetChanged
+    public class WiserGuiSettings : INotifyPropertyChanged, Util.INotifyHistorySetChanged
     {
         /// <summary>
         /// These are the names raised through PropertyChanged. Listeners must compare against these
@@ -99,11 +99,12 @@ namespace LORVIRA.Wiser.GuiLayer
         /// <summary>
         /// This has no default, so readers must allow for null.
         /// </summary>
-        private Controls.Chemmist.Chemmist mChemmistAlg;
+        private Chemmist.Chemmist mChemmistAlg;
         /// <summary>
         /// Gets or sets the Chemmist algorithm settings for the user.
         /// </summary>
-        public Controls.Chemmist.Chemmist ChemmistAlg
+        [System.Xml.Serialization.XmlIgnore]
+        public Chemmist.Chemmist ChemmistAlg
         {
             get { return mChemmistAlg; }
             set

@@ -11,7 +11,7 @@ namespace LORVIRA.Wiser.Logic.Formatters.ERG
     /// Wraps the guide page formatter with links into this application's data-element categories;
     /// both categories are looked up by abbreviation on first use and then cached.
     /// </summary>
-    public class WiserGuidePageDataFormatter : DOT.ERG.Logic.Formatters.GuidePageDataFormatter
+    public class WiserGuidePageDataFormatter : LORVIRA.Wiser.Logic.Formatters.GuidePageDataFormatter
     {
         #region Fields
 
@@ -31,41 +31,41 @@ namespace LORVIRA.Wiser.Logic.Formatters.ERG
         /// names those headings as plain text, because it cannot tell which page to point at. An
         /// empty list with hasTiipadData set fails on guidePageList[0].
         /// </summary>
-        public static string FormatAllGuidePageInBrowser(List<DOT.ERG.Logic.DataAccess.Data.ErgGuidePage> guidePageList, bool hasTiipadData, DOT.ERG.Logic.Util.UFLocale.Locale locale)
+        public static string FormatAllGuidePageInBrowser(List<LORVIRA.Wiser.DataAccess.Data.ErgGuidePage> guidePageList, bool hasTiipadData, LORVIRA.Wiser.DataAccess.Util.UFLocale.Locale locale)
         {
             bool hasGuidePage = guidePageList.Count > 1;
             StringBuilder formattedGuidePageData = new StringBuilder("<a name=\"top\"></a>");
 
             //set the language of Guide Page resource to the current selected language
-            DOT.ERG.Logic.Formatters.GuidePageDataFormatterResource.Culture = DOT.ERG.Logic.Util.UFLocale.asCultureInfo(locale,null);
+            LORVIRA.Wiser.Logic.Formatters.GuidePageDataFormatterResource.Culture = LORVIRA.Wiser.DataAccess.Util.UFLocale.asCultureInfo(locale,null);
             //set the language of Tiipad resource to the current selected language
-            DOT.ERG.Logic.Formatters.TiipadDataFormatterResource.Culture = DOT.ERG.Logic.Util.UFLocale.asCultureInfo(locale,null);
+            LORVIRA.Wiser.Logic.Formatters.TiipadDataFormatterResource.Culture = LORVIRA.Wiser.DataAccess.Util.UFLocale.asCultureInfo(locale,null);
             
             if (hasTiipadData)
             {
                 string prefaceText;
                 if (!hasGuidePage)
                 {
-                    DOT.ERG.Logic.DataAccess.Data.ErgGuidePage guidePage = guidePageList[0];
-                    prefaceText = string.Format(DOT.ERG.Logic.Formatters.GuidePageDataFormatterResource.ErgGuidePreface,
+                    LORVIRA.Wiser.DataAccess.Data.ErgGuidePage guidePage = guidePageList[0];
+                    prefaceText = string.Format(LORVIRA.Wiser.Logic.Formatters.GuidePageDataFormatterResource.ErgGuidePreface,
                                                 CreateDataElementLink(ProtectiveDistanceCategory.Value.ElementCategoryID,
-                                                DOT.ERG.Logic.Formatters.GuidePageDataFormatterResource.Erg_Guide_PrefaceDistances),
-                                                DOT.ERG.Logic.Formatters.HtmlFormatter.CreateAnchorLink("evac" + guidePage.GuidePageNumber, DOT.ERG.Logic.Formatters.TiipadDataFormatterResource.EvacuationHeading),
-                                                DOT.ERG.Logic.Formatters.HtmlFormatter.CreateAnchorLink("pubsafety" + guidePage.GuidePageNumber, DOT.ERG.Logic.Formatters.TiipadDataFormatterResource.PublicSafetyHeading));
+                                                LORVIRA.Wiser.Logic.Formatters.GuidePageDataFormatterResource.Erg_Guide_PrefaceDistances),
+                                                LORVIRA.Wiser.Logic.Formatters.HtmlFormatter.CreateAnchorLink("evac" + guidePage.GuidePageNumber, LORVIRA.Wiser.Logic.Formatters.TiipadDataFormatterResource.EvacuationHeading),
+                                                LORVIRA.Wiser.Logic.Formatters.HtmlFormatter.CreateAnchorLink("pubsafety" + guidePage.GuidePageNumber, LORVIRA.Wiser.Logic.Formatters.TiipadDataFormatterResource.PublicSafetyHeading));
                 }
                 else
                 {
                     //link to  category doesn't know id of guide page, so no add evac nor add publicsafety
-                    prefaceText = string.Format(DOT.ERG.Logic.Formatters.GuidePageDataFormatterResource.ErgGuidePreface, 
-                                                CreateDataElementLink(ProtectiveDistanceCategory.Value.ElementCategoryID, DOT.ERG.Logic.Formatters.GuidePageDataFormatterResource.Erg_Guide_PrefaceDistances),
-                                                DOT.ERG.Logic.Formatters.TiipadDataFormatterResource.EvacuationHeading,
-                                                DOT.ERG.Logic.Formatters.TiipadDataFormatterResource.PublicSafetyHeading);
+                    prefaceText = string.Format(LORVIRA.Wiser.Logic.Formatters.GuidePageDataFormatterResource.ErgGuidePreface, 
+                                                CreateDataElementLink(ProtectiveDistanceCategory.Value.ElementCategoryID, LORVIRA.Wiser.Logic.Formatters.GuidePageDataFormatterResource.Erg_Guide_PrefaceDistances),
+                                                LORVIRA.Wiser.Logic.Formatters.TiipadDataFormatterResource.EvacuationHeading,
+                                                LORVIRA.Wiser.Logic.Formatters.TiipadDataFormatterResource.PublicSafetyHeading);
                 }
                 formattedGuidePageData.Append(prefaceText);
             }
             if (hasGuidePage)
             {
-                foreach (DOT.ERG.Logic.DataAccess.Data.ErgGuidePage guidePage in guidePageList)
+                foreach (LORVIRA.Wiser.DataAccess.Data.ErgGuidePage guidePage in guidePageList)
                 {
                     // A page that may polymerize is labelled with a trailing "P", for example "Go
                     // to Guide 128P".
@@ -79,11 +79,11 @@ namespace LORVIRA.Wiser.Logic.Formatters.ERG
                 }
                 formattedGuidePageData.Append("<br/>");
             }
-            foreach (DOT.ERG.Logic.DataAccess.Data.ErgGuidePage guidePage in guidePageList)
+            foreach (LORVIRA.Wiser.DataAccess.Data.ErgGuidePage guidePage in guidePageList)
             {
                 StringBuilder parsedGuidePage = FormatGuide(guidePage, true, hasTiipadData, locale);
                 // Closes the table that FormatGuide leaves open.
-                parsedGuidePage.Append(DOT.ERG.Logic.Formatters.GuidePageDataFormatterResource.ErgPrintGuidePageTableEnd);
+                parsedGuidePage.Append(LORVIRA.Wiser.Logic.Formatters.GuidePageDataFormatterResource.ErgPrintGuidePageTableEnd);
                 if (hasGuidePage)
                 {
                     parsedGuidePage.Append("<a href=\"#top\">Go to top</a><br/>");
@@ -91,7 +91,7 @@ namespace LORVIRA.Wiser.Logic.Formatters.ERG
                 formattedGuidePageData.Append(parsedGuidePage.ToString());
             }
 
-            DOT.ERG.Logic.Formatters.HtmlFormatter.WrapDiv(formattedGuidePageData, "ergGuide");
+            LORVIRA.Wiser.Logic.Formatters.HtmlFormatter.WrapDiv(formattedGuidePageData, "ergGuide");
 
             return formattedGuidePageData.ToString();
         }
@@ -101,15 +101,15 @@ namespace LORVIRA.Wiser.Logic.Formatters.ERG
         /// selected-distance sentences, the evacuation section, and the "isolate spill" lines from
         /// the public safety section.
         /// </summary>
-        public static string ExtractProtectiveDistance(List<DOT.ERG.Logic.DataAccess.Data.ErgGuidePage> ergDotList, DOT.ERG.Logic.Util.UFLocale.Locale locale)
+        public static string ExtractProtectiveDistance(List<LORVIRA.Wiser.DataAccess.Data.ErgGuidePage> ergDotList, LORVIRA.Wiser.DataAccess.Util.UFLocale.Locale locale)
         {
             //set the language of Guide Page resource to the current selected language
-            DOT.ERG.Logic.Formatters.TiipadDataFormatterResource.Culture = DOT.ERG.Logic.Util.UFLocale.asCultureInfo(locale,null);
+            LORVIRA.Wiser.Logic.Formatters.TiipadDataFormatterResource.Culture = LORVIRA.Wiser.DataAccess.Util.UFLocale.asCultureInfo(locale,null);
             bool hasGuidePage = ergDotList.Count > 1;
             StringBuilder formattedGuidePageData = new StringBuilder("<a name=\"top\"></a>");
             if (hasGuidePage)
             {
-                foreach(DOT.ERG.Logic.DataAccess.Data.ErgGuidePage guidePage in ergDotList)
+                foreach(LORVIRA.Wiser.DataAccess.Data.ErgGuidePage guidePage in ergDotList)
                 {
                     formattedGuidePageData.Append("<a href=\"#").Append("protd")
                         .Append(guidePage.GuidePageNumber).Append("\">Distances per ERG Guide ")
@@ -118,16 +118,16 @@ namespace LORVIRA.Wiser.Logic.Formatters.ERG
                 formattedGuidePageData.Append("<hr><br/>");
             }
 
-            foreach (DOT.ERG.Logic.DataAccess.Data.ErgGuidePage guidePage in ergDotList)
+            foreach (LORVIRA.Wiser.DataAccess.Data.ErgGuidePage guidePage in ergDotList)
             {
-                List<DOT.ERG.Logic.DataAccess.Data.ErgSentence> sentences = guidePage.GetErgSentences(locale);
-                List<DOT.ERG.Logic.DataAccess.Data.ErgSentence> protectiveDistanceList = new List<DOT.ERG.Logic.DataAccess.Data.ErgSentence>();
+                List<LORVIRA.Wiser.DataAccess.Data.ErgSentence> sentences = guidePage.GetErgSentences(locale);
+                List<LORVIRA.Wiser.DataAccess.Data.ErgSentence> protectiveDistanceList = new List<LORVIRA.Wiser.DataAccess.Data.ErgSentence>();
 
                 // The index is also advanced inside the heading cases below, so one pass can take
                 // in a whole section.
                 for(int index = 0; index < sentences.Count;)
                 {
-                    DOT.ERG.Logic.DataAccess.Data.ErgSentence sentence = sentences[index++];
+                    LORVIRA.Wiser.DataAccess.Data.ErgSentence sentence = sentences[index++];
                     switch ((SentenceCode)sentence.Code)
                     {
                         case SentenceCode.ProtectiveDistanceSelected:
@@ -148,7 +148,7 @@ namespace LORVIRA.Wiser.Logic.Formatters.ERG
                             // text. Its section then runs up to the next heading, so a section
                             // ending at the last sentence reads past the end of the list and
                             // throws.
-                            if (sentence.StringValue.IndexOf(DOT.ERG.Logic.Formatters.TiipadDataFormatterResource.PublicSafetyHeading) == 0)
+                            if (sentence.StringValue.IndexOf(LORVIRA.Wiser.Logic.Formatters.TiipadDataFormatterResource.PublicSafetyHeading) == 0)
                             {
                                 protectiveDistanceList.Add(sentence);
                                 sentence = sentences[index++];
@@ -165,7 +165,7 @@ namespace LORVIRA.Wiser.Logic.Formatters.ERG
                             }
                             break;
                         case SentenceCode.EvacuationHeading:
-                            if (sentence.StringValue.IndexOf(DOT.ERG.Logic.Formatters.TiipadDataFormatterResource.EvacuationHeading) == 0)
+                            if (sentence.StringValue.IndexOf(LORVIRA.Wiser.Logic.Formatters.TiipadDataFormatterResource.EvacuationHeading) == 0)
                             {
                                 protectiveDistanceList.Add(sentence);
                                 sentence = sentences[index++];
@@ -193,11 +193,11 @@ namespace LORVIRA.Wiser.Logic.Formatters.ERG
 
             }
 
-            DOT.ERG.Logic.Formatters.HtmlFormatter.WrapDiv(formattedGuidePageData, "ergGuide");
+            LORVIRA.Wiser.Logic.Formatters.HtmlFormatter.WrapDiv(formattedGuidePageData, "ergGuide");
             // Here the placeholder is always replaced, with "/images" appended to the application
             // path.
             formattedGuidePageData.Replace("<IMAGE_PATH>", 
-                DOT.ERG.Logic.Util.ApplicationPath.FullAppPath + "/images");
+                LORVIRA.Wiser.Common.Util.ApplicationPath.FullAppPath + "/images");
 
             return formattedGuidePageData.ToString();
         }
@@ -218,7 +218,7 @@ namespace LORVIRA.Wiser.Logic.Formatters.ERG
         /// </summary>
         private static string CreateDataElementLink(int elementCategoryId, string linkText)
         {
-            return DOT.ERG.Logic.Formatters.HtmlFormatter.CreateWiserLink("dataElement", "catId", 
+            return LORVIRA.Wiser.Logic.Formatters.HtmlFormatter.CreateWiserLink("dataElement", "catId", 
                 elementCategoryId.ToString(), "", linkText);
         }
 

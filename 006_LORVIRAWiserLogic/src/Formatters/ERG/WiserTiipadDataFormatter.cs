@@ -9,7 +9,7 @@ namespace LORVIRA.Wiser.Logic.Formatters.ERG
     /// <summary>
     /// Puts an optional note linking to the DOT data element ahead of the base formatter's output.
     /// </summary>
-    internal class WiserTiipadDataFormatter : DOT.ERG.Logic.Formatters.TiipadDataFormatter
+    internal class WiserTiipadDataFormatter : LORVIRA.Wiser.Logic.Formatters.TiipadDataFormatter
     {
         #region Fields
 
@@ -20,17 +20,17 @@ namespace LORVIRA.Wiser.Logic.Formatters.ERG
 
         #region Public Methods
 
-        public static string FormatTiipadInfo(List<DOT.ERG.Logic.DataAccess.Data.ErgMaterial> materials, DOT.ERG.Logic.DataAccess.Data.UnitSystem unitSystem, bool showNote, DOT.ERG.Logic.Util.UFLocale.Locale locale)
+        public static string FormatTiipadInfo(List<LORVIRA.Wiser.DataAccess.Data.ErgMaterial> materials, LORVIRA.Wiser.DataAccess.Data.UnitSystem unitSystem, bool showNote, LORVIRA.Wiser.DataAccess.Util.UFLocale.Locale locale)
         {
             StringBuilder tiipadHtml = new StringBuilder();
 
             if (showNote)
             {
                 // TiipadNote is a format string whose {0} takes the link.
-                tiipadHtml.Append(string.Format(DOT.ERG.Logic.Formatters.TiipadDataFormatterResource.TiipadNote, 
-                    DOT.ERG.Logic.Formatters.HtmlFormatter.CreateWiserLink(DotCategory.Value.ElementCategoryID, DOT.ERG.Logic.Formatters.TiipadDataFormatterResource.TiipadNoteLinkText)));
+                tiipadHtml.Append(string.Format(LORVIRA.Wiser.Logic.Formatters.TiipadDataFormatterResource.TiipadNote, 
+                    LORVIRA.Wiser.Logic.Formatters.HtmlFormatter.CreateWiserLink(DotCategory.Value.ElementCategoryID, LORVIRA.Wiser.Logic.Formatters.TiipadDataFormatterResource.TiipadNoteLinkText)));
             }
-            return tiipadHtml.Append(DOT.ERG.Logic.Formatters.TiipadDataFormatter.FormatTiipadInfo(materials, unitSystem, locale)).ToString();
+            return tiipadHtml.Append(LORVIRA.Wiser.Logic.Formatters.TiipadDataFormatter.FormatTiipadInfo(materials, unitSystem, locale)).ToString();
         }
 
         #endregion

@@ -1,6 +1,4 @@
 using LORVIRA.Wiser.DataAccess.Data;
-using DOT.ERG.Logic.ReferenceEngine;
-using DOT.ERG.Logic.ReferenceEngine.DataAccess.Data;
 using System.Xml.Serialization;
 using System.IO;
 

@@ -74,7 +74,10 @@ namespace LORVIRA.Wiser.GuiLayer.Controls
         public HelpIdMediator HelpId { get { return this.mHelpIdControl; } }
 
         // Known substance mediator
-        public KnownSubMediator KnownSub { get { return this.mKnownSubControl; } }
+        public SubstanceMediator SubstanceMediator { get { return this.mKnownSubControl; } }
+
+        // ERG material mediator
+        public MaterialMediator MaterialMediator { get { return this.mKnownSubControl; } }
 
         // select to show home screen
         public void ShowHome()
@@ -208,6 +211,16 @@ namespace LORVIRA.Wiser.GuiLayer.Controls
                 // show the tool in a window
                 ShowToolInWindow(toolKey, refViewer);
             }
+        }
+
+        public void ShowReferenceDocument(ReferenceDocument document)
+        {
+            ShowReferenceDoc(document);
+        }
+
+        public void ShowReferenceTopic(ReferenceTopic topic)
+        {
+            ShowReferenceDoc(topic.Doc);
         }
 
         // refocus an existing tool

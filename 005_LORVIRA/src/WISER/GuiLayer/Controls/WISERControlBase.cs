@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using LORVIRA.Wiser.DataAccess.DAO;
 using LORVIRA.Wiser.GuiElements.Util;
 using LORVIRA.Wiser.GuiLayer.Util;
-using LORVIRA.Wiser.GuiLayer.Util.WISERHelp;
 namespace LORVIRA.Wiser.GuiLayer.Controls
 {
     /// <summary>

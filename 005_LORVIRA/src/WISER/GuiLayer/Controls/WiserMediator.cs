@@ -1,6 +1,3 @@
-using DOT.ERG.Logic.DataAccess.Data;
-using DOT.ERG.Logic.Interfacing;
-using DOT.ERG.Logic.ReferenceEngine;
 using LORVIRA.Wiser.DataAccess.Data;
 using LORVIRA.Wiser.GuiLayer.Controls.Chemmist;
 using LORVIRA.Wiser.GuiLayer.Controls.HelpIdentify;
@@ -14,7 +11,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls
     /// <summary>
     /// Navigation between the main views: known substances, help identify and tools.
     /// </summary>
-    public interface WiserMediator: DOT.ERG.Logic.ReferenceEngine.ReferenceMediator
+    public interface WiserMediator: ReferenceMediator
     {
         HelpIdMediator HelpId { get; }
         SubstanceMediator SubstanceMediator { get; }

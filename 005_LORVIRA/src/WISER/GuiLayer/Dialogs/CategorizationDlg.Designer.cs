@@ -37,7 +37,7 @@ namespace LORVIRA.Wiser.GuiLayer.Dialogs {
             this.checkboxImages = new System.Windows.Forms.ImageList(this.components);
             this.mSelectAllButton = new System.Windows.Forms.Button();
             this.mClearButton = new System.Windows.Forms.Button();
-            this.mCategoryTreeView = new LORVIRA.Wiser.GuiLayer.Controls.CategoryTreeView();
+            this.mCategoryTreeView = new LORVIRA.Wiser.GuiElements.Controls.CategoryTreeViewCf();
             this.SuspendLayout();
             // 
             // mOkButton
@@ -145,7 +145,7 @@ namespace LORVIRA.Wiser.GuiLayer.Dialogs {
         private Label mInstructLabel;
         private ImageList checkboxImages;
         private Button mSelectAllButton;
-        private Controls.CategoryTreeView mCategoryTreeView;
+        private LORVIRA.Wiser.GuiElements.Controls.CategoryTreeViewCf mCategoryTreeView;
         private Button mClearButton;
 
     }

@@ -1,14 +1,13 @@
-using DOT.ERG.GuiLayer.Mapping;
-using DOT.ERG.Logic.DataAccess.Data;
-using DOT.ERG.Logic.Formatters;
-using DOT.ERG.Logic.Util;
+using LORVIRA.Wiser.GuiLayer.Mapping;
+using LORVIRA.Wiser.Logic;
+using LORVIRA.Wiser.Logic.Formatters;
+using LORVIRA.Wiser.Logic.Util;
 using LORVIRA.Wiser.DataAccess.Data;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System;
-using ERGWindow = DOT.ERG.GuiLayer.Window;
 using LORVIRA.Wiser.GuiLayer.Util;
 
 namespace LORVIRA.WISER.GuiLayer.Mapping

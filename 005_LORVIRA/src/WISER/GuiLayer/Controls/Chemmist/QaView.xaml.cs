@@ -1,9 +1,8 @@
 using System.Windows;
 using System.Windows.Controls;
 using LORVIRA.Wiser.DataAccess.Data;
-using DOT.ERG.Logic.Formatters;
+using LORVIRA.Wiser.Logic.Formatters;
 using DOT.ERG.Logic.Terminology;
-using DOT.ERG.Logic.ReferenceEngine;
 using System.Linq;
 
 namespace LORVIRA.Wiser.GuiLayer.Controls.Chemmist

@@ -6,7 +6,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
-using DOT.ERG.GuiLayer.Util;
+using LORVIRA.Wiser.GuiLayer.Util;
 using LORVIRA.Wiser.DataAccess.Data;
 
 namespace LORVIRA.Wiser.GuiLayer.Controls.Chemmist

@@ -6,7 +6,6 @@ using System.Windows.Navigation;
 using DOT.ERG.Logic.Terminology;
 using LORVIRA.Wiser.DataAccess.Data;
 using System.Windows.Input;
-using DOT.ERG.Logic.ReferenceEngine;
 
 namespace LORVIRA.Wiser.GuiLayer.Controls.Chemmist
 {

@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using LORVIRA.Wiser.DataAccess.Data;
-using DOT.ERG.Logic.Formatters;
+using LORVIRA.Wiser.Logic.Formatters;
 
 
 namespace LORVIRA.Wiser.GuiLayer.Controls.Chemmist

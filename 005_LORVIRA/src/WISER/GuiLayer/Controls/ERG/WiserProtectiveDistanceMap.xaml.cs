@@ -1,6 +1,6 @@
 using System;
-using DOT.ERG.GuiLayer.Mapping;
-using ERG_WPF = DOT.ERG.GuiLayer;
+using LORVIRA.Wiser.GuiLayer.Mapping;
+using ERG_WPF = LORVIRA.Wiser.GuiLayer;
 using WPF = System.Windows;
 using LORVIRA.Wiser.DataAccess.Data;
 using LORVIRA.Wiser.GuiLayer.Util;
@@ -25,7 +25,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.ERG
             // settings changes before the map is used.
             var dummy = WiserSessionAddressRemover.Instance;
 
-            DOT.ERG.GuiLayer.Util.VisiblePropertyChangedEventManager.AddPropertyChangedSubscription(this,
+            LORVIRA.Wiser.GuiLayer.Util.VisiblePropertyChangedEventManager.AddPropertyChangedSubscription(this,
                 Properties.Settings.Default.WiserSettings, locationSearchBox.Settings_PropertyChanged);
         }
 
@@ -82,7 +82,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.ERG
                     // The sender is expected to be WiserGuiSettings.
                     if ((sender as WiserGuiSettings).SubstanceHistory.getHistory().Count == 0)
                     {
-                        DOT.ERG.Logic.DataAccess.Data.ErgProtectiveZone.clearLastLocation();
+                        LORVIRA.Wiser.Logic.ErgProtectiveZone.clearLastLocation();
                     }
                 }
                 else

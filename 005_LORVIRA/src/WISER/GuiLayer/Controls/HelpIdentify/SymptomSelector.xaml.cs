@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.ComponentModel;
 using log4net;
 using LORVIRA.Wiser.DataAccess.Data;
-using LORVIRA.Wiser.GuiLayer.Dialogs.Search;
 
 namespace LORVIRA.Wiser.GuiLayer.Controls.HelpIdentify {
     /// <summary>

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Data;
 using System.Globalization;
-using DOT.ERG.Logic.DataAccess.Data;
+using LORVIRA.Wiser.DataAccess.Data;
 using System.Windows;
 
 namespace LORVIRA.Wiser.GuiLayer.Controls.KnownSub

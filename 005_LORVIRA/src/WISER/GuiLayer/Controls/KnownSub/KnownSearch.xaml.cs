@@ -5,13 +5,12 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using LORVIRA.Wiser.DataAccess.DAO;
 using LORVIRA.Wiser.DataAccess.Data;
-using DOT.ERG.Logic.DataAccess.DAO;
-using DOT.ERG.Logic.DataAccess.Data;
-using DOT.ERG.Logic.Util;
-using DOT.ERG.GuiLayer.Util;
+using LORVIRA.Wiser.DataAccess.DAO;
+using LORVIRA.Wiser.DataAccess.Data;
+using LORVIRA.Wiser.DataAccess.Util;
+using LORVIRA.Wiser.GuiLayer.Util;
 using LORVIRA.Wiser.GuiLayer.Properties;
-using DOT.ERG.Logic.Interfacing;
-using DOT.ERG.GuiLayer;
+using LORVIRA.Wiser.GuiLayer;
 using LORVIRA.Wiser.DataAccess;
 
 namespace LORVIRA.Wiser.GuiLayer.Controls.KnownSub

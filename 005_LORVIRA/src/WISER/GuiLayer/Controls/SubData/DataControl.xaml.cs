@@ -5,13 +5,13 @@ using System.Windows.Controls;
 using LORVIRA.Wiser.DataAccess.Data;
 using LORVIRA.Wiser.GuiLayer.Controls.SubData;
 using LORVIRA.Wiser.GuiLayer.Properties;
-using LORVIRA.Wiser.GuiLayer.Util.WiserHelp;
+using static LORVIRA.Wiser.GuiLayer.Util.WiserHelp;
 using LORVIRA.Wiser.Logic;
 using LORVIRA.Wiser.GuiLayer.Util;
 using System.ComponentModel;
-using DOT.ERG.Logic.History;
+using LORVIRA.Wiser.Logic.History;
 using log4net;
-using DOT.ERG.Logic;
+using LORVIRA.Wiser.Logic;
 
 namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
 {

@@ -4,7 +4,7 @@ using LORVIRA.Wiser.DataAccess.Data;
 using LORVIRA.Wiser.GuiLayer.Util;
 using LORVIRA.Wiser.Logic;
 using System;
-using DOT.ERG.Logic.History;
+using LORVIRA.Wiser.Logic.History;
 
 namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
 {

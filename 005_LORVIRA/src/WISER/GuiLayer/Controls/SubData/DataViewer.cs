@@ -5,7 +5,6 @@ using System.Windows.Controls;
 
 using LORVIRA.Wiser.DataAccess.Data;
 using LORVIRA.Wiser.Logic;
-using LORVIRA.Wiser.GuiLayer.WindowsMgmt;
 using LORVIRA.Wiser.GuiLayer.Util;
 using LORVIRA.Wiser.GuiLayer.Util.Lookup;
 using System.ComponentModel;

@@ -1,9 +1,7 @@
-using DOT.ERG.Logic.History;
-using DOT.ERG.Logic.Interfacing;
-using DOT.ERG.Logic.ReferenceEngine;
+using LORVIRA.Wiser.Logic.History;
 using LORVIRA.Wiser.DataAccess.Data;
 using LORVIRA.Wiser.GuiLayer.Util;
-using LORVIRA.Wiser.GuiLayer.Util.WiserHelp;
+using static LORVIRA.Wiser.GuiLayer.Util.WiserHelp;
 using LORVIRA.Wiser.Logic;
 using System;
 using System.Windows;
@@ -17,7 +15,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
         /// follow this flag.
         /// </summary>
         private bool mShowMap;
-        private DOT.ERG.Logic.History.Historian mHistorian;
+        private LORVIRA.Wiser.Logic.History.Historian mHistorian;
         
         private SubstanceDataRenderer mDataRenderer;
         private SubstanceMapRenderer mMapRenderer;
@@ -37,7 +35,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
         {
 			InitializeComponent();
 
-            mHistorian = new DOT.ERG.Logic.History.Historian( );
+            mHistorian = new LORVIRA.Wiser.Logic.History.Historian( );
 
 			this.mShowMap = false;
             this.mDataRenderer = new SubstanceDataRenderer();

@@ -3,12 +3,10 @@ using System.Windows.Controls;
 using LORVIRA.Wiser.Logic.Share;
 using System.ComponentModel;
 using LORVIRA.Wiser.DataAccess.Data;
-using LORVIRA.Wiser.Logic.Data;
 using LORVIRA.Wiser.GuiLayer.Util;
-using DOT.ERG.Logic.History;
+using LORVIRA.Wiser.Logic.History;
 using LORVIRA.Wiser.Logic;
 using MenuItem = LORVIRA.Wiser.Logic.DataMenuItem;
-using static DOT.ERG.Logic.History.TimeTrackingAction;
 using static LORVIRA.Wiser.GuiLayer.Util.WiserHelp;
 
 namespace LORVIRA.Wiser.GuiLayer.Controls.SubData

@@ -27,12 +27,12 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
             //Do nothing for the time being.
         }
 
-        public void ShowMaterial(DOT.ERG.Logic.DataAccess.Data.ErgMaterial material)
+        public void ShowMaterial(LORVIRA.Wiser.DataAccess.Data.ErgMaterial material)
         {
             // do nothing for now.
         }
 
-        public void AddMaterialHistory(DOT.ERG.Logic.DataAccess.Data.ErgMaterial material)
+        public void AddMaterialHistory(LORVIRA.Wiser.DataAccess.Data.ErgMaterial material)
         {
             // do nothing for now.
         }

@@ -1,9 +1,7 @@
 using LORVIRA.Wiser.GuiLayer.Controls.HelpIdentify;
 using LORVIRA.Wiser.GuiLayer.Controls.KnownSub;
-using DOT.ERG.Logic.DataAccess.Data;
-using DOT.ERG.Logic.Interfacing;
-using DOT.ERG.Logic.ReferenceEngine;
-using DOT.ERG.Logic.ReferenceEngine.DataAccess.Data;
+using LORVIRA.Wiser.DataAccess.Data;
+using LORVIRA.Wiser.DataAccess.Data;
 using LORVIRA.Wiser.DataAccess.Data;
 
 namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
@@ -102,6 +100,11 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
         public void ShowReferenceTopic(ReferenceTopic topic)
         {
             this.mForwardMediator.ShowReferenceTopic(topic);
+        }
+
+        public void ShowReferenceDoc(ReferenceDocument doc)
+        {
+            this.mForwardMediator.ShowReferenceDoc(doc);
         }
 
         #endregion

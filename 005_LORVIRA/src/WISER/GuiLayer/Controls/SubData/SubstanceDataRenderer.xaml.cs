@@ -1,7 +1,8 @@
-using DOT.ERG.GuiLayer;
-using DOT.ERG.GuiLayer.ReferenceEngine.WebBrowser;
-using DOT.ERG.GuiLayer.Util;
-using DOT.ERG.Logic.DataAccess.Util;
+using LORVIRA.Wiser.GuiLayer;
+using LORVIRA.Wiser.GuiLayer.Controls.WebBrowser;
+using LORVIRA.Wiser.GuiElements.Controls.WebBrowser;
+using LORVIRA.Wiser.GuiLayer.Util;
+using LORVIRA.Wiser.DataAccess.Util;
 using LORVIRA.Wiser.DataAccess.DAO;
 using LORVIRA.Wiser.DataAccess.Data;
 using LORVIRA.Wiser.GuiLayer.Controls.SubData;

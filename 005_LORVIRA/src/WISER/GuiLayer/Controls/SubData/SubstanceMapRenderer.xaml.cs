@@ -1,9 +1,8 @@
-using DOT.ERG.GuiLayer;
-using DOT.ERG.Logic.DataAccess.Data;
-using DOT.ERG.Logic.ReferenceEngine;
+using LORVIRA.Wiser.GuiLayer;
+using LORVIRA.Wiser.DataAccess.Data;
 using LORVIRA.Wiser.DataAccess.Data;
 using LORVIRA.Wiser.GuiLayer.Util;
-using LORVIRA.Wiser.GuiLayer.Util.WiserHelp;
+using static LORVIRA.Wiser.GuiLayer.Util.WiserHelp;
 using LORVIRA.Wiser.Logic;
 using System;
 using System.Windows.Media.Imaging;

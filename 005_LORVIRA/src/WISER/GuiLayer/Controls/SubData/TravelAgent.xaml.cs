@@ -2,15 +2,15 @@ using System;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
-using DOT.ERG.GuiLayer.Util;
-using DOT.ERG.GuiLayer.Controls;
-using DOT.ERG.Logic;
-using DOT.ERG.Logic.History;
+using LORVIRA.Wiser.GuiLayer.Util;
+using LORVIRA.Wiser.GuiLayer.Controls;
 using LORVIRA.Wiser.Logic;
-using LORVIRA.Wiser.GuiLayer.Util.WiserHelp;
+using LORVIRA.Wiser.Logic.History;
+using LORVIRA.Wiser.Logic;
+using static LORVIRA.Wiser.GuiLayer.Util.WiserHelp;
 using LORVIRA.Wiser.DataAccess.Data;
 using System.Text;
-using DOT.ERG.Logic.DataAccess.Data;
+using LORVIRA.Wiser.DataAccess.Data;
 
 namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
 {

@@ -1,4 +1,4 @@
-using DOT.ERG.GuiLayer.Controls;
+using LORVIRA.Wiser.GuiLayer.Controls;
 
 using System.Windows;
 

@@ -1,7 +1,18 @@
+using System;
+using LORVIRA.Wiser.DataAccess.Data;
+
 namespace LORVIRA.Wiser.GuiLayer.Controls.Tools
 {
     /// <summary>
-    /// Handler for tool events.
+    /// Arguments of a tool event (ToolEventHandler): the tool item asked for.
     /// </summary>
-    public delegate void ToolEventHandler(object sender, ToolEventArgs e);
+    public class ToolEventArgs : EventArgs
+    {
+        public ToolEventArgs(ToolItem toolItem)
+        {
+            this.ToolItem = toolItem;
+        }
+
+        public ToolItem ToolItem { get; private set; }
+    }
 }

@@ -1,0 +1,48 @@
+using System;
+using System.Windows;
+using LORVIRA.Wiser.Common.Util;
+using LORVIRA.Wiser.GuiLayer.Properties;
+using LORVIRA.Wiser.GuiLayer.Util;
+using LORVIRA.Wiser.Logic;
+
+namespace LORVIRA.Wiser.GuiLayer
+{
+    /// <summary>
+    /// The program: sets up logging, the data and the settings, then shows the main window.
+    /// </summary>
+    public partial class App : Application
+    {
+        private void App_Startup(object sender, StartupEventArgs e)
+        {
+            try
+            {
+                WiserLogManager.Initialize();
+                DivelementsUtil.Activate();
+                Dialogs.SplashScreen.ShowSplash();
+
+                WiserApp.Initialize();
+                if (Settings.Default.WiserSettings == null)
+                    Settings.Default.WiserSettings = new WiserGuiSettings();
+                GuiData.Initialize();
+
+                MainWindow win = new MainWindow();
+                this.MainWindow = win;
+                win.Show();
+                Dialogs.SplashScreen.CloseSplash();
+
+                // first run: choose a data profile
+                win.MainControl.CheckForProfile();
+            }
+            catch (Exception ex)
+            {
+                ErrorMessage.ShowError(ex);
+                Shutdown(1);
+            }
+        }
+
+        private void App_Exit(object sender, ExitEventArgs e)
+        {
+            Settings.Default.Save();
+        }
+    }
+}

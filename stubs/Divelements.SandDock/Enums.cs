@@ -1,0 +1,14 @@
+// Stand-in for enumerations of the commercial WPF docking library Divelements.SandDock (not this
+// project's code; no registry serves it): only the values 005 uses.
+namespace Divelements.SandDock
+{
+	public enum DockSituation
+	{
+		Document
+	}
+
+	public enum WindowOpenMethod
+	{
+		OnScreenActivate
+	}
+}
