@@ -4,6 +4,9 @@ using System.Text;
 using LORVIRA.Wiser.Common.Util;
 using Xunit;
 
+// The program's classes keep static state (connection factory, paths, WinForms), so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace LORVIRA.Wiser.Tests
 {
 	public class CommonTests

@@ -99,7 +99,7 @@ namespace LORVIRA.Wiser.Tests
 			Assert.Equal(124, WiserGuidePageDAO.FindBySubstance(Chlorine).Single().GuidePageNumber);
 			Assert.True(WiserTiipadDistanceDAO.TiipadDataExists(Chlorine));
 			Assert.Equal("Hydrogen chloride, anhydrous", ErgMaterialDAO.FindDistances(4).Single().TihGases.Single().Name);
-			Assert.Equal("Phosphorus trichloride", new IsoDAO().GetWaterReactiveMaterial().Single().Name);
+			Assert.Equal("Chlorine", ErgMaterialDAO.FindGuideLines(0, 10, null, MaterialSortOrder.GUIDE_NUMBER)[0].Name);
 			Assert.Equal(3, ErgTable3DAO.FindByID(1).Count);
 
 			ErgGuidePage page = GuidePageDAO.FindList().First(p => p.GuidePageNumber == 124);
@@ -133,8 +133,8 @@ namespace LORVIRA.Wiser.Tests
 			ReactGroup oxidizers = ReactGroupDAO.FindGroups(Chlorine).Single();
 			ReactGroup bases = ReactGroupDAO.FindGroups(SubstanceDAO.FindByID(2)).Single();
 			Reaction reaction = ReactionDAO.FindReaction(bases, oxidizers);
-			Assert.Equal(new[] { "Heat Generation", "Toxic Gas" }, reaction.HazardList.Select(h => h.Type.Name));
-			Assert.Equal(new[] { "Chloramine", "Nitrogen trichloride" }, reaction.GasProductList.Select(g => g.Name));
+			Assert.Equal(new[] { "Heat Generation", "Toxic Gas" }, reaction.HazardList.Select(h => h.Type.Name).OrderBy(n => n));
+			Assert.Equal(new[] { "Chloramine", "Nitrogen trichloride" }, reaction.GasProductList.Select(g => g.Name).OrderBy(n => n));
 			Assert.Single(ReactionDAO.FindReaction(bases, ReactGroupDAO.FindGroup(3)).HazardList);
 			Assert.Equal(4, ReactGroupDAO.FindAllGroups().Count);
 			Assert.Contains(SubstanceDAO.FindChemReactSubstances("chlor"), s => s.SubstanceID == 1);

@@ -1,7 +1,9 @@
 using System.Linq;
+using LORVIRA.Wiser.DataAccess.DAO;
 using LORVIRA.Wiser.DataAccess.Data;
 using LORVIRA.Wiser.Logic;
 using LORVIRA.Wiser.Logic.History;
+using LORVIRA.Wiser.Logic.Providers;
 using LORVIRA.Wiser.Logic.Util;
 using Xunit;
 
@@ -76,6 +78,16 @@ namespace LORVIRA.Wiser.Tests
 			list.SearchText = "orine";
 			Assert.Contains(list.GetSubstances(), s => s.Name == "Chlorine");
 			Assert.Equal(list.GetSubstances().Count, list.NumDisplaySubstances);
+		}
+
+		[Fact]
+		public void ProtectiveDistanceProviderShowsTheDistanceTableAndTheContainerTable()
+		{
+			ElementCategory category = ElementCategoryDAO.FindElementCategoryByAbbreviation("PROTD");
+			ElementProvider provider = ProviderFactory.Instance.GetElementProvider(category);
+			string html = provider.GetContent(SubstanceDAO.FindByID(1), category.ElementCategoryID).Html;
+			Assert.Contains("<td>1017</td><td>Chlorine</td>", html);
+			Assert.Contains("Rail tank car", html);
 		}
 	}
 }

@@ -6,7 +6,7 @@
 
 -- Schema: the tables the DAOs in src/DAO query, with the columns they name.
 -- Columns read as Int32 are INT (INTEGER would read back as Int64); (long) reads are INTEGER;
--- (byte) reads are TINYINT; (bool) reads are BOOLEAN; dates are DATETIME; doubles are REAL.
+-- (byte) reads are TINYINT; (bool) reads are BOOLEAN; dates are DATETIME; doubles are DOUBLE.
 -- Where a DAO reads SELECT * by ordinal, the column order here is the order it reads.
 
 CREATE TABLE aegl (
@@ -28,10 +28,10 @@ CREATE TABLE aspire_critical_aspect (aspire_critical_aspect_id INT, aspire_prima
 CREATE TABLE aspire_line_type (aspire_line_type_id INT, line_type TEXT);
 CREATE TABLE aspire_line_item (aspire_line_item_id INT, aspire_primary_action_id INT, aspire_line_type_id INT, display_order INT, item_text TEXT);
 CREATE TABLE aspire_note (aspire_line_item_id INT, note TEXT);
-CREATE TABLE aspire_htv (aspire_htv_id INT, substance_id INT, htv_value REAL);
+CREATE TABLE aspire_htv (aspire_htv_id INT, substance_id INT, htv_value DOUBLE);
 -- read as: 0 id (the material), 2 bottom, 3 top, 4 log EC50, 5 hill slope
-CREATE TABLE aspire_logistic_regression (aspire_logistic_regression_id INT, material TEXT, bottom REAL, top REAL, log_ec50 REAL, hillslope REAL);
-CREATE TABLE aspire_slider_marker (substance_name TEXT, htv_value REAL);
+CREATE TABLE aspire_logistic_regression (aspire_logistic_regression_id INT, material TEXT, bottom DOUBLE, top DOUBLE, log_ec50 DOUBLE, hillslope DOUBLE);
+CREATE TABLE aspire_slider_marker (substance_name TEXT, htv_value DOUBLE);
 
 CREATE TABLE biblio_resource (
   biblio_resource_id INT, biblio_resource_type_id INT, title TEXT, short_title TEXT,
@@ -63,11 +63,11 @@ CREATE TABLE chemmist_rules (
   question4 INT, answer4 TEXT, question5 INT, answer5 TEXT,
   syndrome TEXT, irritantgas INT, solvent INT, pesticide INT, knockdown INT, others INT
 );
-CREATE TABLE chemmist_sectorX_breakpoint (high INT, multiplier REAL);
+CREATE TABLE chemmist_sectorX_breakpoint (high INT, multiplier DOUBLE);
 
 CREATE TABLE database_version (version TEXT, last_modified DATETIME);
 CREATE TABLE disclaimer (disclaimer_id INT, name TEXT, short_name TEXT, disclaimer_text TEXT);
-CREATE TABLE dose_estimation (dose_estimation_id INT, onset_time INT, percent_vomiting REAL);
+CREATE TABLE dose_estimation (dose_estimation_id INT, onset_time INT, percent_vomiting DOUBLE);
 
 CREATE TABLE element_category (element_category_id INT, name TEXT, abbreviation TEXT, provider_class TEXT);
 CREATE TABLE element (element_id INT, substance_id INT, element_category_id INT, position INT, wiser_data BLOB);
@@ -155,9 +155,9 @@ CREATE TABLE radiation_unit_type (radiation_unit_type_id INT, name TEXT);
 CREATE TABLE radiation_unit (radiation_unit_id INT, radiation_unit_type_id INT, name TEXT, abbreviation TEXT);
 CREATE TABLE radiation_unit_conversion (
   radiation_unit_conversion_id INT, source_radiation_unit_id INT, destination_radiation_unit_id INT,
-  conversion_factor REAL, use_quality_factor BOOLEAN
+  conversion_factor DOUBLE, use_quality_factor BOOLEAN
 );
-CREATE TABLE radiation_unit_multiple (radiation_unit_multiple_id INT, prefix TEXT, abbreviation TEXT, value REAL);
+CREATE TABLE radiation_unit_multiple (radiation_unit_multiple_id INT, prefix TEXT, abbreviation TEXT, value DOUBLE);
 CREATE TABLE radiation_unit_multiple_key (radiation_unit_id INT, radiation_unit_multiple_id INT);
 CREATE TABLE radiation_quality_factor (radiation_quality_factor_id INT, name TEXT, value INT);
 
@@ -190,7 +190,8 @@ CREATE TABLE substance (substance_id INT, name TEXT, cas_number TEXT, is_general
 -- read by ordinal in SubstanceDAO.Find: 2 identifier, 3 identifier_type_id, 4 substance_name, 5 substance_id, 7 substance_type_id
 CREATE TABLE sorted_substance (
   sorted_substance_id INT, search_identifier TEXT, identifier TEXT, identifier_type_id INT,
-  substance_name TEXT, substance_id INT, is_aspire_specific INT, substance_type_id INT, aspire_data_id INT
+  substance_name TEXT, substance_id INT, is_aspire_specific INT, substance_type_id INT, aspire_data_id INT,
+  display_id INT
 );
 -- read by ordinal in SubstanceCategoryDAO: 2 parent_id, 5 icon_resource_name
 CREATE TABLE substance_category (
@@ -218,6 +219,8 @@ CREATE TABLE wmd_guide_page_substance (wmd_guide_page_id INT, substance_id INT);
 -- MADE-UP SAMPLE DATA (not real reference data)
 -- ---------------------------------------------------------------------------------------------
 
+
+-- version, disclaimer, profiles, modes
 INSERT INTO database_version VALUES
   ('4.6 sample', '2016-06-01 00:00:00');
 INSERT INTO disclaimer VALUES
@@ -241,6 +244,8 @@ INSERT INTO mode_category VALUES
   (2, 6),
   (3, 4),
   (4, 34);
+
+-- substances (ids above 530 are ASPIRE-only substances)
 INSERT INTO substance VALUES
   (1, 'Chlorine', '7782-50-5', 0, 0),
   (2, 'Ammonia, anhydrous', '7664-41-7', 0, 0),
@@ -248,28 +253,31 @@ INSERT INTO substance VALUES
   (4, 'Cesium-137', '10045-97-3', 0, 0),
   (5, 'Anthrax (Bacillus anthracis)', 'NO CAS RN', 0, 0),
   (531, 'VX', '50782-69-9', 0, 1);
+-- identifier types: 1 name, 2 alias, 3 CAS RN, 4 UN/NA, 5 STCC; substance types: 2 chemical, 4 radiological, 34 biological
+-- display_id: one entry of the substance lists per row
 INSERT INTO sorted_substance VALUES
-  (1, 'Chlorine', 'Chlorine', 1, 'Chlorine', 1, 0, 2, NULL),
-  (2, 'Bertholite', 'Bertholite', 2, 'Chlorine', 1, 0, 2, NULL),
-  (3, '7782505', '7782-50-5', 3, 'Chlorine', 1, 0, 2, NULL),
-  (4, '1017', '1017', 4, 'Chlorine', 1, 0, 2, NULL),
-  (5, '4904120', '4904120', 5, 'Chlorine', 1, 0, 2, NULL),
-  (6, 'Ammoniaanhydrous', 'Ammonia, anhydrous', 1, 'Ammonia, anhydrous', 2, 0, 2, NULL),
-  (7, 'Anhydrousammonia', 'Anhydrous ammonia', 2, 'Ammonia, anhydrous', 2, 0, 2, NULL),
-  (8, '7664417', '7664-41-7', 3, 'Ammonia, anhydrous', 2, 0, 2, NULL),
-  (9, '1005', '1005', 4, 'Ammonia, anhydrous', 2, 0, 2, NULL),
-  (10, 'Sarin', 'Sarin', 1, 'Sarin', 3, 0, 2, 1),
-  (11, 'GB', 'GB', 2, 'Sarin', 3, 0, 2, 1),
-  (12, '107448', '107-44-8', 3, 'Sarin', 3, 0, 2, 1),
-  (13, '2810', '2810', 4, 'Sarin', 3, 0, 2, 1),
-  (14, 'Cesium137', 'Cesium-137', 1, 'Cesium-137', 4, 0, 4, NULL),
-  (15, '10045973', '10045-97-3', 3, 'Cesium-137', 4, 0, 4, NULL),
-  (16, '2915', '2915', 4, 'Cesium-137', 4, 0, 4, NULL),
-  (17, 'AnthraxBacillusanthracis', 'Anthrax (Bacillus anthracis)', 1, 'Anthrax (Bacillus anthracis)', 5, 0, 34, NULL),
-  (18, 'Bacillusanthracis', 'Bacillus anthracis', 2, 'Anthrax (Bacillus anthracis)', 5, 0, 34, NULL),
-  (19, '2814', '2814', 4, 'Anthrax (Bacillus anthracis)', 5, 0, 34, NULL),
-  (20, 'VX', 'VX', 1, 'VX', 531, 1, 2, 2),
-  (21, '50782699', '50782-69-9', 3, 'VX', 531, 1, 2, 2);
+  (1, 'Chlorine', 'Chlorine', 1, 'Chlorine', 1, 0, 2, NULL, 1),
+  (2, 'Bertholite', 'Bertholite', 2, 'Chlorine', 1, 0, 2, NULL, 2),
+  (3, '7782505', '7782-50-5', 3, 'Chlorine', 1, 0, 2, NULL, 3),
+  (4, '1017', '1017', 4, 'Chlorine', 1, 0, 2, NULL, 4),
+  (5, '4904120', '4904120', 5, 'Chlorine', 1, 0, 2, NULL, 5),
+  (6, 'Ammoniaanhydrous', 'Ammonia, anhydrous', 1, 'Ammonia, anhydrous', 2, 0, 2, NULL, 6),
+  (7, 'Anhydrousammonia', 'Anhydrous ammonia', 2, 'Ammonia, anhydrous', 2, 0, 2, NULL, 7),
+  (8, '7664417', '7664-41-7', 3, 'Ammonia, anhydrous', 2, 0, 2, NULL, 8),
+  (9, '1005', '1005', 4, 'Ammonia, anhydrous', 2, 0, 2, NULL, 9),
+  (10, '4904210', '4904210', 5, 'Ammonia, anhydrous', 2, 0, 2, NULL, 10),
+  (11, 'Sarin', 'Sarin', 1, 'Sarin', 3, 0, 2, 1, 11),
+  (12, 'GB', 'GB', 2, 'Sarin', 3, 0, 2, 1, 12),
+  (13, '107448', '107-44-8', 3, 'Sarin', 3, 0, 2, 1, 13),
+  (14, '2810', '2810', 4, 'Sarin', 3, 0, 2, 1, 14),
+  (15, 'Cesium137', 'Cesium-137', 1, 'Cesium-137', 4, 0, 4, NULL, 15),
+  (16, '10045973', '10045-97-3', 3, 'Cesium-137', 4, 0, 4, NULL, 16),
+  (17, '2915', '2915', 4, 'Cesium-137', 4, 0, 4, NULL, 17),
+  (18, 'AnthraxBacillusanthracis', 'Anthrax (Bacillus anthracis)', 1, 'Anthrax (Bacillus anthracis)', 5, 0, 34, NULL, 18),
+  (19, 'Bacillusanthracis', 'Bacillus anthracis', 2, 'Anthrax (Bacillus anthracis)', 5, 0, 34, NULL, 19),
+  (20, '2814', '2814', 4, 'Anthrax (Bacillus anthracis)', 5, 0, 34, NULL, 20),
+  (21, 'VX', 'VX', 1, 'VX', 531, 1, 2, 2, 21),
+  (22, '50782699', '50782-69-9', 3, 'VX', 531, 1, 2, 2, 22);
 INSERT INTO substance_category VALUES
   (2, 'Chemical', NULL, 20, 1, 'cat_chemical'),
   (4, 'Radiological', NULL, 23, 2, 'cat_radiological'),
@@ -287,6 +295,8 @@ INSERT INTO substance_category_key VALUES
   (5, 34),
   (531, 2),
   (531, 6);
+
+-- bibliography
 INSERT INTO biblio_resource VALUES
   (1, 1, 'Sample Handbook of Hazardous Substances', 'Sample Handbook', 'Sample Press', 'Bethesda, MD', '2015', '3rd ed.', NULL, NULL, NULL),
   (2, 2, 'Sample Chemical Safety Web Site', 'Sample Web Site', 'Sample Agency', NULL, '2016', NULL, NULL, 'https://example.org/', NULL),
@@ -298,6 +308,8 @@ INSERT INTO biblio VALUES
 INSERT INTO biblio_author VALUES
   (1, 'Jane', 'Q.', 'Sample'),
   (1, 'John', NULL, 'Example');
+
+-- element categories (provider_class: a class in LORVIRA.Wiser.Logic.Providers)
 INSERT INTO element_category VALUES
   (1, 'Key Info', 'KEYI', 'KeyInfoProvider'),
   (2, 'Substance Identification', 'IDEN', 'IdentificationProvider'),
@@ -329,6 +341,8 @@ INSERT INTO element_category VALUES
   (28, 'Health Effects', 'HLTH', 'DefaultElementProvider'),
   (29, 'Fire Fighting', 'FIRE', 'DefaultElementProvider'),
   (30, 'First Aid', 'FAID', 'DefaultElementProvider');
+
+-- data elements per substance; wiser_data and keyinfo.wiser_data hold zlib-deflated UTF-8 HTML (what ZipUtility reads)
 INSERT INTO element VALUES
   (1, 1, 2, 1, X'78DAB329B073CEC8C92FCACC4BB552284E4D5528C94855F07471F55328CB4C2DD7B3D12FB00300D5BF0B79'),
   (2, 1, 3, 1, X'78DAB329B073CEC8C92FCACC4BB552284E4D5528C948550876760C5128CB4C2DD7B3D12FB00300D6500B84'),
@@ -428,6 +442,9 @@ INSERT INTO keyinfo VALUES
   (3, 3, X'78DA25C6310E83300C05D0ABFC035461608DB2545D593881D558C592C1C17111DCBE487DD3CBCB586672D9F2702FB732B11F0CFAF016094F5373E5DE1FB0FA1F54F6AF54C442013EA8995370873355D12BE17586F3CA7A21EC9477CA432B3F3C0124A3', 3),
   (4, 4, X'78DAB3C930B6734E2DCE2CCDD5353436B7D107726D0AEC82125332F313934B32CB5215328BF34BF20B52AD15D2137373131512F3521492524B12155273334B4A528BF46CF40BEC00398A17CE', NULL),
   (5, 5, X'78DAB3C930B673CC2BC9284AACB0D107B26D0AEC9C12934B528B3213731412D353F34AAC158A0BF28B528B15128B5215CA528B2A150A528B8A338B4B80727A36FA05760017A517BD', NULL);
+
+-- menu: top-level items carry an element category and a row per profile; containers have none
+-- display_order runs over the whole menu so that every container comes before its children
 INSERT INTO menu_item VALUES
   (100, 'Key Info', 'Key Info', NULL, 1, 1),
   (101, 'Substance Identification', 'ID', NULL, 2, 2),
@@ -435,31 +452,31 @@ INSERT INTO menu_item VALUES
   (103, 'Protective Distance', 'Prot. Dist.', NULL, 9, 4),
   (104, 'Protective Distance Map', 'Map', NULL, 10, 5),
   (105, 'Hazards', NULL, NULL, NULL, 6),
-  (106, 'Health Effects', 'Health', 105, 28, 1),
-  (107, 'Fire Fighting', 'Fire', 105, 29, 2),
-  (108, 'Reactivity', 'React', 105, 11, 3),
-  (109, 'NFPA 704 Placard', 'NFPA', 105, 4, 4),
-  (110, 'Properties', NULL, NULL, NULL, 7),
-  (111, 'Physical Properties Summary', 'Summary', 110, 13, 1),
-  (130, 'Medical', NULL, NULL, NULL, 8),
-  (131, 'First Aid', 'First Aid', 130, 30, 1),
-  (132, 'AEGL', 'AEGL', 130, 5, 2),
-  (140, 'ERG 2016', 'ERG', NULL, 7, 9),
-  (141, 'WMD Response Guidebook', 'WMD', NULL, 12, 10),
-  (142, 'Images', 'Images', NULL, 6, 11),
-  (143, 'Substance Categories', 'Categories', NULL, 3, 12),
-  (112, 'Autoignition Temperature', 'AUTO', 110, 16, 2),
-  (113, 'Boiling Point', 'BP', 110, 17, 3),
-  (114, 'Density/Specific Gravity', 'DEN', 110, 18, 4),
-  (115, 'Flash Point', 'FLPT', 110, 19, 5),
-  (116, 'Melting Point', 'MP', 110, 20, 6),
-  (117, 'Molecular Formula', 'MF', 110, 21, 7),
-  (118, 'Molecular Weight', 'MW', 110, 22, 8),
-  (119, 'pH', 'PH', 110, 23, 9),
-  (120, 'Solubility', 'SOL', 110, 24, 10),
-  (121, 'Vapor Density', 'VAPD', 110, 25, 11),
-  (122, 'Vapor Pressure', 'VAP', 110, 26, 12),
-  (123, 'Viscosity', 'VISC', 110, 27, 13);
+  (106, 'Health Effects', 'Health', 105, 28, 7),
+  (107, 'Fire Fighting', 'Fire', 105, 29, 8),
+  (108, 'Reactivity', 'React', 105, 11, 9),
+  (109, 'NFPA 704 Placard', 'NFPA', 105, 4, 10),
+  (110, 'Properties', NULL, NULL, NULL, 11),
+  (111, 'Physical Properties Summary', 'Summary', 110, 13, 12),
+  (112, 'Autoignition Temperature', 'AUTO', 110, 16, 13),
+  (113, 'Boiling Point', 'BP', 110, 17, 14),
+  (114, 'Density/Specific Gravity', 'DEN', 110, 18, 15),
+  (115, 'Flash Point', 'FLPT', 110, 19, 16),
+  (116, 'Melting Point', 'MP', 110, 20, 17),
+  (117, 'Molecular Formula', 'MF', 110, 21, 18),
+  (118, 'Molecular Weight', 'MW', 110, 22, 19),
+  (119, 'pH', 'PH', 110, 23, 20),
+  (120, 'Solubility', 'SOL', 110, 24, 21),
+  (121, 'Vapor Density', 'VAPD', 110, 25, 22),
+  (122, 'Vapor Pressure', 'VAP', 110, 26, 23),
+  (123, 'Viscosity', 'VISC', 110, 27, 24),
+  (130, 'Medical', NULL, NULL, NULL, 25),
+  (131, 'First Aid', 'First Aid', 130, 30, 26),
+  (132, 'AEGL', 'AEGL', 130, 5, 27),
+  (140, 'ERG 2016', 'ERG', NULL, 7, 28),
+  (141, 'WMD Response Guidebook', 'WMD', NULL, 12, 29),
+  (142, 'Images', 'Images', NULL, 6, 30),
+  (143, 'Substance Categories', 'Categories', NULL, 3, 31);
 INSERT INTO profile_menu_item_key VALUES
   (1, 100),
   (1, 101),
@@ -505,13 +522,6 @@ INSERT INTO substance_cat_menu_item_key VALUES
   (2, 109),
   (2, 110),
   (2, 111),
-  (2, 130),
-  (2, 131),
-  (2, 132),
-  (2, 140),
-  (2, 141),
-  (2, 142),
-  (2, 143),
   (2, 112),
   (2, 113),
   (2, 114),
@@ -524,6 +534,13 @@ INSERT INTO substance_cat_menu_item_key VALUES
   (2, 121),
   (2, 122),
   (2, 123),
+  (2, 130),
+  (2, 131),
+  (2, 132),
+  (2, 140),
+  (2, 141),
+  (2, 142),
+  (2, 143),
   (4, 100),
   (4, 101),
   (4, 102),
@@ -536,13 +553,6 @@ INSERT INTO substance_cat_menu_item_key VALUES
   (4, 109),
   (4, 110),
   (4, 111),
-  (4, 130),
-  (4, 131),
-  (4, 132),
-  (4, 140),
-  (4, 141),
-  (4, 142),
-  (4, 143),
   (4, 112),
   (4, 113),
   (4, 114),
@@ -555,6 +565,13 @@ INSERT INTO substance_cat_menu_item_key VALUES
   (4, 121),
   (4, 122),
   (4, 123),
+  (4, 130),
+  (4, 131),
+  (4, 132),
+  (4, 140),
+  (4, 141),
+  (4, 142),
+  (4, 143),
   (34, 100),
   (34, 101),
   (34, 102),
@@ -567,13 +584,6 @@ INSERT INTO substance_cat_menu_item_key VALUES
   (34, 109),
   (34, 110),
   (34, 111),
-  (34, 130),
-  (34, 131),
-  (34, 132),
-  (34, 140),
-  (34, 141),
-  (34, 142),
-  (34, 143),
   (34, 112),
   (34, 113),
   (34, 114),
@@ -585,10 +595,21 @@ INSERT INTO substance_cat_menu_item_key VALUES
   (34, 120),
   (34, 121),
   (34, 122),
-  (34, 123);
+  (34, 123),
+  (34, 130),
+  (34, 131),
+  (34, 132),
+  (34, 140),
+  (34, 141),
+  (34, 142),
+  (34, 143);
+
+-- images
 INSERT INTO substance_image VALUES
   (1, 1, 'Chlorine ton cylinder', 'A one-ton chlorine cylinder (sample picture).', X'89504E470D0A1A0A0000000D4948445200000002000000020802000000FDD49A73000000104944415478DA63A8386103440C100A002A8E05F151CB7D240000000049454E44AE426082', 'chlorine_thumb.png', 2, 2, 'chlorine.png', 2, 'IMG-0001', 1, X'89504E470D0A1A0A0000000D494844520000000400000004080200000026930929000000104944415478DA63A8386103470CC471006D9217C11BFDE15A0000000049454E44AE426082'),
   (2, 2, 'Ammonia nurse tank', 'An ammonia nurse tank (sample picture).', X'89504E470D0A1A0A0000000D4948445200000002000000020802000000FDD49A730000000E4944415478DA633801060C100A0041AE09611ECFD3B50000000049454E44AE426082', 'ammonia_thumb.png', 2, 2, 'ammonia.png', 0, 'IMG-0002', 1, X'89504E470D0A1A0A0000000D4948445200000004000000040802000000269309290000000F4944415478DA633881041888E30000CF6125812F159FB20000000049454E44AE426082');
+
+-- NFPA
 INSERT INTO nfpa VALUES
   (1, 1, 3, 0, 0, 1, NULL),
   (2, 2, 3, 1, 0, NULL, 'anhydrous'),
@@ -614,6 +635,8 @@ INSERT INTO nfpa_instability_hazard VALUES
 INSERT INTO nfpa_special_hazard VALUES
   (1, 'OX', 'Oxidizer'),
   (2, 'W', 'Reacts with water in an unusual or dangerous manner');
+
+-- AEGL (units 3 = ppm, 4 = mg/m3)
 INSERT INTO units VALUES
   (1, 'm', 'm'),
   (2, 'ft', 'ft'),
@@ -627,10 +650,14 @@ INSERT INTO aegl VALUES
   (2, 1, 3, 2, '2002-01-01 00:00:00', '0.5', '0.5', '0.5', '0.5', '0.5', '3.0', '3.0', '2.0', '1.0', '0.7', '55', '30', '20', '10', '7.0', 'Older interim sample values.'),
   (3, 2, 3, 1, '2009-01-01 00:00:00', '30', '30', '30', '30', '30', '220', '220', '160', '110', '110', '2700', '1600', '1100', '550', '390', NULL),
   (4, 3, 4, 1, '2003-01-01 00:00:00', '0.0069', '0.0040', '0.0028', '0.0010', '0.00071', '0.087', '0.050', '0.035', '0.017', '0.013', '0.38', '0.19', '0.13', '0.070', '0.051', NULL);
+
+-- WMD guide pages
 INSERT INTO wmd_guide_page VALUES
   (1, 'Nerve Agents', 23, '<h3>Nerve Agents</h3><p>Isolate, evacuate downwind, use full protective equipment. (sample)</p>');
 INSERT INTO wmd_guide_page_substance VALUES
   (1, 3);
+
+-- search (types: 1 property, 2 symptom, 3 NFPA, 4 substance category, 5 ERG image / transport)
 INSERT INTO search_subject VALUES
   (1, 1, 'Physical State', 'State', 1),
   (2, 1, 'Color', NULL, 2),
@@ -725,6 +752,8 @@ INSERT INTO no_subject VALUES
   (3, 4),
   (3, 5),
   (2, 5);
+
+-- reactivity
 INSERT INTO react_group VALUES
   (1, 'Oxidizing Agents, Strong', 'Not flammable; may ignite combustibles', 'Very reactive', 'Often toxic', NULL, 0),
   (2, 'Bases, Strong', 'Generally not flammable', 'Reactive with acids', 'Corrosive', NULL, 0),
@@ -764,6 +793,8 @@ INSERT INTO reactivity_react_gas_product VALUES
   (1, 1),
   (1, 3),
   (2, 2);
+
+-- ERG materials (locale_id 1 = EN_US)
 INSERT INTO erg_material VALUES
   (1, 1, 'Chlorine', 'Cl2', '1017', 124, 0, 1, 0, 0, 2, 2),
   (2, 1, 'Ammonia, anhydrous', 'NH3', '1005', 125, 0, 1, 0, 0, 1, 1),
@@ -815,6 +846,8 @@ INSERT INTO erg_table3 VALUES
   (4, 1, 2, '1000', '300', '1.7', '2.7', '3.4', '5.4', '4.3', '6.9', '3.8', '6.1', '5.9', '9.5', '6.4', '10.3'),
   (5, 2, 2, '500', '150', '0.6', '1.0', '1.3', '2.1', '1.6', '2.6', '1.7', '2.7', '2.7', '4.4', '3.4', '5.4'),
   (6, 3, 2, '300', '100', '0.3', '0.5', '0.6', '1.0', '0.8', '1.3', '0.9', '1.4', '1.4', '2.3', '1.7', '2.7');
+
+-- ERG guide pages: sentence codes 0 plain, 2 category header, 3 section, 4 subsection, 5 guide number
 INSERT INTO erg_sentence VALUES
   (1, 0, 'As an immediate precautionary measure, isolate spill or leak area for at least 100 meters (330 feet) in all directions.'),
   (2, 0, 'Fire: If tank, rail car or tank truck is involved in a fire, ISOLATE for 1600 meters (1 mile) in all directions.'),
@@ -994,6 +1027,8 @@ INSERT INTO erg_ied_standoff_hiexp VALUES
 INSERT INTO erg_ied_standoff_lpg VALUES
   (1, 'Small LPG tank', 1, '20 lbs', '9 kg', '40 ft', '12 m', '160 ft', '48 m'),
   (2, 'Commercial/residential LPG tank', 3, '2000 lbs', '907 kg', '184 ft', '56 m', '735 ft', '224 m');
+
+-- CHEMM-IST: question 1 comes first; answer 101 is "Unconscious"
 INSERT INTO chemmist_question VALUES
   (1, 'State of Alertness', 'State of Alertness', 'How alert is the patient?', 'Check response to voice and touch.', 0, 1, 'SIGN', 'Unconscious', 'Alert', 'Confused/Lethargic', ''),
   (2, 'Pupil Size', 'Pupil Size', 'Look at both pupils in normal light.', 'Pinpoint pupils suggest a cholinergic or opioid agent.', 0, 1, 'SIGN_UNCONSCIOUS', 'Pinpoint', 'Normal', 'Dilated', ''),
@@ -1030,6 +1065,7 @@ INSERT INTO chemmist_answer VALUES
   (601, 6, 'Yes', 1),
   (602, 6, 'No', 2),
   (603, 6, 'Unknown', 3);
+-- a path with constraint answers comes before the unconstrained path of the same question
 INSERT INTO chemmist_decision_path VALUES
   (1, 1, 2),
   (2, 2, 3),
@@ -1061,6 +1097,7 @@ INSERT INTO chemmist_rule_answer VALUES
   (5, 101),
   (6, 601),
   (7, 103);
+-- older rule form: question ids and answer texts; question id 1 in a later slot ends the list
 INSERT INTO chemmist_rules VALUES
   (1, 2, 'Pinpoint', 1, '', 1, '', 1, '', 1, '', 'Pesticide', 0, 0, 8, 0, 20),
   (2, 3, 'Yes', 4, 'Yes', 1, '', 1, '', 1, '', 'Irritant Gas', 9, 0, 2, 0, 30),
@@ -1071,6 +1108,8 @@ INSERT INTO chemmist_sectorX_breakpoint VALUES
   (50, 0.75),
   (75, 0.5),
   (101, 0.25);
+
+-- ASPIRE
 INSERT INTO aspire_primary_action VALUES
   (1, 'Disrobe', 'Remove clothing as soon as possible.', 1),
   (2, 'Dry Decontamination', 'Blot exposed skin with absorbent material.', 2),
@@ -1104,6 +1143,8 @@ INSERT INTO aspire_slider_marker VALUES
   ('Sulfur mustard (HD)', 610.0),
   ('Sarin (GB)', 16400.0),
   ('Water', 23000.0);
+
+-- radiation units
 INSERT INTO radiation_unit_type VALUES
   (1, 'Absorbed Dose'),
   (2, 'Dose Equivalent'),
@@ -1167,6 +1208,8 @@ INSERT INTO dose_estimation VALUES
   (4, 120, 70.0),
   (5, 240, 30.0),
   (6, 480, 10.0);
+
+-- flow charts
 INSERT INTO flow_chart VALUES
   ('radTriage', 'Radiation Triage', 'Sample triage steps for a radiation incident.', 1, X'89504E470D0A1A0A0000000D4948445200000002000000020802000000FDD49A73000000104944415478DA63F8FF6C1A1031402800472609ED9206B7F60000000049454E44AE426082');
 INSERT INTO flow_decision VALUES
@@ -1177,6 +1220,8 @@ INSERT INTO flow_answer VALUES
   (1, 2, 'Yes', 1),
   (1, 3, 'No', 2),
   (2, 3, 'Done', 1);
+
+-- reference documents and topics (type names are the ReferenceTopicTypeTag names)
 INSERT INTO reference_topic_type VALUES
   (1, 'Reference', 'Reference'),
   (2, 'Mapping', 'Mapping Help'),
@@ -1201,6 +1246,8 @@ INSERT INTO reference_topic VALUES
   (7, 3, 5, 5, 'Cholinergic (Pesticide)', 'cholinergic', 0, 2),
   (8, 3, 5, 6, 'Acute Solvent', 'solvent', 0, 3),
   (9, 3, 5, 7, 'Irritant Gas', 'irritant', 0, 4);
+
+-- tools (win_class: the tool classes of Wiser.GuiLayer; Chemmist is routed to its own view)
 INSERT INTO tool_launch VALUES
   (1, 'LORVIRA.Wiser.GuiLayer.Controls.Tools.ReferenceViewerTool', NULL, 'reference', 1),
   (2, 'LORVIRA.Wiser.GuiLayer.Controls.Tools.RadiationUnitConverter', NULL, 'radiationUnitConverter', 2),

@@ -62,7 +62,7 @@ namespace LORVIRA.Wiser.GuiLayer {
                         dc = new DataControl();
                         // All record controls share the one data mediator taken from the compare
                         // mediator, so Mediator must be assigned before SubstanceList.
-                        dc.DataMediator = mCompareMediator.KnownSub.DataMediator;
+                        dc.DataMediator = mCompareMediator.SubstanceMediator.DataMediator;
                         dc.IsDataButtonVisible = false;
                         // Link navigation inside a record is kept out of the history, so that back
                         // and forward act on all records in step.

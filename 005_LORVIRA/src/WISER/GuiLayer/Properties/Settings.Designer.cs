@@ -29,5 +29,16 @@ namespace LORVIRA.Wiser.GuiLayer.Properties {
                 this["WiserSettings"] = value;
             }
         }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::LORVIRA.Wiser.GuiLayer.ErgSettings ErgSettings {
+            get {
+                return ((global::LORVIRA.Wiser.GuiLayer.ErgSettings)(this["ErgSettings"]));
+            }
+            set {
+                this["ErgSettings"] = value;
+            }
+        }
     }
 }

@@ -23,7 +23,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.HelpIdentify
         {
             this.mType = type;
             // Subjects are loaded once here; setting Type later does not reload SubjectViewList.
-            System.Collections.ArrayList items = sSubjectDao.GetSearchSubjectsByType(type);
+            System.Collections.ArrayList items = SearchSubjectDAO.GetSearchSubjectsByType(type);
 
             mSubjectViewList = new List<SearchSubjectView>();
             foreach (SearchSubject subject in items)

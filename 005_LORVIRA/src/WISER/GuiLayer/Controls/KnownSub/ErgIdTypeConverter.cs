@@ -19,7 +19,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.KnownSub
             string result = "";
             switch (thisType)
             {
-                case MaterialIdentifierType.Unna:
+                case MaterialIdentifierType.unna:
                     result = Resources.UnnaLabel;
                     break;
             }

@@ -107,6 +107,15 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
 			}
 		}
 
+		/// <summary>
+		/// Back and forward through the data items shown: each item shown adds a slice, except
+		/// while a slice is being restored.
+		/// </summary>
+		public Historian Historian
+		{
+			get { return mHistorian; }
+		}
+
 		public Boolean PutLinkEventsInHistory
 		{
 			get { return mPutLinkEventsInHistory; }
@@ -128,6 +137,17 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
         /// </summary>
 		/// <param name="substance">current substance</param>
 		/// <param name="dataItem">current dataitem</param>
+		public void SetSubstance(Substance substance, DisplaySubstance displaySub, SubstanceSortOrder sortOrder)
+		{
+			SetSubstance(substance, displaySub, sortOrder, null);
+		}
+
+		public void SetSubstance(Substance substance, DisplaySubstance displaySub, SubstanceSortOrder sortOrder, DataMenuItem dataItem)
+		{
+			// The list row the substance was picked from is already in its Identifier fields.
+			SetSubstance(substance, dataItem);
+		}
+
 		public void SetSubstance(Substance substance, DataMenuItem dataItem)
         {
 
@@ -161,7 +181,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
                 }
 
                 // Alias
-                if (substance.Identifier != null && substance.IdentifierType == SubstanceIdType.Alias)
+                if (substance.Identifier != null && substance.IdentifierType == SubstanceIdType.alias)
                 {
                     mAliasText.Visibility = Visibility.Visible;
                     mAliasText.Text = string.Format(LORVIRA.Wiser.GuiLayer.Properties.Resources.Alias, substance.Identifier);
@@ -172,7 +192,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
                 }
 
                 // Stcc#
-                if (substance.Identifier != null && substance.IdentifierType == SubstanceIdType.Stcc)
+                if (substance.Identifier != null && substance.IdentifierType == SubstanceIdType.stcc)
                 {
                     mStccPanel.Visibility = Visibility.Visible;
                     mStccText.Text = substance.Identifier;
@@ -183,7 +203,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
                 }
 
                 // UN #
-                if (substance.Identifier != null && substance.IdentifierType == SubstanceIdType.UN)
+                if (substance.Identifier != null && substance.IdentifierType == SubstanceIdType.unna)
                 {
                     mUnnaPanel.Visibility = Visibility.Visible;
                     mUnnaText.Text = substance.Identifier;
@@ -306,6 +326,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
 			set
 			{
 				DataControl.State state = (DataControl.State)value;
+				mRestoringHistory = true;
 
 				// The substance goes first, because SetSubstance without an item resets the menu
 				// to its default selection. The saved item check below then overrides that.
@@ -325,6 +346,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
 				// The renderer state goes last, after any substance or item change has been
 				// applied to the current renderer.
 				mRenderer.HistoricalState = state.RendererState;
+				mRestoringHistory = false;
 			}
 		}
 
@@ -339,6 +361,10 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
         private const string DATA_FORM_CLASS = "dataForm";
 
 		private bool mPutLinkEventsInHistory = true;
+
+		private Historian mHistorian = new Historian();
+		private bool mRestoringHistory;
+		private bool mLinkEvent;
 		#endregion
 
 		#region Event Handler Methods
@@ -385,6 +411,9 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
 
 					mRenderer.UpdateData();
 
+					if (!mRestoringHistory && (mPutLinkEventsInHistory || !mLinkEvent))
+						mHistorian.AddSlice(this);
+
 					mDataMenuPopup.IsOpen = false;
 
 					// TravelAgent records a history slice on this name.
@@ -396,7 +425,9 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
 
 		private void mRenderer_MenuItemSelected(object sender, MenuItemSelectedEventArgs e)
 		{
+			mLinkEvent = true;
 			mDataMenu.SetSelectedElCategory(e.ElementCatId);
+			mLinkEvent = false;
 
 		}
 

@@ -57,8 +57,8 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
 				return;
 
 			var catAccess = new ElementCategoryDAO();
-			mapElCat = catAccess.FindElementCategoryByAbbreviation(PROT_MAP);
-			reactElCat = catAccess.FindElementCategoryByAbbreviation(REACT_EQ);
+			mapElCat = ElementCategoryDAO.FindElementCategoryByAbbreviation(PROT_MAP);
+			reactElCat = ElementCategoryDAO.FindElementCategoryByAbbreviation(REACT_EQ);
 
 			GuiData.State.ProfileChanged += State_ProfileChanged;
 			mMenuTree.ItemContainerGenerator.StatusChanged += ItemContainerGenerator_StatusChanged;
@@ -132,6 +132,12 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
 		{
 			SelectedDataItem = FindDataMenuItem( elementCatId );
 		}
+
+		/// <summary>
+		/// A request passed on to the renderer of the next item shown ("useProtMap": open the
+		/// protective distances on the map).
+		/// </summary>
+		public string TabFlag { get; set; }
 
 		public void SelectDefaultItem()
 		{

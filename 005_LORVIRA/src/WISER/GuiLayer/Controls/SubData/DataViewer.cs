@@ -66,7 +66,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
 
         public void ShowSubstance(Substance substance)
         {
-            ShowSubstance(substance, null, SubstanceSortOrder.NAME);
+            ShowSubstance(substance, null, SubstanceSortOrder.Name);
         }
 
         public void ShowSubstance(DisplaySubstance displaySub, SubstanceSortOrder sortOrder)
@@ -82,14 +82,14 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
                     sub.IdentifierType = SubstanceIdType.UUI;
                     sub.Identifier = displaySub.Identifier;
                     break;
-                case SubstanceSortOrder.NAME:
+                case SubstanceSortOrder.Name:
                     if (sub.Name.Equals(displaySub.Name))
                     {
-                        sub.IdentifierType = SubstanceIdType.NAME;
+                        sub.IdentifierType = SubstanceIdType.name;
                     }
                     else
                     {
-                        sub.IdentifierType = SubstanceIdType.SYNONYM;
+                        sub.IdentifierType = SubstanceIdType.alias;
                     }
                     sub.Identifier = displaySub.Name;
                     break;
@@ -107,7 +107,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
 
         public void ShowSubstance(Substance substance, DataMenuItem menuItem)
         {
-            ShowSubstance(substance, null, SubstanceSortOrder.NAME, menuItem);
+            ShowSubstance(substance, null, SubstanceSortOrder.Name, menuItem);
         }
 
         public void ShowSubstance(Substance substance, DisplaySubstance displaySub, SubstanceSortOrder sortOrder)

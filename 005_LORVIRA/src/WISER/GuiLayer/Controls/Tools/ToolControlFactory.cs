@@ -38,12 +38,12 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.Tools
 		{
 			// Returns whatever the DAO finds for the id; callers of CreateToolControl get null
 			// back when this is null.
-			return mToolDao.FindToolInfo(toolId);
+			return ToolDAO.FindToolInfo(toolId);
 		}
 
 		public Tool CreateToolControl(int toolId)
 		{
-			return CreateToolControl(mToolDao.FindToolInfo(toolId));
+			return CreateToolControl(ToolDAO.FindToolInfo(toolId));
 		}
 
 		public Tool CreateToolControl(ToolInfo toolInfo)

@@ -47,7 +47,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.WebBrowser
                         // Switch to the known-substances view before asking it to show the
                         // substance.
                         Mediator.ShowKnownSubstances();
-                        Mediator.KnownSub.ShowSubstance(s, item);
+                        Mediator.SubstanceMediator.ShowSubstance(s, item);
                         result = true;
                     }
                 }
