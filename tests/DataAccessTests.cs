@@ -136,7 +136,7 @@ namespace LORVIRA.Wiser.Tests
 			Assert.Equal(new[] { "Heat Generation", "Toxic Gas" }, reaction.HazardList.Select(h => h.Type.Name).OrderBy(n => n));
 			Assert.Equal(new[] { "Chloramine", "Nitrogen trichloride" }, reaction.GasProductList.Select(g => g.Name).OrderBy(n => n));
 			Assert.Single(ReactionDAO.FindReaction(bases, ReactGroupDAO.FindGroup(3)).HazardList);
-			Assert.Equal(4, ReactGroupDAO.FindAllGroups().Count);
+			Assert.Equal(5, ReactGroupDAO.FindAllGroups().Count);
 			Assert.Contains(SubstanceDAO.FindChemReactSubstances("chlor"), s => s.SubstanceID == 1);
 		}
 

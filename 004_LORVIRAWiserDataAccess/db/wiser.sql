@@ -825,11 +825,11 @@ INSERT INTO erg_sorted_material VALUES
   (13, 7, '2814', '2814', 1, 'Infectious substance, affecting humans', 2814, 158, 0, 0),
   (14, 7, 'Infectious substance, affecting humans', 'Infectioussubstanceaffectinghumans', 2, 'Infectious substance, affecting humans', 2814, 158, 0, 0);
 INSERT INTO erg_tiipad_distances VALUES
-  (1, 1, NULL, '200', '60', '0.2', '0.3', '0.7', '1.1', '1500', '500', '1.9', '3.0', '4.9', '7.9', 0),
-  (2, 2, NULL, '100', '30', '0.1', '0.1', '0.1', '0.2', '500', '150', '0.5', '0.8', '1.3', '2.0', 0),
-  (3, 3, '(when used as a weapon)', '200', '60', '0.2', '0.4', '0.7', '1.1', '1000', '300', '1.1', '1.8', '2.1', '3.4', 0),
-  (4, 4, '(when spilled in water)', '100', '30', '0.1', '0.1', '0.2', '0.3', '300', '100', '0.4', '0.6', '1.2', '1.9', 1),
-  (5, 5, NULL, '100', '30', '0.1', '0.1', '0.2', '0.3', '1000', '300', '0.9', '1.4', '2.4', '3.9', 0);
+  (1, 1, NULL, '200 ft', '60 m', '0.2 mi', '0.3 km', '0.7 mi', '1.1 km', '1500 ft', '500 m', '1.9 mi', '3.0 km', '4.9 mi', '7.9 km', 0),
+  (2, 2, NULL, '100 ft', '30 m', '0.1 mi', '0.1 km', '0.1 mi', '0.2 km', '500 ft', '150 m', '0.5 mi', '0.8 km', '1.3 mi', '2.0 km', 0),
+  (3, 3, '(when used as a weapon)', '200 ft', '60 m', '0.2 mi', '0.4 km', '0.7 mi', '1.1 km', '1000 ft', '300 m', '1.1 mi', '1.8 km', '2.1 mi', '3.4 km', 0),
+  (4, 4, '(when spilled in water)', '100 ft', '30 m', '0.1 mi', '0.1 km', '0.2 mi', '0.3 km', '300 ft', '100 m', '0.4 mi', '0.6 km', '1.2 mi', '1.9 km', 1),
+  (5, 5, NULL, '100 ft', '30 m', '0.1 mi', '0.1 km', '0.2 mi', '0.3 km', '1000 ft', '300 m', '0.9 mi', '1.4 km', '2.4 mi', '3.9 km', 0);
 INSERT INTO erg_toxic_gases_key VALUES
   (4, 5);
 INSERT INTO erg_table3_container_type VALUES
@@ -840,12 +840,12 @@ INSERT INTO erg_table3_material_key VALUES
   (1, 1, 'Chlorine'),
   (2, 2, 'Ammonia, anhydrous');
 INSERT INTO erg_table3 VALUES
-  (1, 1, 1, '3000', '1000', '6.8', '11.0', '9.9', '15.9', '9.9', '15.9', '9.9', '15.9', '9.9', '15.9', '9.9', '15.9'),
-  (2, 2, 1, '2000', '600', '3.2', '5.1', '6.5', '10.5', '7.9', '12.7', '4.4', '7.0', '7.7', '12.4', '9.9', '15.9'),
-  (3, 3, 1, '1000', '300', '1.3', '2.0', '2.1', '3.4', '2.9', '4.7', '1.9', '3.1', '3.3', '5.3', '4.3', '6.9'),
-  (4, 1, 2, '1000', '300', '1.7', '2.7', '3.4', '5.4', '4.3', '6.9', '3.8', '6.1', '5.9', '9.5', '6.4', '10.3'),
-  (5, 2, 2, '500', '150', '0.6', '1.0', '1.3', '2.1', '1.6', '2.6', '1.7', '2.7', '2.7', '4.4', '3.4', '5.4'),
-  (6, 3, 2, '300', '100', '0.3', '0.5', '0.6', '1.0', '0.8', '1.3', '0.9', '1.4', '1.4', '2.3', '1.7', '2.7');
+  (1, 1, 1, '3000 ft', '1000 m', '6.8 mi', '11.0 km', '9.9 mi', '15.9 km', '9.9 mi', '15.9 km', '9.9 mi', '15.9 km', '9.9 mi', '15.9 km', '9.9 mi', '15.9 km'),
+  (2, 2, 1, '2000 ft', '600 m', '3.2 mi', '5.1 km', '6.5 mi', '10.5 km', '7.9 mi', '12.7 km', '4.4 mi', '7.0 km', '7.7 mi', '12.4 km', '9.9 mi', '15.9 km'),
+  (3, 3, 1, '1000 ft', '300 m', '1.3 mi', '2.0 km', '2.1 mi', '3.4 km', '2.9 mi', '4.7 km', '1.9 mi', '3.1 km', '3.3 mi', '5.3 km', '4.3 mi', '6.9 km'),
+  (4, 1, 2, '1000 ft', '300 m', '1.7 mi', '2.7 km', '3.4 mi', '5.4 km', '4.3 mi', '6.9 km', '3.8 mi', '6.1 km', '5.9 mi', '9.5 km', '6.4 mi', '10.3 km'),
+  (5, 2, 2, '500 ft', '150 m', '0.6 mi', '1.0 km', '1.3 mi', '2.1 km', '1.6 mi', '2.6 km', '1.7 mi', '2.7 km', '2.7 mi', '4.4 km', '3.4 mi', '5.4 km'),
+  (6, 3, 2, '300 ft', '100 m', '0.3 mi', '0.5 km', '0.6 mi', '1.0 km', '0.8 mi', '1.3 km', '0.9 mi', '1.4 km', '1.4 mi', '2.3 km', '1.7 mi', '2.7 km');
 
 -- ERG guide pages: sentence codes 0 plain, 2 category header, 3 section, 4 subsection, 5 guide number
 INSERT INTO erg_sentence VALUES
@@ -1290,3 +1290,19 @@ INSERT INTO profile_tool_item VALUES
   (4, 3),
   (4, 5),
   (4, 6);
+
+-- reactivity (issue 12): the water group that ReactGroup.WaterGroup looks up (id 100, "Add Water"), and its reaction
+INSERT INTO react_group VALUES
+  (100, 'Water', 'Not flammable', 'Reacts with water-reactive materials', 'Not toxic', NULL, 0);
+INSERT INTO reactivity VALUES
+  (4, 1, 100, 'Hydrogen chloride may form.', 'Some strong oxidizers react with water, releasing heat and toxic gas.');
+INSERT INTO reactivity_react_hazard VALUES
+  (4, 1),
+  (4, 2);
+INSERT INTO reactivity_react_gas_product VALUES
+  (4, 2);
+
+-- help identify (issue 10): Sarin has no rail car or road trailer value, so a transport search keeps it as an unknown
+INSERT INTO no_subject VALUES
+  (11, 3),
+  (12, 3);

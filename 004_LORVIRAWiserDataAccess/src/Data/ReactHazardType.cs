@@ -1,3 +1,4 @@
+using System.IO;
 using LORVIRA.Wiser.DataAccess.DAO;
 
 namespace LORVIRA.Wiser.DataAccess.Data
@@ -30,6 +31,30 @@ namespace LORVIRA.Wiser.DataAccess.Data
 		{
 			get { return mIconResourceName; }
             set { this.mIconResourceName = value; }
+		}
+
+		/// <summary>
+		/// The image bytes of the embedded resource named IconResourceName; null when there is none.
+		/// </summary>
+		public byte[] Icon
+		{
+			get
+			{
+				if (mIconResourceName == null)
+				{
+					return null;
+				}
+				using (Stream stream = typeof(ReactHazardType).Assembly.GetManifestResourceStream(mIconResourceName))
+				{
+					if (stream == null)
+					{
+						return null;
+					}
+					MemoryStream bytes = new MemoryStream();
+					stream.CopyTo(bytes);
+					return bytes.ToArray();
+				}
+			}
 		}
 
 		public override bool Equals(object obj)

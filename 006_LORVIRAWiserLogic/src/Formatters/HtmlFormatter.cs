@@ -91,6 +91,16 @@ namespace LORVIRA.Wiser.Logic.Formatters
         }
 
         /// <summary>
+        /// The same page with a base element on the program folder, so relative image links
+        /// resolve in a page shown from a string.
+        /// </summary>
+        public static string FormatSnippetWithAppBase(string title, string htmlSnippet, string bodyClass)
+        {
+            string appBase = "<base href=\"" + FILE_URL_PREFIX + ApplicationPath.FullAppPath + "/\" />";
+            return FormatSnippet(title, htmlSnippet, bodyClass).Replace("<head>", "<head>" + appBase);
+        }
+
+        /// <summary>
         /// Changes the builder in place by putting the opening tag at index 0, which shifts the
         /// whole existing contents.
         /// </summary>

@@ -112,6 +112,13 @@ namespace LORVIRA.Wiser.Logic.Util {
         }
 
         /// <summary>
+        /// The location as printed: the address, or "latitude, longitude" as entered.
+        /// </summary>
+        public String printLocation() {
+            return mUseAddress ? mAddress : mLatitude + ", " + mLongitude;
+        }
+
+        /// <summary>
         /// Attempt to convert the textual input to a double value (including negatives). Provided input must not exceed
         /// the maximum value provided.
         /// </summary>

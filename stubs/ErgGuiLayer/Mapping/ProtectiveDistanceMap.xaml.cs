@@ -146,7 +146,6 @@ namespace LORVIRA.Wiser.GuiLayer.Mapping
 		{
 			mZoneView.Zone = mProtectiveZone;
 			mZoneView.InvalidateVisual();
-			mOptions.DataContext = mProtectiveZone;
 			mSentence.Text = mProtectiveZone != null ? mProtectiveZone.DistanceSentence : null;
 			locationSearchBox.ShowLocation(mProtectiveZone != null ? mProtectiveZone.Location : null);
 		}

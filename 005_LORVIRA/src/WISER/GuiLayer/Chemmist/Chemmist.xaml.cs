@@ -12,6 +12,7 @@ using System.Windows.Navigation;
 using System.Xml.Linq;
 using LORVIRA.Wiser.DataAccess.Data;
 using LORVIRA.Wiser.GuiLayer.Controls;
+using LORVIRA.Wiser.GuiLayer.Controls.Chemmist;
 using LORVIRA.Wiser.GuiElements.Util;
 using LORVIRA.Wiser.Common.Util;
 using LORVIRA.Wiser.Logic;
@@ -21,7 +22,7 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
     /// <summary>
     /// Interaction logic for Chemmist.xaml
     /// </summary>
-    public partial class Chemmist : System.Windows.Controls.UserControl
+    public partial class Chemmist : System.Windows.Controls.UserControl, INotifyPropertyChanged
     {
         private static readonly log4net.ILog logger = WiserLogManager.GetLogger(typeof(Chemmist));
         private OrderedDictionary chemmistHistorian
@@ -58,12 +59,12 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
         private const string RULEITEM_ID = "id";
         private const string RULEITEM_FIRED = "fired";
 
-        public List<ChemmistQuestion> allQuestionList;
-        public List<ChemmistQuestion> questionFlowList;
+        public List<ChemmistQuestionOLD> allQuestionList;
+        public List<ChemmistQuestionOLD> questionFlowList;
         public List<ChemmistRules> ruleList;
         private HistoryQuestionsAnswers historyQuestionsAnswersList;        
         private int mediator_chemmistCurrentQuestionIndex;
-        private ChemmistQuestion currentChemmistQuestion;
+        private ChemmistQuestionOLD currentChemmistQuestion;
         private bool bDataLoaded; //flag that is true when data has been fetched from DB, set to false from outside the class to force DB reload.
         private Dictionary<int, string> filterDictionary;
         private static double gSectorXThreshold = 50.0;
@@ -151,8 +152,8 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
             // to false from outside to force a reload.
             if (!bDataLoaded)
             {
-                allQuestionList = new DataAccess.DAO.ChemmistQuestionDAO().findAllChemmistQuestions();
-                questionFlowList = new DataAccess.DAO.ChemmistQuestionDAO().findChemmistQuestionFlow();
+                allQuestionList = new DataAccess.DAO.ChemmistQuestionDAO_OLD().findAllChemmistQuestionOLDs();
+                questionFlowList = new DataAccess.DAO.ChemmistQuestionDAO_OLD().findChemmistQuestionOLDFlow();
                 ruleList = new DataAccess.DAO.ChemmistRulesDAO().findAllChemmistRules();
                 setDefaultParameters();
                 // The index was just reset to zero by setDefaultParameters, so this always selects
@@ -449,6 +450,10 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
             {
                 showDoneText(true);
             }
+            if (PropertyChanged != null)
+            {
+                PropertyChanged(this, new PropertyChangedEventArgs("Progress"));
+            }
         }//updateView
         #endregion UPDATE VIEW
 
@@ -495,7 +500,7 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
             int arraySize = questionFlowList.Count;
             for (int i = 0; i < arraySize; i++)
             {
-                ChemmistQuestion aCQ = questionFlowList[i];
+                ChemmistQuestionOLD aCQ = questionFlowList[i];
                 if (aCQ.Question.Equals(currentChemmistQuestion.Question, StringComparison.InvariantCultureIgnoreCase))
                 {
                     Console.Out.WriteLine("diagnose_new: Count = " + i);
@@ -519,7 +524,7 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
                             // report.
                             for (int j = i + 1; j < arraySize; j++)
                             {
-                                ChemmistQuestion aCM = questionFlowList[j];
+                                ChemmistQuestionOLD aCM = questionFlowList[j];
                                 if (aCM.SignOrSymptom.Equals("SIGN", StringComparison.InvariantCultureIgnoreCase) ||
                                     aCM.SignOrSymptom.Equals("SIGN_UNCONSCIOUS", StringComparison.InvariantCultureIgnoreCase))
                                 {
@@ -671,8 +676,8 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
                     if(aCR.ConfidenceIrritantgas > 0)
                     {
                         syndrome4 += ((aCR.ConfidenceIrritantgas / 10D) * aCR.multiplier());
-                        totalRuleMultipliers += aCR.multiplier();
                     }
+                    totalRuleMultipliers += aCR.multiplier();
                 }
             }//foreach
             
@@ -975,7 +980,7 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
         private int questionObjectIndexForQuestion(String quest)
         {
             int count = 0;
-            foreach (ChemmistQuestion aCQ in questionFlowList)
+            foreach (ChemmistQuestionOLD aCQ in questionFlowList)
             {
                 String tmpQuestion = aCQ.Question;
                 if (quest.Equals(tmpQuestion, StringComparison.InvariantCultureIgnoreCase))
@@ -1038,6 +1043,78 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
             }//if
         } //ChemmistDisclaimer_IsVisibleChanged
         #endregion
+
+        /// <summary>
+        /// The four syndromes, numbered as their rows in chemmist_syndrome.
+        /// </summary>
+        public enum SyndromeId
+        {
+            Knockdown = 1,
+            Pesticide = 2,
+            AcuteSolvent = 3,
+            IrritantGas = 4
+        }
+
+        /// <summary>
+        /// The current score of a syndrome, as its bar shows it.
+        /// </summary>
+        public double getSyndromeValue(SyndromeId syndrome)
+        {
+            switch (syndrome)
+            {
+                case SyndromeId.Knockdown: return knkd;
+                case SyndromeId.Pesticide: return pestde;
+                case SyndromeId.AcuteSolvent: return slvnt;
+                case SyndromeId.IrritantGas: return irrt;
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// The answers given so far, in order, as the database answers of their questions.
+        /// </summary>
+        public List<ChemmistAnswer> History
+        {
+            get
+            {
+                List<ChemmistAnswer> history = new List<ChemmistAnswer>();
+                IDictionaryEnumerator questionEnum = chemmistHistorian.GetEnumerator();
+                while (questionEnum.MoveNext())
+                {
+                    string questionText = (string)questionEnum.Key;
+                    string answerText = ((ChemmistAnswerIDText)questionEnum.Value).AnswerText;
+                    ChemmistQuestionOLD question = allQuestionList.Find(q => q.Question.Equals(questionText, StringComparison.InvariantCultureIgnoreCase));
+                    history.AddRange(ChemmistAnswer.FindByQuestionId(question.QuestionId).Where(a => a.AnswerText.Equals(answerText, StringComparison.InvariantCultureIgnoreCase)));
+                }
+                return history;
+            }
+        }
+
+        /// <summary>
+        /// The resource key of the style the syndrome bars have now (light gray until a rule colors them).
+        /// </summary>
+        public string ProgressStyleKey
+        {
+            get
+            {
+                if (currentColor == TryFindResource("PBCOLOR_BLUE")) return "PBCOLOR_BLUE";
+                if (currentColor == TryFindResource("PBCOLOR_BLUEVIOLET")) return "PBCOLOR_BLUEVIOLET";
+                return "PBCOLOR_LIGHTGRAY";
+            }
+        }
+
+        /// <summary>
+        /// Answers given, in percent of the questions the patient's path can ask.
+        /// </summary>
+        public double Progress
+        {
+            get { return questioningProgress * 100; }
+        }
+
+        /// <summary>
+        /// Raised for "Progress" each time the view is updated, so the history and syndrome views follow.
+        /// </summary>
+        public event PropertyChangedEventHandler PropertyChanged;
 
         public PrintChemmist CreatePrintPreview()
         {

@@ -9,6 +9,7 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System;
 using LORVIRA.Wiser.GuiLayer.Util;
+using Properties = LORVIRA.Wiser.GuiLayer.Properties;
 
 namespace LORVIRA.WISER.GuiLayer.Mapping
 {

@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using LORVIRA.Wiser.GuiElements.Commands;
-using LORVIRA.Wiser.GuiElements.RootModels;
 using LORVIRA.Wiser.GuiElements.Util;
 using LORVIRA.Wiser.GuiLayer.Dialogs;
 

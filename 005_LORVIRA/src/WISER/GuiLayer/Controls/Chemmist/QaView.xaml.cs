@@ -2,11 +2,12 @@ using System.Windows;
 using System.Windows.Controls;
 using LORVIRA.Wiser.DataAccess.Data;
 using LORVIRA.Wiser.Logic.Formatters;
-using DOT.ERG.Logic.Terminology;
 using System.Linq;
 
 namespace LORVIRA.Wiser.GuiLayer.Controls.Chemmist
 {
+	using Chemmist = LORVIRA.Wiser.GuiLayer.Chemmist.Chemmist;
+
 	/// <summary>
 	///  A simple user control representing a single question.
 	/// </summary>

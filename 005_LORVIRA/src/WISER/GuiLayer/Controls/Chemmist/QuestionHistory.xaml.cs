@@ -11,6 +11,8 @@ using LORVIRA.Wiser.DataAccess.Data;
 
 namespace LORVIRA.Wiser.GuiLayer.Controls.Chemmist
 {
+    using Chemmist = LORVIRA.Wiser.GuiLayer.Chemmist.Chemmist;
+
     /// <summary>
     /// Interaction logic for QuestionHistory.xaml
     /// </summary>

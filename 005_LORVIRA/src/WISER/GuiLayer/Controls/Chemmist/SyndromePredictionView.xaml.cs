@@ -3,22 +3,20 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Navigation;
-using DOT.ERG.Logic.Terminology;
+using LORVIRA.Wiser.Logic;
 using LORVIRA.Wiser.DataAccess.Data;
 using System.Windows.Input;
 
 namespace LORVIRA.Wiser.GuiLayer.Controls.Chemmist
 {
+	using Chemmist = LORVIRA.Wiser.GuiLayer.Chemmist.Chemmist;
+
 	/// <summary>
 	///  A simple user control representing the complete prediction tool. It's responsible for all 
 	///   aspects of the UI [like coloring, etc.]. 
 	/// </summary>
 	public partial class SyndromePredictionView : UserControl
 	{
-		/// <summary>
-		/// Every syndrome document is requested under this topic type.
-		/// </summary>
-		private const string CHEMM_TOPIC_TYPE_NAME = "chemm";
 		private const string TOOL_TIP_BODY_CLASS = "winToolTips";
 
 		public WiserMediator Mediator { get; set; }
@@ -95,7 +93,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.Chemmist
 			if (Mediator != null && referenceDocName != "")
 			{
 				// Open the document.
-				Mediator.ShowReferenceDocument(ReferenceFactory.Instance.CreateDocument(referenceDocName, CHEMM_TOPIC_TYPE_NAME));
+				Mediator.ShowReferenceDocument(ReferenceFactory.Instance.CreateDocument(referenceDocName));
 			}
 		}
 	}

@@ -7,6 +7,8 @@ using LORVIRA.Wiser.Logic.Formatters;
 
 namespace LORVIRA.Wiser.GuiLayer.Controls.Chemmist
 {
+	using Chemmist = LORVIRA.Wiser.GuiLayer.Chemmist.Chemmist;
+
 	/// <summary>
 	///  A class to support the feedback to the Syndrome Prediction Instrument.
 	/// </summary>

@@ -11,7 +11,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.ERG
     /// <summary>
     /// Protective distance map that keeps its preferences in the Wiser settings.
     /// </summary>
-    internal class WiserProtectiveDistanceMap : ProtectiveDistanceMap
+    public class WiserProtectiveDistanceMap : ProtectiveDistanceMap
     {
         public MenuItem MenuItem { get; set; }
 

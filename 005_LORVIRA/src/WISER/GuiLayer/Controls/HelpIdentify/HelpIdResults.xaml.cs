@@ -52,7 +52,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.HelpIdentify
             mSortByCombo.ItemsSource = Enum.GetValues(typeof(SubstanceSortOrder));
             // Setting this raises SelectionChanged and runs UpdateResults. UpdateResults casts
             // SelectedValue, so this must be set before anything calls it.
-            mSortByCombo.SelectedValue = SubstanceSortOrder.Alphabetical;
+            mSortByCombo.SelectedValue = SubstanceSortOrder.Name;
 
             List<SearchTypeView> searchTypes = new List<SearchTypeView>();
             // Index 0 is selected by default. CurrentSearch_SearchUpdated re-selects index 0 on a
@@ -122,7 +122,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.HelpIdentify
                 SearchTypeView typeView = (SearchTypeView)e.NewValue;
                 // A type header other than the not-grouped entry changes nothing; only a subject
                 // under it sets the grouping.
-                if (typeView.Type == SearchSubjectType.NotGrouped)
+                if (typeView.Type == SearchSubjectType.NONE)
                 {
                     mGroupBySubject = null;
                     mGroupByPopup.IsOpen = false;
@@ -268,8 +268,8 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.HelpIdentify
             // Ungrouped results are cloned so that appending the removed group does not change the
             // list the search returns.
             ArrayList results = (mGroupBySubject == null ? 
-                (ArrayList) search.GetResults(sortOrder).Clone() : 
-                search.GetGroupedResults(mGroupBySubject, sortOrder));
+                (ArrayList) search.GetResults().Clone() : 
+                search.GetGroupedResults(mGroupBySubject));
 
             if (mShowRemovedCheck.IsChecked == true && search.HiddenSubstanceIDs.Count > 0)
             {

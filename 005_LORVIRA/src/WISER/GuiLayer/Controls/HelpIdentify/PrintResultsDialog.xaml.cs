@@ -89,11 +89,11 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.HelpIdentify
             {
                 // Iterates a shallow copy, so the search's own list object is not shared with the
                 // document. The substances themselves are still shared.
-                resultList = (ArrayList)currSearch.GetResults(sortOrder).Clone();
+                resultList = (ArrayList)currSearch.GetResults().Clone();
             }
             else
             {
-                resultList = currSearch.GetGroupedResults(subjectGroup, sortOrder);
+                resultList = currSearch.GetGroupedResults(subjectGroup);
             }
 
             Run label;

@@ -116,7 +116,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.KnownSub
                 if (emptySearch)
                 {
                     substanceResults = Settings.Default.WiserSettings.SubstanceHistory.getHistory();
-                    ergResults = ErgProperties.ErgSettings.ErgMaterialHistory.getHistory(UFLocale.Locale.English);
+                    ergResults = ErgProperties.ErgSettings.ErgMaterialHistory.getHistory();
                     subHistory = substanceResults.Count > 0;
                     ergHistory = ergResults.Count > 0;
 

@@ -7,9 +7,6 @@ using LORVIRA.Wiser.GuiLayer.Util;
 using System.Windows;
 using System.Windows.Data;
 using LORVIRA.Wiser.GuiLayer.Util.Binding;
-using LORVIRA.Wiser.GuiLayer.Util.Print;
-using LORVIRA.Wiser.Logic.Print;
-using LORVIRA.Wiser.GuiLayer.Util.Drawing;
 
 
 namespace LORVIRA.Wiser.GuiLayer.Controls.Reactivity

@@ -8,6 +8,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.Reactivity
         #region fields
 
         private Substance mSubstance;
+        private bool mIsFirstInMix;
 
         #endregion
 
@@ -24,6 +25,15 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.Reactivity
             mInMixture = inMixture;
         }
 
+        /// <summary>
+        /// isFirstInMix marks the substance the mix was opened for, which the search must not remove.
+        /// </summary>
+        public SubstanceSearchView(Substance substance, bool inMixture, bool isFirstInMix)
+            : this(substance, inMixture)
+        {
+            mIsFirstInMix = isFirstInMix;
+        }
+
         #endregion
 
 
@@ -32,6 +42,11 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.Reactivity
         public Substance Substance
         {
             get { return mSubstance; }
+        }
+
+        public bool IsFirstInMix
+        {
+            get { return mIsFirstInMix; }
         }
         #endregion
     }

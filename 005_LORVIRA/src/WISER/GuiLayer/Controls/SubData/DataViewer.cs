@@ -9,6 +9,7 @@ using LORVIRA.Wiser.GuiLayer.Util;
 using LORVIRA.Wiser.GuiLayer.Util.Lookup;
 using System.ComponentModel;
 using LORVIRA.Wiser.GuiLayer.Controls.Tabs;
+using LORVIRA.Wiser.GuiLayer.Controls.KnownSub;
 using Divelements.SandDock;
 
 namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
@@ -62,6 +63,72 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
         {
             DataControl dataControl = mTabs.SelectedTabControl as DataControl;
             if (dataControl != null) dataControl.PrintSubstance();
+        }
+
+        public SubstanceMediator SubstanceMediator { get; set; }
+
+        /// <summary>
+        /// Told whenever another tab, and so other data, is shown.
+        /// </summary>
+        public DataSourceChangedDelegate DataSourceChangedDelegate { get; set; }
+
+        /// <summary>
+        /// Shows an ERG material in the selected tab (through a TravelAgent).
+        /// </summary>
+        public void ShowMaterial(ErgMaterial material)
+        {
+            if (mCurDataControl != null)
+            {
+                mCurDataControl.PropertyChanged -= dataControl_PropertyChanged;
+                RemoveSubstanceRef(mCurDataControl.Substance);
+                mCurDataControl = null;
+            }
+            TravelAgent agent = new TravelAgent(this);
+            agent.showMaterial(material);
+            mTabs.SelectedTabControl = agent;
+            mTabs.SelectedTabTitle = material.Name;
+            mBackButton.DataContext = agent.Historian;
+            mForwardButton.DataContext = agent.Historian;
+            PopulateLookupCombo();
+        }
+
+        /// <summary>
+        /// A link to the data in the selected tab, null when it has none.
+        /// </summary>
+        public Uri Share()
+        {
+            DataControl dataControl = mTabs.SelectedTabControl as DataControl;
+            TravelAgent agent = mTabs.SelectedTabControl as TravelAgent;
+            return dataControl != null ? dataControl.Share() : (agent != null ? agent.Share() : null);
+        }
+
+        public bool CanExportKML
+        {
+            get
+            {
+                DataControl dataControl = mTabs.SelectedTabControl as DataControl;
+                TravelAgent agent = mTabs.SelectedTabControl as TravelAgent;
+                return dataControl != null ? dataControl.CanExportKML : (agent != null && agent.CanExportKML());
+            }
+        }
+
+        public void ExportKML()
+        {
+            DataControl dataControl = mTabs.SelectedTabControl as DataControl;
+            TravelAgent agent = mTabs.SelectedTabControl as TravelAgent;
+            if (dataControl != null) dataControl.ExportKML();
+            else if (agent != null) agent.ExportKML();
+        }
+
+        public WiserHelp.WiserHelpTopics HelpDetailTopic
+        {
+            get
+            {
+                DataControl dataControl = mTabs.SelectedTabControl as DataControl;
+                TravelAgent agent = mTabs.SelectedTabControl as TravelAgent;
+                return dataControl != null ? dataControl.HelpDetailTopic :
+                    (agent != null ? agent.HelpDetailTopic : WiserHelp.WiserHelpTopics.SUBSTANCE);
+            }
         }
 
         public void ShowSubstance(Substance substance)
@@ -437,6 +504,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
                 mCurDataControl.PropertyChanged += dataControl_PropertyChanged;
             }
             PopulateLookupCombo();
+            if (DataSourceChangedDelegate != null) DataSourceChangedDelegate.VisibleDataSourceDidChange();
         }
         #endregion
     }

@@ -435,7 +435,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.Tools
             else
             {
                 AspireAlgorithm AspireRecommendation = new AspireAlgorithm(CurrentHtv, mMinutes);
-                ChartGenerator = new AspireChart(CurrentHtv, AspireLogisticRegression.Material.Skin);
+                ChartGenerator = new AspireChart(CurrentHtv, AspireLogisticRegression.Material.SKIN);
                 RedrawCharts();
                 setChartVisibility(true);
                 // Any result other than true shows the negligible-benefit message.

@@ -10,7 +10,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.Tools
   public class ErgTool : Tool
   {
     private const string TOOL_TITLE = "ERG 2020";
-    private const string ICON_RESOURCE_URL = @"/ErgGuiLayer;component/Resources/toolErg.ico";
+    private const string ICON_RESOURCE_URL = @"/Wiser.GuiLayer;component/Resources/toolErg.ico";
 
     private ErgMainControl mErgControl;
 

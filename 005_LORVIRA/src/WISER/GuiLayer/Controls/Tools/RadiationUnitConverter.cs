@@ -44,10 +44,10 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.Tools
 
 			// Replaces the designer binding source with the loaded types; PopulateSourceUnits
 			// below casts SelectedItem, so this list must be assigned first.
-			cbConversionType.DataSource = RadiationUnitTypeDAO.Instance.GetRadiationUnitTypes();
+			cbConversionType.DataSource = RadiationUnitTypeDAO.GetRadiationUnitTypes();
 			// Loaded once. Each conversion that uses quality factors adds one row per entry here,
 			// so three factors give three rows.
-			qualityFactors = RadiationQualityFactorDAO.Instance.GetRadiationQualityFactors();
+			qualityFactors = RadiationQualityFactorDAO.GetRadiationQualityFactors();
 
 			PopulateSourceUnits();
 			

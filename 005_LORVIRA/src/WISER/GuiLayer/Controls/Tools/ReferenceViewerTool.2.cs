@@ -6,7 +6,6 @@ using System.IO;
 using LORVIRA.Wiser.GuiLayer.Controls;
 using LORVIRA.Wiser.DataAccess.Data;
 using LORVIRA.Wiser.Logic;
-using LORVIRA.Wiser.GuiElements.Controls.Tools;
 
 namespace LORVIRA.Wiser.GuiLayer.Controls.Tools
 {

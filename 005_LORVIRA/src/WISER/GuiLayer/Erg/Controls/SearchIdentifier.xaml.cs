@@ -1,6 +1,6 @@
 namespace LORVIRA.Wiser.GuiLayer.Erg.Controls
 {
-    public class SearchIdentifier : System.Windows.Controls.UserControl, System.Windows.Markup.IComponentConnector
+    public partial class SearchIdentifier : System.Windows.Controls.UserControl
     {
         
         private LORVIRA.Wiser.GuiLayer.Erg.ErgMediator mErgMediator;
@@ -9,10 +9,6 @@ namespace LORVIRA.Wiser.GuiLayer.Erg.Controls
 
         private System.Windows.Forms.TextBox mSearchTextBox;
 
-        internal System.Windows.Controls.ListView mResults;
-
-        private bool _contentLoaded;
-        
         public SearchIdentifier()
         {
             this.InitializeComponent();
@@ -103,43 +99,6 @@ namespace LORVIRA.Wiser.GuiLayer.Erg.Controls
         private void mErgDataListView_Click(object sender, System.EventArgs e)
         {
             this.ViewSelected();
-        }
-        
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-        public void InitializeComponent()
-        {
-            if (_contentLoaded)
-            {
-                return;
-            }
-            _contentLoaded = true;
-            System.Uri resourceLocater = new System.Uri("/Wiser.GuiLayer;component/erg/controls/searchidentifier.xaml", System.UriKind.Relative);
-            System.Windows.Application.LoadComponent(this, resourceLocater);
-        }
-        
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-        internal System.Delegate _CreateDelegate(System.Type delegateType, string handler)
-        {
-            return System.Delegate.CreateDelegate(delegateType, this, handler);
-        }
-        
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
-        void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target)
-        {
-            switch (connectionId)
-            {
-            case 1:
-                ((LORVIRA.Wiser.GuiLayer.Erg.Controls.SearchIdentifier)(target)).Loaded += new System.Windows.RoutedEventHandler(this.Window_Loaded);
-                return;
-            case 2:
-                this.mResults = ((System.Windows.Controls.ListView)(target));
-                return;
-            }
-            this._contentLoaded = true;
         }
     }
 }

@@ -1,0 +1,154 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Linq;
+using LORVIRA.Wiser.DataAccess.DAO;
+using LORVIRA.Wiser.DataAccess.Data;
+using Xunit;
+
+namespace LORVIRA.Wiser.Tests
+{
+	/// <summary>
+	/// CHEMM-IST on the sample data. The screen (Chemmist, a WPF UserControl that cannot be created
+	/// under Mono) keeps its question flow and scoring in its code-behind, so these tests make the
+	/// same DAO and rule calls in the same order: loadData, then for each answer
+	/// checkInputCurrentQuestion, calResults and diagnose_new.
+	/// </summary>
+	public class ChemmistTests
+	{
+		private const double SECTOR_X_THRESHOLD = 50.0;
+
+		private readonly List<ChemmistQuestionOLD> mFlow = new ChemmistQuestionDAO_OLD().findChemmistQuestionOLDFlow();
+		private readonly List<ChemmistRules> mRules = new ChemmistRulesDAO().findAllChemmistRules();
+		private readonly OrderedDictionary mHistory = new OrderedDictionary();
+		private readonly Dictionary<int, string> mFired = new Dictionary<int, string>();
+		private int mCurrent;
+		private double[] mScores;
+
+		private string Current { get { return mFlow[mCurrent].Question; } }
+
+		/// <summary>
+		/// One answer button: the answer goes into the history, the rules are scored and the next
+		/// question chosen. Returns false when the flow has ended.
+		/// </summary>
+		private bool Answer(string answerText)
+		{
+			mHistory.Add(Current, new ChemmistAnswerIDText { AnswerText = answerText });
+			mScores = Scores();
+			return Next();
+		}
+
+		/// <summary>
+		/// calResults: knockdown, pesticide, solvent and irritant gas. (The sample's only rule on two
+		/// questions cannot fire in the flow, so its suppression of one-question rules is left out.)
+		/// </summary>
+		private double[] Scores()
+		{
+			foreach (ChemmistRules rule in mRules.Where(r => r.testFromAllQuestion(mHistory)))
+			{
+				if (!mFired.ContainsKey(rule.RuleId))
+					mFired[rule.RuleId] = "Y";
+				if (mFired.Keys.Any(id => Rule(id).ConfidenceOthers < SECTOR_X_THRESHOLD) && rule.ConfidenceOthers >= SECTOR_X_THRESHOLD)
+					mFired[rule.RuleId] = "N";
+			}
+			double[] sums = { 0.1, 0.1, 0.1, 0.1 };
+			double totalMultipliers = 0;
+			foreach (ChemmistRules rule in mFired.Where(f => f.Value == "Y").Select(f => Rule(f.Key)))
+			{
+				sums[0] += rule.ConfidenceKnockdown / 10D * rule.multiplier();
+				sums[1] += rule.ConfidencePesticide / 10D * rule.multiplier();
+				sums[2] += rule.ConfidenceSolvent / 10D * rule.multiplier();
+				sums[3] += rule.ConfidenceIrritantgas / 10D * rule.multiplier();
+				totalMultipliers += rule.multiplier();
+			}
+			return sums.All(s => s == 0.1) ? new double[4] : sums.Select(s => Math.Round(s / totalMultipliers, 4)).ToArray();
+		}
+
+		private ChemmistRules Rule(int id)
+		{
+			return mRules.First(r => r.RuleId == id);
+		}
+
+		/// <summary>
+		/// diagnose_new: an unconscious patient is asked signs only; a conscious one skips the
+		/// unconscious signs, and shortness of breath after wheezing.
+		/// </summary>
+		private bool Next()
+		{
+			ChemmistAnswerIDText alertness = (ChemmistAnswerIDText)mHistory["State of Alertness"];
+			ChemmistAnswerIDText wheezing = (ChemmistAnswerIDText)mHistory["Wheezing"];
+			if (alertness == null)
+				return false;
+			bool unconscious = alertness.AnswerText.Equals("Unconscious", StringComparison.InvariantCultureIgnoreCase);
+			for (int j = mCurrent + 1; j < mFlow.Count; j++)
+			{
+				string kind = mFlow[j].SignOrSymptom;
+				bool skipBreath = wheezing != null && wheezing.AnswerText == "Yes" && mFlow[j].Question == "Shortness of Breath";
+				if (unconscious ? kind == "SIGN" || kind == "SIGN_UNCONSCIOUS" : kind != "SIGN_UNCONSCIOUS" && !skipBreath)
+				{
+					mCurrent = j;
+					return true;
+				}
+			}
+			return false;
+		}
+
+		[Fact]
+		public void UnconsciousPatientIsAskedSignsUntilTheFlowEnds()
+		{
+			Assert.Equal("State of Alertness", Current);
+			Assert.Equal(new[] { "Unconscious", "Alert", "Confused/Lethargic" }, mFlow[0].AnswerList);
+
+			Assert.True(Answer("Unconscious"));
+			Assert.Equal(new[] { 1.1333, 0.3333, 0.8333, 0.3333 }, mScores);
+			Assert.Equal("Pupil Size", Current);
+
+			// A fired rule below the sector X threshold switches off the knockdown rule (60).
+			Assert.True(Answer("Pinpoint"));
+			Assert.Equal(new[] { 0.125, 0.925, 0.125, 0.125 }, mScores);
+			Assert.Equal("N", mFired[3]);
+			Assert.Equal("Wheezing", Current);
+
+			Assert.True(Answer("No"));
+			Assert.Equal("Seizures", Current);
+			Assert.False(Answer("No"));
+			Assert.Equal(4, mHistory.Count);
+		}
+
+		[Fact]
+		public void ConsciousPatientSkipsUnconsciousSignsAndShortnessOfBreathAfterWheezing()
+		{
+			Assert.True(Answer("Alert"));
+			Assert.Equal(new double[4], mScores);
+			Assert.Equal("Wheezing", Current);
+			Assert.True(Answer("Yes"));
+			Assert.Equal("Eye Irritation", Current);
+			Assert.True(Answer("yes"));
+			Assert.Equal(new[] { 0.1667, 0.1667, 0.3667, 0.9667 }, mScores);
+			Assert.Equal("Seizures", Current);
+		}
+
+		[Fact]
+		public void RuleFiresOnlyWhenEveryQuestionHasItsAnswer()
+		{
+			ChemmistRules wheezingAndBreath = Rule(2);
+			mHistory.Add("Wheezing", new ChemmistAnswerIDText { AnswerText = "YES" });
+			Assert.False(wheezingAndBreath.testFromAllQuestion(mHistory));
+			mHistory.Add("Shortness of Breath", new ChemmistAnswerIDText { AnswerText = "No" });
+			Assert.False(wheezingAndBreath.testFromAllQuestion(mHistory));
+			mHistory["Shortness of Breath"] = new ChemmistAnswerIDText { AnswerText = "Yes" };
+			Assert.True(wheezingAndBreath.testFromAllQuestion(mHistory));
+			Assert.Equal(0.7, wheezingAndBreath.multiplier(), 6);
+		}
+
+		[Fact]
+		public void SectorXBreakpointsSetTheRuleMultiplier()
+		{
+			Assert.Equal(new[] { 1.0, 1.0, 0.75, 1.0, 0.5, 0.75, 0.75 }, ChemmistRule.AllRules.Select(r => r.SectorXMultiplier));
+			Assert.Equal(2, ChemmistRule.AllRules.First(r => r.DbId == 5).Multiplier);
+			// A breakpoint's high value belongs to the next interval; past the last one there is none.
+			Assert.Equal(0.75, new ChemmistRule(8, "at a break", 1, 5, 0, 0, 0, 0, 0, 0, 25).SectorXMultiplier);
+			Assert.Equal(0, new ChemmistRule(9, "past the last break", 1, 5, 0, 0, 0, 0, 0, 0, 101).SectorXMultiplier);
+		}
+	}
+}

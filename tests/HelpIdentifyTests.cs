@@ -1,0 +1,155 @@
+using System.Collections;
+using System.IO;
+using System.Linq;
+using LORVIRA.Wiser.DataAccess.DAO;
+using LORVIRA.Wiser.DataAccess.Data;
+using LORVIRA.Wiser.Logic;
+using Xunit;
+
+namespace LORVIRA.Wiser.Tests
+{
+	/// <summary>
+	/// Help Identify on the sample data (searchable: Chlorine, Ammonia, Sarin). Values are added
+	/// the way the screens add them and results read the way HelpIdResults reads them.
+	/// </summary>
+	public partial class HelpIdentifyTests
+	{
+		private static string[] Names(IEnumerable substances)
+		{
+			return substances.Cast<Substance>().Select(s => s.Name).ToArray();
+		}
+
+		private static SearchQueryCount Value(Search search, SearchSubject subject, string name)
+		{
+			return search.GetSearchValuesForSubject(subject).Cast<SearchQueryCount>().Single(v => v.SearchValueName == name);
+		}
+
+		[Fact]
+		public void PropertySearchCountsEachValueAndKeepsItsSubstances()
+		{
+			Search search = new Search();
+			SearchSubject state = (SearchSubject)Search.GetPropertySearchSubjects()[0];
+			Assert.Equal(new[] { "Gas 2", "Liquid 1", "Solid 0" }, search.GetSearchValuesForSubject(state).Cast<SearchQueryCount>().Select(v => v.SearchValueName + " " + v.Count));
+
+			search.AddSearchValue(Value(search, state, "Liquid"));
+			Assert.Equal(new[] { "Sarin" }, Names((ArrayList)search.GetResults().Clone()));
+			Assert.True(search.Dirty);
+		}
+
+		[Fact]
+		public void SymptomValuesAreAndedAndRemovingOneSearchesAgain()
+		{
+			Search search = new Search();
+			SearchSubject resp = SearchSubject.FindByName("Respiratory");
+			search.AddSearchValue(Value(search, resp, "Wheezing"));
+			Assert.Equal(new[] { "Chlorine", "Sarin" }, Names(search.GetResults()));
+
+			SearchQueryCount gas = Value(search, SearchSubject.FindByName("Physical State"), "Gas");
+			search.AddSearchValue(gas);
+			Assert.Equal(new[] { "Chlorine" }, Names(search.GetResults()));
+
+			search.RemoveSearchValue(gas);
+			Assert.Equal(new[] { "Chlorine", "Sarin" }, Names(search.GetResults()));
+		}
+
+		[Fact]
+		public void CategorySearchKeepsTheSubstancesOfTheCategory()
+		{
+			Search search = new Search();
+			SearchSubject category = (SearchSubject)Search.GetSubstanceCategorySearchSubjects()[0];
+			search.AddSearchValue(Value(search, category, "Toxic Industrial Chemicals"));
+			Assert.Equal(new[] { "Ammonia, anhydrous", "Chlorine" }, Names(search.GetResults()));
+			Assert.Equal(2, search.ResultSetSize);
+		}
+
+		[Fact]
+		public void NfpaSearchKeepsTheSubstancesWithTheHazardValue()
+		{
+			Search search = new Search();
+			SearchSubject flammability = SearchSubject.FindByName("Flammability");
+			search.AddSearchValue((SearchValue)SearchValueDAO.GetSearchValuesForSubject(flammability).Cast<SearchValue>().Single(v => v.SearchValueName == "1"));
+			Assert.Equal(new[] { "Ammonia, anhydrous", "Sarin" }, Names(search.GetResults()));
+		}
+
+		[Fact]
+		public void TransportSearchKeepsUnknownsUnlessTheyAreExcluded()
+		{
+			ErgImagesList images = new ErgImagesList();
+			images.RestrictToSearchValues = true;
+			Assert.Equal(new[] { "Poison Gas", "Corrosive", "Poison" }, images.Images.Select(i => i.ShortTitle));
+			images.RestrictToSearchValues = false;
+			Assert.Equal(4, images.Images.Count);
+			images.ErgImageType = ErgImageEnums.RailCarPlacard;
+			ErgImage car = images.Images.Single();
+
+			Search search = new Search();
+			Assert.NotNull(search.AddSearchValue(car.SearchValueId));
+			Assert.Equal(new[] { "Ammonia, anhydrous", "Chlorine", "Sarin" }, Names(search.GetResults()));
+			search.IncludeUnknowns = false;
+			Assert.Equal(new[] { "Ammonia, anhydrous", "Chlorine" }, Names(search.GetResults()));
+			Assert.Null(search.AddSearchValue(9999));
+		}
+
+		[Fact]
+		public void GroupedResultsPutEachValueInItsGroupAndUnknownsLast()
+		{
+			Search search = new Search();
+			SearchSubject railCar = SearchSubject.FindByName("Rail Car");
+			ArrayList groups = search.GetGroupedResults(railCar);
+			Assert.Equal(new[] { "Pressure tank car", "Unknown" }, groups.Cast<SubstanceGroup>().Select(g => g.Name));
+			Assert.Equal(new[] { "Ammonia, anhydrous", "Chlorine" }, Names(((SubstanceGroup)groups[0]).Substances));
+			Assert.Equal(new[] { "Sarin" }, Names(((SubstanceGroup)groups[1]).Substances));
+
+			search.SetSearchValueVisible((SubstanceGroup)groups[1], false);
+			Assert.False(((SubstanceGroup)search.GetGroupedResults(railCar)[1]).ShowInResults);
+		}
+
+		[Fact]
+		public void RemovedSubstancesLeaveTheResultsAndCanBeReinserted()
+		{
+			Search search = new Search();
+			Substance sarin = search.GetResults().Cast<Substance>().Single(s => s.Name == "Sarin");
+			search.SetSubstanceVisible(sarin, false);
+			Assert.Equal(new[] { "Ammonia, anhydrous", "Chlorine" }, Names(search.GetResults()));
+			Assert.Equal(new[] { "Sarin" }, Names(search.GetHiddenSubstances()));
+			Assert.True(search.Dirty);
+
+			search.SetSubstanceVisible(search.GetHiddenSubstances(), true);
+			Assert.Equal(3, search.ResultSetSize);
+		}
+
+		[Fact]
+		public void SavedSearchIsRestoredWithItsValuesAndRemovedSubstances()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "helpid-" + Path.GetRandomFileName());
+			Directory.CreateDirectory(folder);
+			try
+			{
+				WiserUser user = new WiserUser();
+				user.userData.UserDataFilePath = Path.Combine(folder, "WiserUserData.xml");
+				Search search = user.NewSearch();
+				search.AddSearchValue(Value(search, SearchSubject.FindByName("Respiratory"), "Wheezing"));
+				search.SetSubstanceVisible(search.GetResults().Cast<Substance>().Single(s => s.Name == "Chlorine"), false);
+				user.SaveCurrentSearch("Wheezing");
+				Assert.True(user.checkSearchNameExist("WHEEZING"));
+
+				user.NewSearch();
+				Assert.False(user.CurrentSearch.Dirty);
+				SavedSearch saved = user.Searches.Cast<SavedSearch>().Single();
+				Assert.Equal("Wheezing - 1 Substances", saved.ToString());
+
+				user.NewSearch(saved);
+				Assert.Equal(new[] { "Wheezing" }, user.CurrentSearch.GetSelectedSymptomSearchValues().Cast<SearchValue>().Select(v => v.SearchValueName));
+				Assert.Equal(new[] { "Sarin" }, Names(user.CurrentSearch.GetResults()));
+				Assert.Equal(new[] { "Chlorine" }, Names(user.CurrentSearch.GetHiddenSubstances()));
+
+				user.DeleteSearch("Wheezing");
+				Assert.Empty(user.Searches);
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
+			}
+		}
+	}
+}

@@ -1,0 +1,104 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using LORVIRA.Wiser.DataAccess.DAO;
+using LORVIRA.Wiser.DataAccess.Data;
+using LORVIRA.Wiser.GuiLayer.Controls;
+using LORVIRA.Wiser.GuiLayer.Controls.Tools;
+using LORVIRA.Wiser.GuiLayer.Erg.Controls;
+using LORVIRA.Wiser.Logic;
+using LORVIRA.Wiser.Logic.ReferenceEngine.ERG;
+using Xunit;
+
+namespace LORVIRA.Wiser.Tests
+{
+	/// <summary>
+	/// The tools (job 9) on the sample database: ASPIRE, the radiation unit converter, the
+	/// reference viewer and the ERG tool.
+	/// </summary>
+	public class ToolsTests
+	{
+		/// <summary>
+		/// As the ASPIRE form computes it: the HTV of the chosen chemical (or of the slider), the
+		/// minutes since exposure, then AspireAlgorithm for skin and AspireChart for the bar.
+		/// </summary>
+		[Fact]
+		public void AspireRecommendsDeconForAPersistentChemicalAndNotForAVolatileOne()
+		{
+			double vxHtv = SubstanceDAO.FindAspireSubstances("VX").Single().HtvValue;
+			Assert.True(new AspireAlgorithm(vxHtv, 120).ShouldDeconSkin);
+			Assert.Equal(6355, new AspireChart(vxHtv, AspireLogisticRegression.Material.SKIN).EndDecon);
+
+			double sarinHtv = AspireSliderMarker.GetSliderData().Single(m => m.SubstanceName == "Sarin (GB)").HtvValue;
+			Assert.False(new AspireAlgorithm(sarinHtv, 120).ShouldDeconSkin);
+			AspireChart chart = new AspireChart(sarinHtv, AspireLogisticRegression.Material.SKIN);
+			Assert.Equal(new[] { 17.0, 54.0, 91.0 }, new[] { chart.Evap50, chart.Evap90, chart.EndDecon });
+			Assert.True(new AspireAlgorithm(sarinHtv, 90).ShouldDeconSkin);
+		}
+
+		[Fact]
+		public void ReferenceToolArgsGiveTheTopicTypeTopicAndDocument()
+		{
+			ReferenceTopicType type = ReferenceToolFactory.CreateToolTopicType(ToolDAO.FindToolInfo(2));
+			Assert.Equal("Reference", type.Title);
+			ReferenceArgs args = ReferenceFactory.Instance.CreateArgs(ToolDAO.FindToolInfo(2).Arg);
+			Assert.Equal("radiation_basics.htm", ReferenceFactory.Instance.CreateTopic(type, args.TopicTitle).Doc.FileName);
+			Assert.Equal("Decontamination", ReferenceFactory.Instance.CreateDocument(ReferenceFactory.Instance.CreateArgs(ToolDAO.FindToolInfo(7).Arg).FileName).Title);
+
+			// only the reference viewer's tools carry reference args
+			Assert.Null(ReferenceFactory.Instance.CreateToolTopicType(ToolDAO.FindToolInfo(3)));
+			Assert.Throws<InvalidOperationException>(() => ReferenceToolFactory.CreateArgs("<ReferenceArgs"));
+		}
+	
+		/// <summary>
+		/// Each tool is made from its tool row by ToolControlFactory, as the tool box does.
+		/// </summary>
+		[Fact]
+		public void RadiationUnitConverterConvertsATypedValueIntoTheOtherUnits()
+		{
+			Tool tool = ToolControlFactory.Instance.CreateToolControl(3);
+			RadiationUnitConverter converter = Assert.IsType<RadiationUnitConverter>(tool.Control);
+			converter.Controls.Find("txtSourceValue", true)[0].Text = "2";
+
+			DataGridView results = (DataGridView)converter.Controls.Find("dgResults", true)[0];
+			string[] rows = results.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "=" + r.Cells[2].Value).ToArray();
+			Assert.Contains("rad=200", rows);
+			Assert.Contains("sievert - Neutrons=20", rows);
+			Assert.Equal(results.Rows[0].Cells[2].Value + " " + results.Rows[0].Cells[1].Value, converter.Controls.Find("txtResults", true)[0].Text);
+
+			converter.Controls.Find("txtSourceValue", true)[0].Text = "-";
+			Assert.Empty(results.Rows);
+		}
+
+		[Fact]
+		public void ReferenceViewerToolShowsTheDocumentOrTopicOfItsToolRow()
+		{
+			Tool tool = ToolControlFactory.Instance.CreateToolControl(7);
+			Assert.Equal("Reference", tool.ToolTitle);
+			ReferenceViewer viewer = (ReferenceViewer)((Control)tool.Control).Controls[0];
+			Assert.Equal("Decontamination", ((ReferenceDocument)viewer.HistoricalState).Title);
+
+			tool.Initialize(ToolDAO.FindToolInfo(2).Arg);
+			Assert.Equal("radiation_basics.htm", ((ReferenceDocument)viewer.HistoricalState).FileName);
+			Assert.Throws<ArgumentException>(() => tool.Initialize("<ReferenceArgs TopicType=\"Reference\" FileName=\"none.htm\" />"));
+		}
+
+		[Fact]
+		public void ErgToolFindsAMaterialByItsUnNumberAndShowsIt()
+		{
+			Tool tool = ToolControlFactory.Instance.CreateToolControl(5);
+			Assert.IsType<ErgTool>(tool);
+
+			// as the identifier search does: the typed ID, then the chosen row with its flags
+			ErgMaterial chlorine = ErgMaterialDAO.FindMaterialBySearchID("UN 1017").Single();
+			chlorine.SetAdditionalFields();
+			Assert.Equal("Chlorine", chlorine.Name);
+			Assert.Equal("124", chlorine.FormattedGuidePage);
+			Assert.True(chlorine.HasTiipadData);
+
+			MaterialViewer viewer = new MaterialViewer();
+			viewer.Material = chlorine;
+			Assert.Same(chlorine, viewer.Material);
+		}
+	}
+}
