@@ -7,9 +7,9 @@ using LORVIRA.Wiser.DataAccess.Data;
 namespace LORVIRA.Wiser.GuiLayer.Controls.Tools
 {
     /// <summary>
-    /// A volatility slider: further right is more volatile, that is a smaller HTV, so Value is the
-    /// HTV negated. Ticks mark the reference substances of the slider markers, whose HTV values
-    /// also bound the range.
+    /// A volatility slider whose Value is the HTV negated (the form reads -Value), so further right
+    /// is a smaller HTV. Ticks mark the reference substances of the slider markers, whose HTV
+    /// values also bound the range.
     /// </summary>
     public class VolatilitySlider : Slider
     {
