@@ -57,7 +57,9 @@ namespace LORVIRA.Wiser.DataAccess.Data
         alias = 2,
         casrn = 3,
         unna = 4,
-        stcc = 5
+        stcc = 5,
+        UUI = 6,
+        SMILES = 7
     }
 
     public enum NavigationViewEnums

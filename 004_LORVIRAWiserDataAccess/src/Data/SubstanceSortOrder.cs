@@ -11,6 +11,11 @@ namespace LORVIRA.Wiser.DataAccess.Data
 		STCC,
 		UN_NA,
 		// The name order under the name list callers use for it.
-		Default = Name
+		Default = Name,
+		// Orders the GUI names that no list here offers.
+		INDEX_TERM = 4,
+		REGISTRY_NUM = 5,
+		SMILE = 6,
+		None = 7
 	}
 }

@@ -5,6 +5,7 @@ namespace LORVIRA.Wiser.DataAccess.Data
     /// </summary>
     public enum MaterialIdentifierType
     {
+        Unknown = 0,
         name = 1,       // allows for wildcard searching
         unna = 2,
     };

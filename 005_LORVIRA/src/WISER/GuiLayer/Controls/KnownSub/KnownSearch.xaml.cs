@@ -131,7 +131,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.KnownSub
                     // ERG materials are searched only when no category is selected. With any
                     // category chosen, the ERG section stays empty.
                     if(mCustomFilter.Categories.Count == 0)
-                        ergResults = ErgMaterialDAO.FindBySearchIdentifier(mCurrentSearchText, UFLocale.Locale.English, 0, 0);
+                        ergResults = ErgMaterialDAO.FindMaterialBySearchID(mCurrentSearchText);
                     else
                         ergResults = new List<ErgMaterial>();   // Empty;
                     matchedErg = ergResults.Count > 0;
