@@ -1,8 +1,14 @@
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using LORVIRA.Wiser.DataAccess.DAO;
 using LORVIRA.Wiser.DataAccess.Data;
+using LORVIRA.Wiser.GuiElements.Controls;
+using LORVIRA.Wiser.GuiElements.Util;
+using LORVIRA.Wiser.GuiLayer.Controls.HelpIdentify;
+using LORVIRA.Wiser.GuiLayer.Dialogs;
 using LORVIRA.Wiser.Logic;
 using Xunit;
 
@@ -12,7 +18,7 @@ namespace LORVIRA.Wiser.Tests
 	/// Help Identify on the sample data (searchable: Chlorine, Ammonia, Sarin). Values are added
 	/// the way the screens add them and results read the way HelpIdResults reads them.
 	/// </summary>
-	public partial class HelpIdentifyTests
+	public class HelpIdentifyTests
 	{
 		private static string[] Names(IEnumerable substances)
 		{
@@ -150,6 +156,122 @@ namespace LORVIRA.Wiser.Tests
 			{
 				Directory.Delete(folder, true);
 			}
+		}
+
+		private static T Find<T>(Control parent, string name) where T : Control
+		{
+			return (T)parent.Controls.Find(name, true).Single();
+		}
+
+		private static string[] Items(CheckedListBox list)
+		{
+			return list.Items.Cast<string>().ToArray();
+		}
+
+		private static void Check(CheckedListBox list, int index, bool check)
+		{
+			list.SelectedIndex = index;
+			list.SetItemChecked(index, check);
+		}
+
+		private static string[] ResultNames()
+		{
+			return Names(CommonGuiData.WiserUser.CurrentSearch.GetResults());
+		}
+
+		[Fact]
+		public void CategorizationDialogRestoresTheTreeOnCancelAndCommitsItOnOk()
+		{
+			using (CategorizationDlg dlg = new CategorizationDlg())
+			{
+				dlg.Show();
+				CategoryTreeViewCf tree = Find<CategoryTreeViewCf>(dlg, "mCategoryTreeView");
+				SubstanceCategory tic = (SubstanceCategory)tree.Nodes[0].Nodes[0].Tag;
+				dlg.Filter = new CategoryFilter(new List<SubstanceCategory> { tic });
+				Find<Button>(dlg, "mSelectAllButton").PerformClick();
+				Find<Button>(dlg, "mCancelButton").PerformClick();
+				Assert.Equal(new[] { tic }, tree.Filter.Categories);
+
+				Find<Button>(dlg, "mSelectAllButton").PerformClick();
+				Find<Button>(dlg, "mOkButton").PerformClick();
+				Assert.Equal(new[] { "Toxic Industrial Chemicals", "Chemical Warfare Agents", "Radiological", "Biological" }, dlg.Filter.Categories.Select(c => c.Name));
+				Find<Button>(dlg, "mClearButton").PerformClick();
+				Assert.Empty(tree.Filter.Categories);
+			}
+		}
+
+		[Fact]
+		public void PropertiesControlShowsCountsAndAddsTheCheckedValueToTheSearch()
+		{
+			CommonGuiData.WiserUser.NewSearch();
+			using (Form form = new Form())
+			{
+				PropertiesControl props = new PropertiesControl();
+				form.Controls.Add(props);
+				form.Show();
+				Assert.Equal("Odor", Find<Button>(props, "cmdProp3").Text);
+				Find<Button>(props, "cmdProp1").PerformClick();
+				CheckedListBox list = Find<CheckedListBox>(props, "chlstPropertySearchVals");
+				Assert.Equal(new[] { "Gas 2", "Liquid 1", "Solid 0" }, Items(list));
+
+				Check(list, 1, true);
+				Assert.Equal(new[] { "Sarin" }, ResultNames());
+				Assert.Equal(new[] { "Gas 0", "Liquid", "Solid 0" }, Items(list));
+				Assert.True(list.GetItemChecked(1));
+
+				props.SetSelectedSubject(SearchSubject.FindByName("Odor"));
+				Assert.Equal("Odor", Find<Label>(props, "lblSelectedProperty").Text);
+				Assert.Equal(new[] { "Pungent/irritating 0", "Fruity 0", "Odorless 1" }, Items(list));
+			}
+			CommonGuiData.WiserUser.NewSearch();
+		}
+
+		[Fact]
+		public void CategoriesControlListsTheCategoryValuesAndFiltersOnACheck()
+		{
+			CommonGuiData.WiserUser.NewSearch();
+			using (Form form = new Form())
+			{
+				CategoriesControl categories = new CategoriesControl();
+				form.Controls.Add(categories);
+				form.Show();
+				CheckedListBox list = Find<CheckedListBox>(categories, "chlstCategorySearchVals");
+				Assert.Equal("Substance Category", Find<Label>(categories, "lblSelectedCategory").Text);
+				Assert.Equal(new[] { "Chemical 3", "Toxic Industrial Chemicals 2", "Chemical Warfare Agents 1", "Radiological 0", "Biological 0" }, Items(list));
+
+				Check(list, 2, true);
+				Assert.Equal(new[] { "Sarin" }, ResultNames());
+				Check(list, 2, false);
+				Assert.Equal(3, ResultNames().Length);
+				Assert.Empty(CommonGuiData.WiserUser.CurrentSearch.GetSelectedSubstanceCategorySearchValues());
+			}
+		}
+
+		[Fact]
+		public void NfpaPlacardKeepsOneValuePerHazardAndFollowsARestoredSearch()
+		{
+			Search search = CommonGuiData.WiserUser.NewSearch();
+			using (Form form = new Form())
+			{
+				NfpaControl nfpa = new NfpaControl();
+				form.Controls.Add(nfpa);
+				form.Show();
+				ComboBox[] combos = Find<NFPAControl>(nfpa, "mNfpa").Controls.OfType<ComboBox>().ToArray();
+				Assert.Equal(new[] { "", "4", "3" }, combos[0].Items.Cast<string>());
+
+				combos[1].SelectedIndex = 2;
+				Assert.Equal(new[] { "Ammonia, anhydrous", "Sarin" }, ResultNames());
+				combos[1].SelectedIndex = 1;
+				Assert.Equal(new[] { "0" }, search.GetSelectedNfpaSearchValues().Cast<SearchValue>().Select(v => v.SearchValueName));
+				Assert.Equal(new[] { "Chlorine" }, ResultNames());
+
+				Search saved = new Search();
+				saved.AddSearchValue(17);
+				CommonGuiData.WiserUser.NewSearch(saved.CreateSavedSearch());
+				Assert.Equal("3", combos[0].SelectedItem);
+				Assert.Equal("", combos[1].SelectedItem);
+			}
+			CommonGuiData.WiserUser.NewSearch();
 		}
 	}
 }

@@ -1,12 +1,21 @@
+using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
 using LORVIRA.Wiser.Common.Util;
+using LORVIRA.Wiser.DataAccess.DAO;
 using LORVIRA.Wiser.DataAccess.Data;
 using LORVIRA.Wiser.GuiElements.Util;
+using LORVIRA.Wiser.GuiLayer.Dialogs;
+using LORVIRA.Wiser.GuiLayer.Util;
 using LORVIRA.Wiser.Logic;
 using LORVIRA.Wiser.Logic.Util;
+using LORVIRA.Wiser.UpdateCommon;
 using Xunit;
+using MenuItem = System.Windows.Forms.MenuItem;
 
 namespace LORVIRA.Wiser.Tests
 {
@@ -67,6 +76,106 @@ namespace LORVIRA.Wiser.Tests
 		{
 			Assert.Equal("At this dosage the probability of vomiting is est. >40.6%.", DoseEstimatorController.FormatDoseString(40.7));
 			Assert.Equal("At this dosage the probability of vomiting is est. <1.1%.", DoseEstimatorController.FormatDoseString(1.0));
+		}
+
+		private static string Query(string lookup, Substance substance)
+		{
+			object o = Activator.CreateInstance(typeof(HelpMenu).Assembly.GetType("LORVIRA.Wiser.GuiLayer.Util.Lookup." + lookup));
+			return (string)o.GetType().GetMethod("CreateQuery", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { substance });
+		}
+
+		// The data viewer's Lookup button: the CAS number is searched when there is one, else the
+		// name (PubMed always by name); TOXNET and PubMed escape the term.
+		[Fact]
+		public void OnlineLookupsBuildTheirUrlsFromTheSubstance()
+		{
+			Substance chlorine = SubstanceDAO.FindByID(1);
+			Assert.Equal("http://toxnet.lorvira.nih.gov/cgi-bin/sis/search/r?dbs+hsdb:@term+@rn+7782-50-5", Query("HsdbLookup", chlorine));
+			Assert.Equal("http://toxmap.lorvira.nih.gov/toxmap/main/mapIt.do?registryNumber=7782-50-5", Query("ToxmapLookup", chlorine));
+			Assert.Equal("http://substances.example/cgi-bin/toxnet.cgi?substance=7782-50-5", Query("ToxnetLookup", chlorine));
+			Assert.Equal("http://substances.example/cgi-bin/pubmed.cgi?term=Chlorine", Query("PubMedLookup", chlorine));
+
+			Substance noCas = new Substance { Name = "Ammonia, anhydrous", CASNumber = null };
+			Assert.Equal("http://toxnet.lorvira.nih.gov/cgi-bin/sis/search/r?dbs+hsdb:@term+@na+Ammonia, anhydrous", Query("HsdbLookup", noCas));
+			Assert.Equal("http://toxmap.lorvira.nih.gov/toxmap/main/mapIt.do?chemicalName=Ammonia, anhydrous", Query("ToxmapLookup", noCas));
+			Assert.Equal("http://substances.example/cgi-bin/toxnet.cgi?substance=Ammonia%2C%20anhydrous", Query("ToxnetLookup", noCas));
+			Assert.Equal("http://substances.example/cgi-bin/pubmed.cgi?term=Ammonia%2C%20anhydrous", Query("PubMedLookup", noCas));
+		}
+
+		// Help > Check for Updates with the "Version URI" setting naming a local version document.
+		// The setting is read from the configuration file, so the check runs in an application
+		// domain whose configuration file has it.
+		[Fact]
+		public void HelpMenuChecksForUpdatesAtTheVersionUriSetting()
+		{
+			string document = Path.GetTempFileName();
+			File.WriteAllText(document, "<update><platform>Linux</platform><version>99.0.0</version></update>");
+			string config = Path.GetTempFileName();
+			XmlDocument xml = new XmlDocument();
+			xml.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
+			XmlElement setting = xml.CreateElement("add");
+			setting.SetAttribute("key", "Version URI");
+			setting.SetAttribute("value", new Uri(document).AbsoluteUri);
+			xml.SelectSingleNode("/configuration/appSettings").AppendChild(setting);
+			xml.Save(config);
+			AppDomain domain = AppDomain.CreateDomain("update check", null,
+				new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
+			try {
+				domain.DoCallBack(ClickCheckForUpdates);
+				Assert.Equal("UpdateDialog: WISER Update", domain.GetData("shown"));
+			} finally {
+				AppDomain.Unload(domain);
+				File.Delete(document);
+				File.Delete(config);
+			}
+		}
+
+		// Clicks the menu item and answers the first dialog after the progress dialog with OK.
+		private static void ClickCheckForUpdates()
+		{
+			HelpMenu menu = new HelpMenu(null, 0, 0, false);
+			Timer timer = new Timer { Interval = 200 };
+			timer.Tick += delegate {
+				foreach (Form form in Application.OpenForms) {
+					if (form is UpdateProgressDialog || !form.Visible)
+						continue;
+					AppDomain.CurrentDomain.SetData("shown", (form is UpdateDialog ? "UpdateDialog: " : "") + form.Text);
+					form.DialogResult = DialogResult.OK;
+					timer.Stop();
+					return;
+				}
+			};
+			timer.Start();
+			menu.HelpMenuItem.MenuItems.Cast<MenuItem>().Single(i => i.Text == "Check for Updates...").PerformClick();
+			timer.Dispose();
+		}
+
+		[Fact]
+		public void WithoutTheSettingTheCheckersUseTheirOwnAddresses()
+		{
+			VersionCheckerErg erg = new VersionCheckerErg("ERG 2016");
+			Assert.Equal(erg.DefaultVersionUri, erg.VersionUri);
+			Assert.Equal(erg.DefaultDownloadUri, erg.DownloadUri);
+			Assert.Equal("ERG 2016", erg.DialogTitlePrefix);
+			Assert.Equal(new VersionCheckerWiser().DefaultVersionUri, new VersionCheckerWiser().VersionUri);
+		}
+
+		// File > Preferences: OK stores the map overlay values in the user's data.
+		[Fact]
+		public void PreferencesAreStoredInTheUserData()
+		{
+			GuiData.Initialize();
+			string before = GuiData.State.MapOverlayFillColor;
+			try {
+				using (PreferencesDlg dlg = new PreferencesDlg("mapsTab")) {
+					TabPage maps = dlg.Controls.OfType<TabControl>().Single().SelectedTab;
+					maps.Controls.OfType<TextBox>().First().Text = "#FF8800";
+					((Button)dlg.AcceptButton).PerformClick();
+				}
+				Assert.Equal("#FF8800", new WiserUser().MapOverlayFillColor);
+			} finally {
+				GuiData.State.MapOverlayFillColor = before;
+			}
 		}
 	}
 }

@@ -7,7 +7,6 @@ using System.Windows.Media;
 using System.Windows.Media.Animation;
 using LORVIRA.Wiser.Common;
 using LORVIRA.Wiser.DataAccess.Data;
-using LORVIRA.Wiser.DataAccess.Search;
 using LORVIRA.Wiser.Logic;
 using WForms = System.Windows.Forms;
 using LORVIRA.Wiser.GuiLayer.Dialogs;
@@ -22,7 +21,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.KnownSub
 		private const string SEARCH_TEXT_PROMPT_KEY = "SearchTextPromptStr";
 
 		private SubstanceList mSubstanceList = new SubstanceList();
-		private KnownSubMediator mMediator;
+		private SubstanceMediator mMediator;
 		private CategoryFilter mCustomFilter = new CategoryFilter();
 		private string mSearchTextPrompt;
 		private bool mSuppressListUpdate;
@@ -41,9 +40,11 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.KnownSub
 			// search-by combo has no value yet.
 			mModeCombo.ItemsSource = AppMode.AppModes;
 			mModeCombo.SelectedValue = AppMode.DefaultMode;
+			// The orders the substance list can be searched by; Loaded selects the name order.
+			mSearchByCombo.ItemsSource = new SubstanceSortOrder[] { SubstanceSortOrder.Name, SubstanceSortOrder.CAS_RN, SubstanceSortOrder.STCC, SubstanceSortOrder.UN_NA };
 		}
 
-		public KnownSubMediator SubMediator
+		public SubstanceMediator SubMediator
 		{
 			get { return mMediator; }
 			// The value must be non-null. The mediator receives the same SubstanceList this
@@ -146,7 +147,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.KnownSub
 			// The list is populated before the prompt is set, because the prompt wording depends
 			// on the search-by selection.
 			mModeCombo.SelectedValue = AppMode.DefaultMode;
-			mSearchByCombo.SelectedValue = SubstanceSortOrder.Substances;
+			mSearchByCombo.SelectedValue = SubstanceSortOrder.Name;
 			PopulateSubstanceList();
 			ResetSearchTextPrompt();
 		}
@@ -225,7 +226,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.KnownSub
 			{
 				mSuppressListUpdate = true;
 				
-				if ((SubstanceSortOrder)mSearchByCombo.SelectedValue == SubstanceSortOrder.CAS_Number)
+				if ((SubstanceSortOrder)mSearchByCombo.SelectedValue == SubstanceSortOrder.CAS_RN)
 				{
 					mSearchText.Text = "49 ";	// hack: primes user entry with expected format
 				}

@@ -20,6 +20,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.KnownSub
     public partial class KnownSubControl : UserControl, SubstanceMediator, MaterialMediator, DataSourceChangedDelegate
     {
         private WiserMediator mMediator;
+        private SubstanceList mSubstanceList;
 
         public KnownSubControl()
         {
@@ -77,6 +78,22 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.KnownSub
         {
             mDataViewer.ShowSubstance(substance, menuItem);
             Settings.Default.WiserSettings.addSubstanceHistory(substance);
+            Properties.Settings.Default.Save();
+        }
+
+        public void SetSubstanceList(SubstanceList substanceList)
+        {
+            mSubstanceList = substanceList;
+        }
+
+        /// <summary>
+        /// The row picked from the substance list is shown as DataViewer identifies it (name,
+        /// synonym or number) and kept in the history like ShowSubstance.
+        /// </summary>
+        public void ShowResult(DisplaySubstance displaySub, SubstanceSortOrder sortOrder)
+        {
+            mDataViewer.ShowSubstance(displaySub, sortOrder);
+            Settings.Default.WiserSettings.addSubstanceHistory(displaySub.Substance);
             Properties.Settings.Default.Save();
         }
 

@@ -12,6 +12,13 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.KnownSub
         void ShowSubstance(Substance substance);
         void ShowSubstance(Substance substance, DataMenuItem menuItem);
 
+        /// <summary>
+        /// Given the list a search control queries, and then each row picked from it with the
+        /// order the list was searched by.
+        /// </summary>
+        void SetSubstanceList(SubstanceList substanceList);
+        void ShowResult(DisplaySubstance displaySub, SubstanceSortOrder sortOrder);
+
         Controls.SubData.SubDataMediator DataMediator { get; }
     }
 }

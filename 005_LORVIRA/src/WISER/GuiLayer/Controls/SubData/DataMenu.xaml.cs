@@ -170,6 +170,9 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
 			}
 
 			mSelectedDataItem = dataMenuItem;
+			// The map item (and the map button) opens the protective distances on the map.
+			TabFlag = (mapElCat != null && mSelectedDataItem != null && !mSelectedDataItem.ElementCategoryIdIsNull()
+				&& mSelectedDataItem.ElementCategoryID == mapElCat.ElementCategoryID) ? "useProtMap" : null;
 
 			//only select tree item if it has data
 			if( mSelectedDataItem != null && !mSelectedDataItem.ElementCategoryIdIsNull() )

@@ -16,6 +16,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
         private SubstanceImageRenderer mSubImageRenderer;
         private DataAccess.Data.ElementCategory protElCat;
         private DataAccess.Data.ElementCategory bioProtElCat;
+        private DataAccess.Data.ElementCategory protMapElCat;
         private DataAccess.Data.ElementCategory reactElCat;
         private DataAccess.Data.ElementCategory subImgCat;
 
@@ -24,10 +25,11 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
         /// </summary>
         public DefaultRenderFactory()
         {
-            // The four categories are looked up once, here. createRenderer reads the ID of all
-            // four, so each abbreviation must resolve to a category or every selection fails.
+            // The five categories are looked up once, here. createRenderer reads the ID of all
+            // five, so each abbreviation must resolve to a category or every selection fails.
             protElCat = ElementCategoryDAO.FindElementCategoryByAbbreviation("PROTD");
             bioProtElCat = ElementCategoryDAO.FindElementCategoryByAbbreviation("PROTB");
+            protMapElCat = ElementCategoryDAO.FindElementCategoryByAbbreviation("PROTM");
             reactElCat = ElementCategoryDAO.FindElementCategoryByAbbreviation("CHEMR");
             subImgCat = ElementCategoryDAO.FindElementCategoryByAbbreviation("IMG");
         }
@@ -64,8 +66,9 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
             // Any category not matched below falls back to the formatted-text renderer.
             DataRenderer renderer = this.SubDataRenderer;
 
-            // Chemical and biological protective distances share one renderer.
-            if (menuItem.ElementCategoryID == protElCat.ElementCategoryID || menuItem.ElementCategoryID == bioProtElCat.ElementCategoryID)
+            // Chemical and biological protective distances and their map share one renderer.
+            if (menuItem.ElementCategoryID == protElCat.ElementCategoryID || menuItem.ElementCategoryID == bioProtElCat.ElementCategoryID
+                || menuItem.ElementCategoryID == protMapElCat.ElementCategoryID)
             {
                 renderer = this.ProtRenderer;
             }

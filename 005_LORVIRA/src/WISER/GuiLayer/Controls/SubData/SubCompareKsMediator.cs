@@ -43,6 +43,16 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
             this.mSubCompare.SelectMenuItem(menuItem);
         }
 
+        public void SetSubstanceList(SubstanceList substanceList)
+        {
+            // no search list in the comparison.
+        }
+
+        public void ShowResult(DisplaySubstance displaySub, SubstanceSortOrder sortOrder)
+        {
+            // Do nothing, like ShowSubstance.
+        }
+
         public void DisconnectSubstanceMaterialInput()
         {
             // Do nothing for now

@@ -1,0 +1,55 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml;
+using LORVIRA.Wiser.DataAccess.DAO;
+using LORVIRA.Wiser.DataAccess.Data;
+using LORVIRA.Wiser.Logic;
+using LORVIRA.Wiser.Logic.Providers;
+using Xunit;
+
+namespace LORVIRA.Wiser.Tests
+{
+	/// <summary>
+	/// Known substance and substance data (jobs 2 and 3) in the order the screens call the logic:
+	/// search (KnownSearch, KnownSearchControl), pick (DataViewer), menu (DataMenu) and content
+	/// (SubstanceDataRenderer), then the recent-history rule.
+	/// </summary>
+	public class KnownSubstanceTests
+	{
+		private static CategoryFilter Filter(int categoryId)
+		{
+			return new CategoryFilter(new List<SubstanceCategory> { SubstanceCategoryDAO.RetrieveCategoryByID(categoryId) });
+		}
+
+		[Fact]
+		public void SearchPickMenuAndContentShowTheSubstanceData()
+		{
+			// search: KnownSearchControl's list by UN/NA number within the toxic industrial chemicals
+			SubstanceList list = new SubstanceList();
+			list.SortOrder = SubstanceSortOrder.UN_NA;
+			list.Filter = Filter(5);
+			list.SearchText = "10";
+			List<DisplaySubstance> rows = list.GetSubstances(0, list.NumDisplaySubstances);
+			Assert.Equal(new[] { "1005  Ammonia, anhydrous", "1017  Chlorine" }, rows.Select(r => r.ToString()));
+
+			// pick: the row's substance (DataViewer.ShowSubstance(DisplaySubstance, sortOrder))
+			Substance chlorine = rows[1].Substance;
+			Assert.Equal("Chlorine", chlorine.Name);
+			Assert.Equal("1017", rows[1].Identifier);
+
+			// menu: DataMenu's tree for the first profile; its default item is the first one
+			ArrayList menu = new SubstanceElements(new List<Substance> { chlorine }).GetMenuItems((Profile)WiserApp.GetProfiles()[0]);
+			Assert.Equal("Key Info", ((DataMenuItem)menu[0]).Name);
+			DataMenuItem hazards = menu.Cast<DataMenuItem>().Single(m => m.Name == "Hazards");
+			DataMenuItem health = hazards.Children.Cast<DataMenuItem>().Single(m => m.Name == "Health Effects");
+			Assert.True(health.HasData);
+
+			// content: the provider SubstanceDataRenderer asks for the item
+			ElementProvider provider = ProviderFactory.Instance.GetElementProvider(health);
+			provider.UnitSystem = UnitSystem.English;
+			Assert.Contains("Irritates eyes", provider.GetContent(chlorine, health.ElementCategoryID).Html);
+		}
+	}
+}
