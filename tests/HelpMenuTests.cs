@@ -168,6 +168,7 @@ namespace LORVIRA.Wiser.Tests
 			string before = GuiData.State.MapOverlayFillColor;
 			try {
 				using (PreferencesDlg dlg = new PreferencesDlg("mapsTab")) {
+					dlg.Show();
 					TabPage maps = dlg.Controls.OfType<TabControl>().Single().SelectedTab;
 					maps.Controls.OfType<TextBox>().First().Text = "#FF8800";
 					((Button)dlg.AcceptButton).PerformClick();

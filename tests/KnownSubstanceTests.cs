@@ -2,7 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Xml;
+using System.Xml.Serialization;
 using LORVIRA.Wiser.DataAccess.DAO;
 using LORVIRA.Wiser.DataAccess.Data;
 using LORVIRA.Wiser.Logic;
@@ -50,6 +50,38 @@ namespace LORVIRA.Wiser.Tests
 			ElementProvider provider = ProviderFactory.Instance.GetElementProvider(health);
 			provider.UnitSystem = UnitSystem.English;
 			Assert.Contains("Irritates eyes", provider.GetContent(chlorine, health.ElementCategoryID).Html);
+		}
+
+		[Fact]
+		public void KnownSearchNarrowsByCategoryAndLooksUpErgMaterialsOnlyWithoutOne()
+		{
+			// KnownSearch.UpdateSearch: substances within the filter; ERG materials only with no category chosen
+			Assert.Empty(SubstanceDAO.FindSubstances("Sar", false, Filter(5)));
+			Assert.Equal("GB", SubstanceDAO.FindSubstances("GB", false, Filter(6)).Single().Identifier);
+			Assert.Equal(SubstanceDAO.FindSubstances("a", false).Count, SubstanceDAO.FindSubstances("a", false, new CategoryFilter()).Count);
+			Assert.Equal("Sarin", ErgMaterialDAO.FindMaterialBySearchID("2810").Single().Name);
+		}
+
+		[Fact]
+		public void RecentSubstancesKeepTheLast25MostRecentFirstAndSurviveTheSettingsFile()
+		{
+			SubstanceHistory history = new SubstanceHistory();
+			Assert.True(history.addSubstance(SubstanceDAO.FindByID(1)));
+			Assert.True(history.addSubstance(SubstanceDAO.FindByID(3)));
+			// looking a substance up again moves it to the top, no second entry
+			Assert.False(history.addSubstance(SubstanceDAO.FindByID(1)));
+			Assert.Equal(new[] { 1, 3 }, history.getHistory().Select(s => s.SubstanceID));
+			for (int id = 100; id < 130; id++)
+				history.addSubstance(new Substance { SubstanceID = id, Name = "S" + id, Identifier = "S" + id });
+			Assert.Equal(25, history.getHistory().Count);
+			Assert.Equal(129, history.getHistory()[0].SubstanceID);
+
+			// the settings file keeps the history as XML
+			XmlSerializer serializer = new XmlSerializer(typeof(SubstanceHistory));
+			StringWriter xml = new StringWriter();
+			serializer.Serialize(xml, history);
+			SubstanceHistory read = (SubstanceHistory)serializer.Deserialize(new StringReader(xml.ToString()));
+			Assert.Equal(history.getHistory().Select(s => s.Name), read.getHistory().Select(s => s.Name));
 		}
 	}
 }
