@@ -24,6 +24,8 @@ namespace LORVIRA.Wiser.GuiLayer
                 if (Settings.Default.WiserSettings == null)
                     Settings.Default.WiserSettings = new WiserGuiSettings();
                 GuiData.Initialize();
+                if (AppUpdateUtil.DoAutoUpdate())
+                    AppUpdateUtil.CheckForNewerVersion();
 
                 MainWindow win = new MainWindow();
                 this.MainWindow = win;
