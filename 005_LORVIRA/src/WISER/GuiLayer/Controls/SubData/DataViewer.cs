@@ -77,14 +77,21 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
         /// </summary>
         public void ShowMaterial(ErgMaterial material)
         {
-            if (mCurDataControl != null)
+            // A material shown from the selected material tab is one more step of its history.
+            TravelAgent agent = mTabs.SelectedTabControl as TravelAgent;
+            if (agent == null)
             {
-                mCurDataControl.PropertyChanged -= dataControl_PropertyChanged;
-                RemoveSubstanceRef(mCurDataControl.Substance);
-                mCurDataControl = null;
+                if (mCurDataControl != null)
+                {
+                    mCurDataControl.PropertyChanged -= dataControl_PropertyChanged;
+                    RemoveSubstanceRef(mCurDataControl.Substance);
+                    mCurDataControl = null;
+                }
+                agent = new TravelAgent(this);
             }
-            TravelAgent agent = new TravelAgent(this);
             agent.showMaterial(material);
+            // A new agent is not on screen yet, so it does not record its first step itself.
+            if (agent.Historian.Count == 0) agent.Historian.AddSlice(agent);
             mTabs.SelectedTabControl = agent;
             mTabs.SelectedTabTitle = material.Name;
             mBackButton.DataContext = agent.Historian;
@@ -356,6 +363,10 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
                 dataDisplayHandler.Historian.Previous();
                 AddSubstanceRef(dataDisplayHandler.Substance);
             }
+            else if (mTabs.SelectedTabControl is TravelAgent)
+            {
+                ((TravelAgent)mTabs.SelectedTabControl).Historian.Previous();
+            }
         }
 
         private void mForwardButton_Click(object sender, RoutedEventArgs e)
@@ -368,6 +379,10 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
                 RemoveSubstanceRef(dataDisplayHandler.Substance);
                 dataDisplayHandler.Historian.Next();
                 AddSubstanceRef(dataDisplayHandler.Substance);
+            }
+            else if (mTabs.SelectedTabControl is TravelAgent)
+            {
+                ((TravelAgent)mTabs.SelectedTabControl).Historian.Next();
             }
         }
 
