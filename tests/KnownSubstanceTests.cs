@@ -5,6 +5,7 @@ using System.Linq;
 using System.Xml.Serialization;
 using LORVIRA.Wiser.DataAccess.DAO;
 using LORVIRA.Wiser.DataAccess.Data;
+using LORVIRA.Wiser.GuiLayer;
 using LORVIRA.Wiser.Logic;
 using LORVIRA.Wiser.Logic.Providers;
 using Xunit;
@@ -63,7 +64,7 @@ namespace LORVIRA.Wiser.Tests
 		}
 
 		[Fact]
-		public void RecentSubstancesKeepTheLast25MostRecentFirstAndSurviveTheSettingsFile()
+		public void RecentHistoryPutsTheLatestLookupOnTopAndKeeps25SubstancesInTheSettingsFile()
 		{
 			SubstanceHistory history = new SubstanceHistory();
 			Assert.True(history.addSubstance(SubstanceDAO.FindByID(1)));
@@ -82,6 +83,12 @@ namespace LORVIRA.Wiser.Tests
 			serializer.Serialize(xml, history);
 			SubstanceHistory read = (SubstanceHistory)serializer.Deserialize(new StringReader(xml.ToString()));
 			Assert.Equal(history.getHistory().Select(s => s.Name), read.getHistory().Select(s => s.Name));
+
+			// KnownSubControl.AddMaterialHistory: ERG materials likewise, the one looked up again on top
+			ErgSettings erg = new ErgSettings();
+			foreach (string un in new[] { "1017", "1005", "1017" })
+				erg.addMaterialHistory(ErgMaterialDAO.FindMaterialBySearchID(un).Single());
+			Assert.Equal(new[] { "Chlorine", "Ammonia, anhydrous" }, erg.ErgMaterialHistory.getHistory().Select(m => m.Name));
 		}
 	}
 }

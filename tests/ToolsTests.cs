@@ -1,7 +1,12 @@
 using System;
 using System.Linq;
+using System.Windows.Forms;
 using LORVIRA.Wiser.DataAccess.DAO;
 using LORVIRA.Wiser.DataAccess.Data;
+using LORVIRA.Wiser.GuiLayer.Controls;
+using LORVIRA.Wiser.GuiLayer.Controls.Tools;
+using LORVIRA.Wiser.GuiLayer.Erg.Controls;
+using LORVIRA.Wiser.GuiLayer.Mapping;
 using LORVIRA.Wiser.Logic;
 using LORVIRA.Wiser.Logic.ReferenceEngine.ERG;
 using Xunit;
@@ -44,6 +49,71 @@ namespace LORVIRA.Wiser.Tests
 			// only the reference viewer's tools carry reference args
 			Assert.Null(ReferenceFactory.Instance.CreateToolTopicType(ToolDAO.FindToolInfo(3)));
 			Assert.Throws<InvalidOperationException>(() => ReferenceToolFactory.CreateArgs("<ReferenceArgs"));
+		}
+	
+		/// <summary>
+		/// Each tool is made from its tool row by ToolControlFactory, as the tool box does.
+		/// </summary>
+		[Fact]
+		public void RadiationUnitConverterConvertsATypedValueIntoTheOtherUnits()
+		{
+			Tool tool = ToolControlFactory.Instance.CreateToolControl(3);
+			RadiationUnitConverter converter = Assert.IsType<RadiationUnitConverter>(tool.Control);
+			converter.Controls.Find("txtSourceValue", true)[0].Text = "2";
+
+			DataGridView results = (DataGridView)converter.Controls.Find("dgResults", true)[0];
+			string[] rows = results.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "=" + r.Cells[2].Value).ToArray();
+			Assert.Contains("rad=200", rows);
+			Assert.Contains("sievert - Neutrons=20", rows);
+			Assert.Equal(results.Rows[0].Cells[2].Value + " " + results.Rows[0].Cells[1].Value, converter.Controls.Find("txtResults", true)[0].Text);
+
+			converter.Controls.Find("txtSourceValue", true)[0].Text = "-";
+			Assert.Empty(results.Rows);
+		}
+
+		[Fact]
+		public void ReferenceViewerToolShowsTheDocumentOrTopicOfItsToolRow()
+		{
+			Tool tool = ToolControlFactory.Instance.CreateToolControl(7);
+			Assert.Equal("Reference", tool.ToolTitle);
+			ReferenceViewer viewer = (ReferenceViewer)((Control)tool.Control).Controls[0];
+			Assert.Equal("Decontamination", ((ReferenceDocument)viewer.HistoricalState).Title);
+
+			tool.Initialize(ToolDAO.FindToolInfo(2).Arg);
+			Assert.Equal("radiation_basics.htm", ((ReferenceDocument)viewer.HistoricalState).FileName);
+			Assert.Throws<ArgumentException>(() => tool.Initialize("Reference"));
+		}
+
+		[Fact]
+		public void ErgToolFindsAMaterialByItsUnNumberAndShowsIt()
+		{
+			// The ERG tool itself is WPF (not made here): its row must name its class.
+			ToolInfo erg = ToolControlFactory.Instance.CreateToolInfo(5);
+			Assert.NotNull(typeof(ToolControlFactory).Assembly.GetType(erg.WinClass));
+
+			// as the identifier search does: the typed ID, then the chosen row with its flags
+			ErgMaterial chlorine = ErgMaterialDAO.FindMaterialBySearchID("1017").Single();
+			chlorine.SetAdditionalFields();
+			Assert.Equal("Chlorine", chlorine.Name);
+			Assert.Equal("124", chlorine.FormattedGuidePage);
+			Assert.True(chlorine.HasTiipadData);
+
+			MaterialViewer viewer = new MaterialViewer();
+			viewer.Material = chlorine;
+			// the home page's button images come from its own resources
+			new HomePage().Dispose();
+		}
+
+		[Fact]
+		public void MapHelpFormShowsTheMappingHelpDocumentWhenShown()
+		{
+			using (HelpForm help = new HelpForm())
+			{
+				help.Show();
+				ReferenceViewer viewer = (ReferenceViewer)help.Controls[0];
+				Assert.Equal("Mapping Help", viewer.TopicType.Title);
+				Assert.Equal("Protective Zone Help", ((ReferenceDocument)viewer.HistoricalState).Title);
+			}
 		}
 	}
 }

@@ -319,6 +319,8 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
 				mMenuItemTree = substanceElements.GetMenuItems( GuiData.State.Profile );
 				// GetMenuItems must return at least one item, or the indexer throws.
 				mDefaultMenuItem = (DataMenuItem)mMenuItemTree[0];
+				// The map button needs the map item in this profile's menu (see mMapButton_Click).
+				HasProtDistMap = mapElCat != null && FindDataMenuItem( mapElCat.ElementCategoryID ) != null;
 
 				mMenuTree.ItemsSource = null;
 				mMenuTree.ItemsSource = CreateSource( mMenuItemTree );

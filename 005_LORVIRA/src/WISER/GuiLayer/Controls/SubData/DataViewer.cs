@@ -175,6 +175,14 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
                     sub.IdentifierType = SubstanceIdType.SMILES;
                     sub.Identifier = displaySub.Identifier;
                     break;
+                case SubstanceSortOrder.CAS_RN:
+                case SubstanceSortOrder.STCC:
+                case SubstanceSortOrder.UN_NA:
+                    // A number row identifies the substance by that number (DataControl shows it).
+                    sub.IdentifierType = sortOrder == SubstanceSortOrder.CAS_RN ? SubstanceIdType.casrn :
+                        (sortOrder == SubstanceSortOrder.STCC ? SubstanceIdType.stcc : SubstanceIdType.unna);
+                    sub.Identifier = displaySub.Identifier;
+                    break;
             }
             ShowSubstance(sub, displaySub, sortOrder);
         }
