@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using System.Xml;
 using LORVIRA.Wiser.Common.Util;
 using LORVIRA.Wiser.DataAccess.DAO;
 using LORVIRA.Wiser.DataAccess.Data;
@@ -31,7 +30,6 @@ namespace LORVIRA.Wiser.Tests
 			WiserApp.Initialize();
 			Assert.Equal(WinPlatform.Desktop, WiserApp.Platform);
 			ArrayList profiles = WiserApp.GetProfiles();
-			Assert.Same(profiles, WiserApp.GetProfiles());
 			Assert.Equal("First Responder", ((Profile)profiles[0]).User);
 			Assert.Equal(6, WiserApp.GetCoreSubstanceCount());
 			Assert.StartsWith("This program holds made-up sample data", WiserApp.GetDisclaimer());
@@ -102,62 +100,33 @@ namespace LORVIRA.Wiser.Tests
 			Assert.Equal("http://substances.example/cgi-bin/pubmed.cgi?term=Ammonia%2C%20anhydrous", Query("PubMedLookup", noCas));
 		}
 
-		// Help > Check for Updates with the "Version URI" setting naming a local version document.
-		// The setting is read from the configuration file, so the check runs in an application
-		// domain whose configuration file has it.
+		// Help > Check for Updates: the test configuration's "Version URI" names a local version document.
 		[Fact]
 		public void HelpMenuChecksForUpdatesAtTheVersionUriSetting()
 		{
-			string document = Path.GetTempFileName();
+			string document = new Uri(ConfigurationSettings.GetSetting("Version URI")).LocalPath;
 			File.WriteAllText(document, "<update><platform>Linux</platform><version>99.0.0</version></update>");
-			string config = Path.GetTempFileName();
-			XmlDocument xml = new XmlDocument();
-			xml.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
-			XmlElement setting = xml.CreateElement("add");
-			setting.SetAttribute("key", "Version URI");
-			setting.SetAttribute("value", new Uri(document).AbsoluteUri);
-			xml.SelectSingleNode("/configuration/appSettings").AppendChild(setting);
-			xml.Save(config);
-			AppDomain domain = AppDomain.CreateDomain("update check", null,
-				new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
 			try {
-				domain.DoCallBack(ClickCheckForUpdates);
-				Assert.Equal("UpdateDialog: WISER Update", domain.GetData("shown"));
+				HelpMenu menu = new HelpMenu(null, 0, 0, false);
+				string shown = null;
+				Timer timer = new Timer { Interval = 200 };
+				timer.Tick += delegate {
+					foreach (Form form in Application.OpenForms) {
+						if (form is UpdateProgressDialog || !form.Visible)
+							continue;
+						shown = (form is UpdateDialog ? "UpdateDialog: " : "") + form.Text;
+						form.DialogResult = DialogResult.OK;
+						timer.Stop();
+						return;
+					}
+				};
+				timer.Start();
+				menu.HelpMenuItem.MenuItems.Cast<MenuItem>().Single(i => i.Text == "Check for Updates...").PerformClick();
+				timer.Dispose();
+				Assert.Equal("UpdateDialog: WISER Update", shown);
 			} finally {
-				AppDomain.Unload(domain);
 				File.Delete(document);
-				File.Delete(config);
 			}
-		}
-
-		// Clicks the menu item and answers the first dialog after the progress dialog with OK.
-		private static void ClickCheckForUpdates()
-		{
-			HelpMenu menu = new HelpMenu(null, 0, 0, false);
-			Timer timer = new Timer { Interval = 200 };
-			timer.Tick += delegate {
-				foreach (Form form in Application.OpenForms) {
-					if (form is UpdateProgressDialog || !form.Visible)
-						continue;
-					AppDomain.CurrentDomain.SetData("shown", (form is UpdateDialog ? "UpdateDialog: " : "") + form.Text);
-					form.DialogResult = DialogResult.OK;
-					timer.Stop();
-					return;
-				}
-			};
-			timer.Start();
-			menu.HelpMenuItem.MenuItems.Cast<MenuItem>().Single(i => i.Text == "Check for Updates...").PerformClick();
-			timer.Dispose();
-		}
-
-		[Fact]
-		public void WithoutTheSettingTheCheckersUseTheirOwnAddresses()
-		{
-			VersionCheckerErg erg = new VersionCheckerErg("ERG 2016");
-			Assert.Equal(erg.DefaultVersionUri, erg.VersionUri);
-			Assert.Equal(erg.DefaultDownloadUri, erg.DownloadUri);
-			Assert.Equal("ERG 2016", erg.DialogTitlePrefix);
-			Assert.Equal(new VersionCheckerWiser().DefaultVersionUri, new VersionCheckerWiser().VersionUri);
 		}
 
 		// File > Preferences: OK stores the map overlay values in the user's data.

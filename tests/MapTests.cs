@@ -81,6 +81,7 @@ namespace LORVIRA.Wiser.Tests
 			Assert.Equal("?lat=38.9&lng=-77.03&windDir=315&isDay=False&isLarge=True&isStandardUnits=False&mapType=Share&color=80FF8C00"
 				+ "&substanceId=1&identifier=Chlorine&identifierType=name&menuItemId=" + menuItem.MenuItemID + "&catId=8", uri.Query);
 			Assert.Equal("38.9, -77.03", location.printLocation());
+			ErgProtectiveZone.clearLastLocation();
 		}
 
 		[Fact]

@@ -19,7 +19,7 @@ namespace LORVIRA.Wiser.Tests
 			}
 
 			public override string VersionUri { get { return versionUri; } }
-			public override string DownloadUri { get { return "http://127.0.0.1:1/download"; } }
+			public override string DownloadUri { get { return "http://localhost/download"; } }
 			public override string DialogTitlePrefix { get { return "Test"; } }
 		}
 

@@ -298,7 +298,7 @@ INSERT INTO substance_category_key VALUES
 
 -- bibliography
 INSERT INTO biblio_resource VALUES
-  (1, 1, 'Sample Handbook of Hazardous Substances', 'Sample Handbook', 'Sample Press', 'Bethesda, MD', '2015', '3rd ed.', NULL, NULL, NULL),
+  (1, 1, 'Sample Handbook of Hazardous Substances', 'Sample Handbook', 'Sample Press', 'Bethesda, MD', '2015', '3rd', NULL, NULL, NULL),
   (2, 2, 'Sample Chemical Safety Web Site', 'Sample Web Site', 'Sample Agency', NULL, '2016', NULL, NULL, 'https://example.org/', NULL),
   (3, 4, 'Sample Compendium of Toxic Substances', 'Sample Compendium', NULL, NULL, '2014', NULL, 'Sample compendium notice.', NULL, 'Sample Compendium of Toxic Substances. Sample Agency, 2014.');
 INSERT INTO biblio VALUES

@@ -62,10 +62,10 @@ namespace LORVIRA.Wiser.DataAccess.DAO
                                QueryUtil.GetString(reader, 4),
                                QueryUtil.GetString(reader, 5),
                                FindBiblioAuthors((int)reader[11]),
-                               preFormatted == null || preFormatted.Length == 0 ? null : preFormatted,
+                               pages == null? null : pages.Trim(),
                                QueryUtil.GetString(reader, 6),
                                (Biblio.BiblioType)reader[7], //biblioResourceType
-                               pages == null? null : pages.Trim()
+                               preFormatted == null || preFormatted.Length == 0 ? null : preFormatted
                                );
                 }
                 else

@@ -75,7 +75,7 @@ namespace LORVIRA.Wiser.Logic.Formatters {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to &lt;button type=&quot;button&quot; class=&quot;collapsible{0}&quot;&gt;{1}&lt;/button&gt;  &lt;style&gt; .collapsible{0}:after {{content: &apos;\002B&apos;;color: white;font-weight: bold;float: left;margin-left: 5px;}}.active{0}:after {{content: &quot;\2212&quot;;}}&lt;/style&gt;.
+        ///   Looks up a localized string similar to &lt;style&gt; .collapsible{0}:after {{content: &apos;\002B&apos;;color: white;font-weight: bold;float: left;margin-left: 5px;}}.active{0}:after {{content: &quot;\2212&quot;;}}&lt;/style&gt;  &lt;button type=&quot;button&quot; class=&quot;collapsible{0}&quot;&gt;{1}&lt;/button&gt;.
         /// </summary>
         internal static string BiblioButtonDiv {
             get {

@@ -25,7 +25,7 @@ namespace LORVIRA.Wiser.Common.Util
 				if (m_fullAppPath == null)
 				{
 					m_fullAppPath = Assembly.GetExecutingAssembly().GetName().CodeBase;
-					//  remove the executable file name leaving the executable path.
+					//  LocalPath drops the URI prefix; remove the executable file name leaving the executable path.
 					m_fullAppPath = Path.GetDirectoryName(new Uri(m_fullAppPath).LocalPath);
 					//  remove the URI prefix leaving the aboslute path.
 					m_fullAppPath = m_fullAppPath.Replace(URI_PREFIX, string.Empty);

@@ -49,7 +49,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.HelpIdentify
                 return;
             }
 
-            mSortByCombo.ItemsSource = Enum.GetValues(typeof(SubstanceSortOrder));
+            mSortByCombo.ItemsSource = new SubstanceSortOrder[] { SubstanceSortOrder.Name, SubstanceSortOrder.CAS_RN, SubstanceSortOrder.STCC, SubstanceSortOrder.UN_NA };
             // Setting this raises SelectionChanged and runs UpdateResults. UpdateResults casts
             // SelectedValue, so this must be set before anything calls it.
             mSortByCombo.SelectedValue = SubstanceSortOrder.Name;

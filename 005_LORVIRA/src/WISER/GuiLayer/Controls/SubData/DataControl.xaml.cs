@@ -131,12 +131,6 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
 			SetSubstance(substance, null);
 		}
 
-        #region Public Methods
-        /// <summary>
-        /// Sets the data control by browsing throught the given substance and the given data item
-        /// </summary>
-		/// <param name="substance">current substance</param>
-		/// <param name="dataItem">current dataitem</param>
 		public void SetSubstance(Substance substance, DisplaySubstance displaySub, SubstanceSortOrder sortOrder)
 		{
 			SetSubstance(substance, displaySub, sortOrder, null);
@@ -148,6 +142,12 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
 			SetSubstance(substance, dataItem);
 		}
 
+        #region Public Methods
+        /// <summary>
+        /// Sets the data control by browsing throught the given substance and the given data item
+        /// </summary>
+		/// <param name="substance">current substance</param>
+		/// <param name="dataItem">current dataitem</param>
 		public void SetSubstance(Substance substance, DataMenuItem dataItem)
         {
 

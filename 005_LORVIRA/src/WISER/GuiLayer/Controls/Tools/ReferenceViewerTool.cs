@@ -5,7 +5,8 @@ using System.Windows;
 using System.Xml.Serialization;
 
 using DOT.ERG.GuiLayer.ReferenceEngine.Controls;
-using LORVIRA.Wiser.DataAccess.Data;
+using DOT.ERG.Logic.ReferenceEngine;
+using DOT.ERG.Logic.ReferenceEngine.DataAccess.Data;
 using LORVIRA.Wiser.GuiLayer.ReferenceViewerEngine;
 using LORVIRA.Wiser.GuiLayer.Util;
 
