@@ -1,8 +1,10 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
 using LORVIRA.Wiser.DataAccess.DAO;
 using LORVIRA.Wiser.DataAccess.Data;
+using LORVIRA.Wiser.Logic;
 using LORVIRA.Wiser.Logic.Formatters;
 using LORVIRA.Wiser.Logic.History;
 using LORVIRA.Wiser.Logic.Providers;
@@ -32,6 +34,22 @@ namespace LORVIRA.Wiser.Tests
 			Assert.Equal("CAS No&amp;nbsp;7782-50-5&amp;nbsp;&amp;nbsp;|&amp;nbsp;&amp;nbsp;Chlorine&amp;nbsp;&amp;nbsp;|&amp;nbsp;&amp;nbsp;Printed by WISER",
 				PrintFormatter.FormatTitle(chlorine.Name, chlorine.CASNumber));
 			Assert.StartsWith("Chlorine&amp;nbsp;", PrintFormatter.FormatTitle(chlorine.Name, ""));
+		}
+
+		[Fact]
+		public void FilesTheFormattedHtmlPointsAtStandBesideTheProgram()
+		{
+			// NFPA diamond images and the style sheet, as NfpaDataFormatter and HtmlFormatter name them in the program.
+			WiserApp.Initialize();
+			ElementCategory nfpa = ElementCategoryDAO.FindElementCategoryByAbbreviation("NFPA");
+			string html = ProviderFactory.Instance.GetElementProvider(nfpa).GetContent(SubstanceDAO.FindByID(1), nfpa.ElementCategoryID).Html;
+			MatchCollection images = Regex.Matches(html, "SRC=\"([^\"]+)\"");
+			Assert.Equal(9, images.Count);
+			foreach (Match image in images)
+				Assert.True(File.Exists(image.Groups[1].Value), image.Value);
+			string css = Regex.Match(HtmlFormatter.FormatSnippet("x"), "href=\"file:///([^\"]+)\"").Groups[1].Value;
+			Assert.EndsWith("wiser.css", css);
+			Assert.True(File.Exists(css), css);
 		}
 
 		[Fact]

@@ -30,6 +30,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
 
 			if (DesignerProperties.GetIsInDesignMode(this))
 				return;
+			mDataMenu.PropertyChanged += mDataMenu_PropertyChanged;
         }
 
         #region Public Methods and Properties
