@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -186,6 +187,12 @@ namespace LORVIRA.Wiser.Tests
 			{
 				dlg.Show();
 				CategoryTreeViewCf tree = Find<CategoryTreeViewCf>(dlg, "mCategoryTreeView");
+				// the tree draws its nodes: its area holds more than the background colour
+				using (Bitmap shot = new Bitmap(tree.Width, tree.Height))
+				{
+					tree.DrawToBitmap(shot, new Rectangle(0, 0, tree.Width, tree.Height));
+					Assert.Contains(Enumerable.Range(4, tree.Height - 8).SelectMany(y => Enumerable.Range(4, tree.Width - 8).Select(x => shot.GetPixel(x, y))), c => c.ToArgb() != tree.BackColor.ToArgb());
+				}
 				SubstanceCategory tic = (SubstanceCategory)tree.Nodes[0].Nodes[0].Tag;
 				dlg.Filter = new CategoryFilter(new List<SubstanceCategory> { tic });
 				Find<Button>(dlg, "mSelectAllButton").PerformClick();

@@ -6,6 +6,7 @@ using System.Xml.Serialization;
 using LORVIRA.Wiser.DataAccess.DAO;
 using LORVIRA.Wiser.DataAccess.Data;
 using LORVIRA.Wiser.GuiLayer;
+using LORVIRA.Wiser.GuiLayer.Controls.KnownSub;
 using LORVIRA.Wiser.Logic;
 using LORVIRA.Wiser.Logic.Providers;
 using Xunit;
@@ -51,6 +52,16 @@ namespace LORVIRA.Wiser.Tests
 			ElementProvider provider = ProviderFactory.Instance.GetElementProvider(health);
 			provider.UnitSystem = UnitSystem.English;
 			Assert.Contains("Irritates eyes", provider.GetContent(chlorine, health.ElementCategoryID).Html);
+		}
+
+		[Fact]
+		public void ListRowsShowTheTextTheUserPicksBy()
+		{
+			// KnownSearch.UpdateSearch's rows (the ASPIRE search shows the same view), then the Tools menu and tool box
+			Assert.Equal(new[] { "10045-97-3  Cesium-137", "1005  Ammonia, anhydrous", "1017  Chlorine" }, SubstanceDAO.FindSubstances("10", false).Take(3).Select(s => new KnownSubstanceSearchView(s).ToString()));
+			Assert.Equal("Chlorine", new KnownSubstanceSearchView(SubstanceDAO.FindSubstances("Chlorine", false).First()).ToString());
+			Assert.Equal("1017  Chlorine", ErgMaterialDAO.FindMaterialBySearchID("1017").Single().ToString());
+			Assert.Equal("Reference", ToolItem.RetrieveTopLevelItems()[0].ToString());
 		}
 
 		[Fact]

@@ -160,6 +160,14 @@ namespace LORVIRA.Wiser.DataAccess.Data
 			set { displayIdentifier = value; }
 		}
 
+		/// <summary>
+		/// The list row: display identifier and name, as the known-substance search shows a material.
+		/// </summary>
+		public override string ToString()
+		{
+			return DisplayIdentifier + "  " + Name;
+		}
+
 		public int MaterialId
 		{
 			get { return this.materialId; }

@@ -90,6 +90,14 @@ namespace LORVIRA.Wiser.DataAccess.Data
 			}
 		}
 		
+		/// <summary>
+		/// The tool's name, as the Tools menu and the tool box show it.
+		/// </summary>
+		public override string ToString()
+		{
+			return Name;
+		}
+
 		public string PpcName
 		{
 			get

@@ -109,7 +109,6 @@ namespace LORVIRA.Wiser.GuiLayer.Dialogs {
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
             this.mCategoryTreeView.CheckBoxes = true;
-            this.mCategoryTreeView.DrawMode = System.Windows.Forms.TreeViewDrawMode.OwnerDrawAll;
             categoryFilter1.Active = false;
             this.mCategoryTreeView.Filter = categoryFilter1;
             this.mCategoryTreeView.Location = new System.Drawing.Point(12, 29);

@@ -35,6 +35,11 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.KnownSub
             get { return mText; }
         }
 
+        public override string ToString()
+        {
+            return mText;
+        }
+
     }
 
     /// <summary>
@@ -385,6 +390,15 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.KnownSub
         public Substance Substance
         {
             get { return mSubstance; }
+        }
+
+        /// <summary>
+        /// The list row: the identifier the search matched and, where that is not the name itself, the name.
+        /// </summary>
+        public override string ToString()
+        {
+            return mSubstance.Identifier == null || mSubstance.Identifier == mSubstance.Name ?
+                mSubstance.Name : mSubstance.Identifier + "  " + mSubstance.Name;
         }
 
         /// <summary>
