@@ -8,9 +8,11 @@ using LORVIRA.Wiser.Common.Util;
 using LORVIRA.Wiser.DataAccess.DAO;
 using LORVIRA.Wiser.DataAccess.Data;
 using LORVIRA.Wiser.GuiElements.Util;
+using LORVIRA.Wiser.GuiLayer;
 using LORVIRA.Wiser.GuiLayer.Dialogs;
 using LORVIRA.Wiser.GuiLayer.Util;
 using LORVIRA.Wiser.Logic;
+using LORVIRA.Wiser.Logic.Providers;
 using LORVIRA.Wiser.Logic.Util;
 using LORVIRA.Wiser.UpdateCommon;
 using Xunit;
@@ -129,22 +131,30 @@ namespace LORVIRA.Wiser.Tests
 			}
 		}
 
-		// File > Preferences: OK stores the map overlay values in the user's data.
+		// File > Preferences: OK stores the map overlay values in the user's data, and the distance
+		// units become the unit system the data view hands its provider (SubstanceDataRenderer).
 		[Fact]
 		public void PreferencesAreStoredInTheUserData()
 		{
 			GuiData.Initialize();
-			string before = GuiData.State.MapOverlayFillColor;
+			string before = GuiData.State.MapOverlayFillColor, units = GuiData.State.MapOverlayDisplayUnits;
 			try {
 				using (PreferencesDlg dlg = new PreferencesDlg("mapsTab")) {
 					dlg.Show();
 					TabPage maps = dlg.Controls.OfType<TabControl>().Single().SelectedTab;
 					maps.Controls.OfType<TextBox>().First().Text = "#FF8800";
+					maps.Controls.OfType<ComboBox>().Single().SelectedItem = XMLPreferenceDAO.MAP_OVERLAY_DISPLAY_UNITS_METRICS;
 					((Button)dlg.AcceptButton).PerformClick();
 				}
 				Assert.Equal("#FF8800", new WiserUser().MapOverlayFillColor);
+				ElementCategory bio = ElementCategoryDAO.FindElementCategoryByAbbreviation("PROTB");
+				ElementProvider provider = ProviderFactory.Instance.GetElementProvider(bio);
+				provider.UnitSystem = ErgProperties.ErgSettings.UnitSystem;
+				Assert.Contains("92 m in all directions", provider.GetContent(SubstanceDAO.FindByID(5), bio.ElementCategoryID).Html);
 			} finally {
 				GuiData.State.MapOverlayFillColor = before;
+				GuiData.State.MapOverlayDisplayUnits = units;
+				ErgProperties.ErgSettings.UnitSystem = UnitSystem.English;
 			}
 		}
 	}

@@ -23,6 +23,8 @@ namespace LORVIRA.Wiser.GuiLayer
                 WiserApp.Initialize();
                 if (Settings.Default.WiserSettings == null)
                     Settings.Default.WiserSettings = new WiserGuiSettings();
+                if (Settings.Default.ErgSettings != null)
+                    ErgProperties.ErgSettings = Settings.Default.ErgSettings;
                 GuiData.Initialize();
                 if (AppUpdateUtil.DoAutoUpdate())
                     AppUpdateUtil.CheckForNewerVersion();
@@ -44,7 +46,7 @@ namespace LORVIRA.Wiser.GuiLayer
 
         private void App_Exit(object sender, ExitEventArgs e)
         {
-            Settings.Default.Save();
+            ErgProperties.SaveSettings();
         }
     }
 }

@@ -6,22 +6,16 @@ using LORVIRA.Wiser.GuiLayer.Properties;
 namespace LORVIRA.Wiser.GuiLayer
 {
     /// <summary>
-    /// The user's ERG settings, kept with the program's settings (Settings.Default.ErgSettings).
+    /// The user's ERG settings, kept with the program's settings (Settings.Default.ErgSettings): App
+    /// takes them from there at start, and they go back there when saved.
     /// </summary>
     public static class ErgProperties
     {
-        public static ErgSettings ErgSettings
-        {
-            get
-            {
-                if (Settings.Default.ErgSettings == null)
-                    Settings.Default.ErgSettings = new ErgSettings();
-                return Settings.Default.ErgSettings;
-            }
-        }
+        public static ErgSettings ErgSettings { get; set; } = new ErgSettings();
 
         public static void SaveSettings()
         {
+            Settings.Default.ErgSettings = ErgSettings;
             Settings.Default.Save();
         }
     }

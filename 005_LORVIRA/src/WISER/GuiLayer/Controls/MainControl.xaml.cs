@@ -373,6 +373,31 @@ namespace LORVIRA.Wiser.GuiLayer.Controls
             }
         }
 
+        /// <summary>
+        /// Share puts the known-substance view's link on the clipboard; nothing when it gives none.
+        /// </summary>
+        private void ShareCommand_Executed(object sender, ExecutedRoutedEventArgs e)
+        {
+            Uri link = mKnownSubControl.Share();
+            if (link != null)
+                Clipboard.SetText(link.ToString());
+        }
+
+        private void ShareCommand_CanExecute(object sender, CanExecuteRoutedEventArgs e)
+        {
+            e.CanExecute = IsLoaded && mKnownSubControl.Visibility == Visibility.Visible;
+        }
+
+        private void ExportKmlCommand_Executed(object sender, ExecutedRoutedEventArgs e)
+        {
+            mKnownSubControl.ExportKML();
+        }
+
+        private void ExportKmlCommand_CanExecute(object sender, CanExecuteRoutedEventArgs e)
+        {
+            e.CanExecute = IsLoaded && mKnownSubControl.Visibility == Visibility.Visible && mKnownSubControl.CanExportKML;
+        }
+
         private void CloseCommand_Executed(object sender, ExecutedRoutedEventArgs e)
         {
             Application.Current.Shutdown();

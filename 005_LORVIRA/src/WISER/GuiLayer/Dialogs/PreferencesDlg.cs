@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using LORVIRA.Wiser.DataAccess.DAO;
+using LORVIRA.Wiser.DataAccess.Data;
 using LORVIRA.Wiser.GuiElements.Util;
 using LORVIRA.Wiser.GuiLayer.Util;
 
@@ -106,7 +107,12 @@ namespace LORVIRA.Wiser.GuiLayer.Dialogs
             state.MapOverlayFillTransparency = mFillTransparency.Text;
             state.MapOverlayLineTransparency = mLineTransparency.Text;
             if (mDisplayUnits.SelectedItem != null)
+            {
                 state.MapOverlayDisplayUnits = (string)mDisplayUnits.SelectedItem;
+                // The unit system the data view and the map read, kept with the program's settings.
+                ErgProperties.ErgSettings.UnitSystem = state.MapOverlayDisplayUnits == XMLPreferenceDAO.MAP_OVERLAY_DISPLAY_UNITS_METRICS ?
+                    UnitSystem.METRIC : UnitSystem.English;
+            }
         }
     }
 }

@@ -196,8 +196,10 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
 			set
 			{
 				base.MenuItem = value;
-				// Only the data child gets the menu item here; the map child gets it in update.
+				// Both children get the menu item: the map child here once it exists, and in update.
 				this.mDataRenderer.MenuItem = value;
+				if (this.mMapRenderer != null)
+					this.mMapRenderer.MenuItem = value;
 			}
 		}
 
