@@ -1,9 +1,13 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using LORVIRA.Wiser.DataAccess.DAO;
 using LORVIRA.Wiser.DataAccess.Data;
+using LORVIRA.Wiser.DataAccess.Util;
 using Xunit;
 
 namespace LORVIRA.Wiser.Tests
@@ -17,6 +21,7 @@ namespace LORVIRA.Wiser.Tests
 	public class ChemmistTests
 	{
 		private const double SECTOR_X_THRESHOLD = 50.0;
+		private const int PESTICIDE = 1, IRRITANT_GAS = 3;
 
 		private readonly List<ChemmistQuestionOLD> mFlow = new ChemmistQuestionDAO_OLD().findChemmistQuestionOLDFlow();
 		private readonly List<ChemmistRules> mRules = new ChemmistRulesDAO().findAllChemmistRules();
@@ -33,6 +38,7 @@ namespace LORVIRA.Wiser.Tests
 		/// </summary>
 		private bool Answer(string answerText)
 		{
+			Assert.Contains(answerText, mFlow[mCurrent].AnswerList, StringComparer.InvariantCultureIgnoreCase);
 			mHistory.Add(Current, new ChemmistAnswerIDText { AnswerText = answerText });
 			mScores = Scores();
 			return Next();
@@ -62,6 +68,25 @@ namespace LORVIRA.Wiser.Tests
 				totalMultipliers += rule.multiplier();
 			}
 			return sums.All(s => s == 0.1) ? new double[4] : sums.Select(s => Math.Round(s / totalMultipliers, 4)).ToArray();
+		}
+
+		/// <summary>
+		/// Answers in turn (space separated); true when the flow ends on the last answer and not before.
+		/// </summary>
+		private bool AnswerAll(string answers)
+		{
+			string[] list = answers.Split(' ');
+			return list.Take(list.Length - 1).All(Answer) && !Answer(list.Last());
+		}
+
+		/// <summary>
+		/// The highest score is the predicted syndrome; its bar (updateView: score times 10, in
+		/// percent) is past the sector X threshold.
+		/// </summary>
+		private void AssertPredicted(int syndrome)
+		{
+			Assert.Equal(syndrome, Array.IndexOf(mScores, mScores.Max()));
+			Assert.True(mScores[syndrome] * 10 > SECTOR_X_THRESHOLD, "bar " + mScores[syndrome] * 10);
 		}
 
 		private ChemmistRules Rule(int id)
@@ -100,19 +125,20 @@ namespace LORVIRA.Wiser.Tests
 			Assert.Equal(new[] { "Unconscious", "Alert", "Confused/Lethargic" }, mFlow[0].AnswerList);
 
 			Assert.True(Answer("Unconscious"));
-			Assert.Equal(new[] { 1.1333, 0.3333, 0.8333, 0.3333 }, mScores);
+			Assert.Equal(new[] { 8.0333, 0.0333, 5.0333, 0.0333 }, mScores);
 			Assert.Equal("Pupil Size", Current);
 
 			// A fired rule below the sector X threshold switches off the knockdown rule (60).
 			Assert.True(Answer("Pinpoint"));
-			Assert.Equal(new[] { 0.125, 0.925, 0.125, 0.125 }, mScores);
+			Assert.Equal(new[] { 0.0125, 8.0125, 0.0125, 0.0125 }, mScores);
 			Assert.Equal("N", mFired[3]);
 			Assert.Equal("Wheezing", Current);
 
 			Assert.True(Answer("No"));
 			Assert.Equal("Seizures", Current);
-			Assert.False(Answer("No"));
-			Assert.Equal(4, mHistory.Count);
+			Assert.True(AnswerAll("Yes Slow Slow Yes Yes Normal Yes No"));
+			Assert.Equal(11, mHistory.Count);
+			AssertPredicted(PESTICIDE);
 		}
 
 		[Fact]
@@ -124,8 +150,52 @@ namespace LORVIRA.Wiser.Tests
 			Assert.True(Answer("Yes"));
 			Assert.Equal("Eye Irritation", Current);
 			Assert.True(Answer("yes"));
-			Assert.Equal(new[] { 0.1667, 0.1667, 0.3667, 0.9667 }, mScores);
+			Assert.Equal(new[] { 0.0167, 0.0167, 2.0167, 8.0167 }, mScores);
 			Assert.Equal("Seizures", Current);
+			Assert.True(AnswerAll("No Fast Normal Yes No Normal No Yes No No Yes"));
+			Assert.Equal(14, mHistory.Count);
+			AssertPredicted(IRRITANT_GAS);
+		}
+
+		/// <summary>
+		/// saveDatatoXML writes the history and index into the user data file; on reopening,
+		/// refreshFromSavedXMLData reads them back and UpdateChemmistFromPreviousSearch (as the
+		/// constructor) ends the assessment when the answers fill the path createQuestionProgress
+		/// counts: 11 unconscious, else 15 when 15 are recorded, otherwise 14.
+		/// </summary>
+		[Theory]
+		[InlineData("Unconscious Normal No No Normal Normal No No Blue/Gray No No")]
+		[InlineData("Confused/Lethargic Yes No No Fast Fast No No Normal Yes Yes Yes No No")]
+		[InlineData("Alert No Yes No No Normal Normal No No Red/Flushed Yes No Yes Yes No")]
+		public void FinishedAssessmentReopensFinished(string answers)
+		{
+			Assert.True(AnswerAll(answers));
+			UserData userData = new UserData { UserDataFilePath = Path.Combine(Path.GetTempPath(), "chemmist-" + Path.GetRandomFileName()) };
+			try
+			{
+				userData.GetUserType(); // the program's start, which writes the user data file
+				XDocument doc = XDocument.Load(userData.UserDataFilePath);
+				doc.Root.Add(new XElement("CHEMMIST",
+					new XElement("History", mHistory.Cast<DictionaryEntry>().Select(e => new XElement("QuestionItem",
+						new XAttribute("question", e.Key), new XAttribute("answer", ((ChemmistAnswerIDText)e.Value).AnswerText)))),
+					new XElement("CurrentQuestionIndex", new XAttribute("value", mCurrent))));
+				doc.Save(userData.UserDataFilePath);
+
+				XElement saved = XDocument.Load(userData.UserDataFilePath).Root.Element("CHEMMIST");
+				int index = Convert.ToInt32(saved.Element("CurrentQuestionIndex").Attribute("value").Value);
+				OrderedDictionary restored = new OrderedDictionary();
+				foreach (XElement item in saved.Element("History").Elements())
+					restored.Add(item.FirstAttribute.Value, new ChemmistAnswerIDText { AnswerText = item.LastAttribute.Value });
+				Assert.Equal(mHistory.Keys.Cast<string>(), restored.Keys.Cast<string>());
+
+				bool unconscious = ((ChemmistAnswerIDText)restored["State of Alertness"]).AnswerText.Equals("Unconscious", StringComparison.InvariantCultureIgnoreCase);
+				int maxQuestions = unconscious ? 11 : (restored.Count == 15) ? 15 : 14;
+				Assert.True(index > 0 && maxQuestions == restored.Count);
+			}
+			finally
+			{
+				File.Delete(userData.UserDataFilePath);
+			}
 		}
 
 		[Fact]
@@ -138,7 +208,7 @@ namespace LORVIRA.Wiser.Tests
 			Assert.False(wheezingAndBreath.testFromAllQuestion(mHistory));
 			mHistory["Shortness of Breath"] = new ChemmistAnswerIDText { AnswerText = "Yes" };
 			Assert.True(wheezingAndBreath.testFromAllQuestion(mHistory));
-			Assert.Equal(0.7, wheezingAndBreath.multiplier(), 6);
+			Assert.Equal(7, wheezingAndBreath.multiplier(), 6);
 		}
 
 		[Fact]

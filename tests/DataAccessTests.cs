@@ -156,7 +156,7 @@ namespace LORVIRA.Wiser.Tests
 			Assert.Equal(201, ChemmistAnswerDAO.FindSet(rules[0].DbId).Single().DbId);
 			Assert.Equal(4, ChemmistSyndromeDAO.FindAll().Count);
 			Assert.Equal(25, ChemmistSectorXBreakDAO.FindAll()[0].High);
-			Assert.Equal(4, ChemmistQuestionDAO.CountSigns());
+			Assert.Equal(11, ChemmistQuestionDAO.CountSigns());
 
 			Assert.Equal("Wheezing", new ChemmistQuestionDAO_OLD().findChemmistQuestionOLDFlow()[2].Question);
 			ChemmistRules twoQuestions = new ChemmistRulesDAO().findAllChemmistRules()[1];

@@ -1028,14 +1028,26 @@ INSERT INTO erg_ied_standoff_lpg VALUES
   (1, 'Small LPG tank', 1, '20 lbs', '9 kg', '40 ft', '12 m', '160 ft', '48 m'),
   (2, 'Commercial/residential LPG tank', 3, '2000 lbs', '907 kg', '184 ft', '56 m', '735 ft', '224 m');
 
--- CHEMM-IST: question 1 comes first; answer 101 is "Unconscious"
+-- CHEMM-IST: question 1 comes first; answer 101 is "Unconscious". The screen counts an assessment
+-- finished at 11 answers when unconscious (alertness and the 10 SIGN/SIGN_UNCONSCIOUS questions)
+-- and at 15 when conscious (all but SIGN_UNCONSCIOUS), or 14 when wheezing skips shortness of breath.
 INSERT INTO chemmist_question VALUES
   (1, 'State of Alertness', 'State of Alertness', 'How alert is the patient?', 'Check response to voice and touch.', 0, 1, 'SIGN', 'Unconscious', 'Alert', 'Confused/Lethargic', ''),
   (2, 'Pupil Size', 'Pupil Size', 'Look at both pupils in normal light.', 'Pinpoint pupils suggest a cholinergic or opioid agent.', 0, 1, 'SIGN_UNCONSCIOUS', 'Pinpoint', 'Normal', 'Dilated', ''),
   (3, 'Wheezing', 'Wheezing', 'Is there wheezing on breathing?', 'Listen for whistling on exhaling.', 0, 2, 'SIGN', 'Yes', 'No', 'Unknown', ''),
   (4, 'Shortness of Breath', 'Shortness of Breath', 'Does the patient report shortness of breath?', 'Ask the patient.', 1, 2, 'SYMPTOM', 'Yes', 'No', 'Unknown', ''),
   (5, 'Eye Irritation', 'Eye Irritation', 'Does the patient report burning eyes?', 'Ask the patient.', 1, 2, 'SYMPTOM', 'Yes', 'No', 'Unknown', ''),
-  (6, 'Seizures', 'Seizures', 'Is the patient having seizures?', 'Look for rhythmic jerking.', 0, 2, 'SIGN', 'Yes', 'No', 'Unknown', '');
+  (6, 'Seizures', 'Seizures', 'Is the patient having seizures?', 'Look for rhythmic jerking.', 0, 2, 'SIGN', 'Yes', 'No', 'Unknown', ''),
+  (7, 'Breathing Rate', 'Breathing Rate', 'Count the breaths for 30 seconds.', 'Very slow breathing suggests a sedating agent.', 0, 1, 'SIGN', 'Fast', 'Normal', 'Slow', ''),
+  (8, 'Heart Rate', 'Heart Rate', 'Take the pulse for 30 seconds.', 'Count the beats at the wrist or neck.', 0, 1, 'SIGN', 'Fast', 'Normal', 'Slow', ''),
+  (9, 'Excess Secretions', 'Excess Secretions', 'Is there drooling, tearing or a runny nose?', 'Look at the mouth, eyes and nose.', 0, 2, 'SIGN', 'Yes', 'No', 'Unknown', ''),
+  (10, 'Muscle Twitching', 'Muscle Twitching', 'Are there small twitches under the skin?', 'Look at the face and limbs.', 0, 2, 'SIGN', 'Yes', 'No', 'Unknown', ''),
+  (11, 'Skin Color', 'Skin Color', 'What color is the skin?', 'Check the lips and nail beds.', 0, 1, 'SIGN', 'Red/Flushed', 'Normal', 'Blue/Gray', ''),
+  (12, 'Vomiting', 'Vomiting', 'Has the patient vomited?', 'Ask bystanders too.', 0, 2, 'SIGN', 'Yes', 'No', 'Unknown', ''),
+  (13, 'Coughing', 'Coughing', 'Is the patient coughing?', 'Listen for a repeated cough.', 0, 2, 'SIGN', 'Yes', 'No', 'Unknown', ''),
+  (14, 'Headache', 'Headache', 'Does the patient report a headache?', 'Ask the patient.', 1, 2, 'SYMPTOM', 'Yes', 'No', 'Unknown', ''),
+  (15, 'Dizziness', 'Dizziness', 'Does the patient report feeling dizzy?', 'Ask the patient.', 1, 2, 'SYMPTOM', 'Yes', 'No', 'Unknown', ''),
+  (16, 'Burning Throat', 'Burning Throat', 'Does the patient report a burning nose or throat?', 'Ask the patient.', 1, 2, 'SYMPTOM', 'Yes', 'No', 'Unknown', '');
 INSERT INTO chemmist_question_type VALUES
   (1, 'Multiple choice'),
   (2, 'Yes/No');
@@ -1045,7 +1057,17 @@ INSERT INTO chemmist_flow VALUES
   (3, 3),
   (4, 4),
   (5, 5),
-  (6, 6);
+  (6, 6),
+  (7, 7),
+  (8, 8),
+  (9, 9),
+  (10, 10),
+  (11, 11),
+  (12, 12),
+  (13, 13),
+  (14, 14),
+  (15, 15),
+  (16, 16);
 INSERT INTO chemmist_answer VALUES
   (101, 1, 'Unconscious', 1),
   (102, 1, 'Alert', 2),
@@ -1064,7 +1086,37 @@ INSERT INTO chemmist_answer VALUES
   (503, 5, 'Unknown', 3),
   (601, 6, 'Yes', 1),
   (602, 6, 'No', 2),
-  (603, 6, 'Unknown', 3);
+  (603, 6, 'Unknown', 3),
+  (701, 7, 'Fast', 1),
+  (702, 7, 'Normal', 2),
+  (703, 7, 'Slow', 3),
+  (801, 8, 'Fast', 1),
+  (802, 8, 'Normal', 2),
+  (803, 8, 'Slow', 3),
+  (901, 9, 'Yes', 1),
+  (902, 9, 'No', 2),
+  (903, 9, 'Unknown', 3),
+  (1001, 10, 'Yes', 1),
+  (1002, 10, 'No', 2),
+  (1003, 10, 'Unknown', 3),
+  (1101, 11, 'Red/Flushed', 1),
+  (1102, 11, 'Normal', 2),
+  (1103, 11, 'Blue/Gray', 3),
+  (1201, 12, 'Yes', 1),
+  (1202, 12, 'No', 2),
+  (1203, 12, 'Unknown', 3),
+  (1301, 13, 'Yes', 1),
+  (1302, 13, 'No', 2),
+  (1303, 13, 'Unknown', 3),
+  (1401, 14, 'Yes', 1),
+  (1402, 14, 'No', 2),
+  (1403, 14, 'Unknown', 3),
+  (1501, 15, 'Yes', 1),
+  (1502, 15, 'No', 2),
+  (1503, 15, 'Unknown', 3),
+  (1601, 16, 'Yes', 1),
+  (1602, 16, 'No', 2),
+  (1603, 16, 'Unknown', 3);
 -- a path with constraint answers comes before the unconstrained path of the same question
 INSERT INTO chemmist_decision_path VALUES
   (1, 1, 2),
@@ -1097,12 +1149,13 @@ INSERT INTO chemmist_rule_answer VALUES
   (5, 101),
   (6, 601),
   (7, 103);
--- older rule form: question ids and answer texts; question id 1 in a later slot ends the list
+-- older rule form: question ids and answer texts; question id 1 in a later slot ends the list;
+-- confidences on 0-100 (the screen divides them by 10 and shows its scores times 10 in percent)
 INSERT INTO chemmist_rules VALUES
-  (1, 2, 'Pinpoint', 1, '', 1, '', 1, '', 1, '', 'Pesticide', 0, 0, 8, 0, 20),
-  (2, 3, 'Yes', 4, 'Yes', 1, '', 1, '', 1, '', 'Irritant Gas', 9, 0, 2, 0, 30),
-  (3, 1, 'Unconscious', 1, '', 1, '', 1, '', 1, '', 'Knockdown', 0, 5, 0, 8, 60),
-  (4, 5, 'Yes', 1, '', 1, '', 1, '', 1, '', 'Irritant Gas', 8, 2, 0, 0, 40);
+  (1, 2, 'Pinpoint', 1, '', 1, '', 1, '', 1, '', 'Pesticide', 0, 0, 80, 0, 20),
+  (2, 3, 'Yes', 4, 'Yes', 1, '', 1, '', 1, '', 'Irritant Gas', 90, 0, 20, 0, 30),
+  (3, 1, 'Unconscious', 1, '', 1, '', 1, '', 1, '', 'Knockdown', 0, 50, 0, 80, 60),
+  (4, 5, 'Yes', 1, '', 1, '', 1, '', 1, '', 'Irritant Gas', 80, 20, 0, 0, 40);
 INSERT INTO chemmist_sectorX_breakpoint VALUES
   (25, 1.0),
   (50, 0.75),
