@@ -183,7 +183,7 @@ namespace LORVIRA.Wiser.Tests
 			RadiationUnitType absorbed = RadiationUnitTypeDAO.GetRadiationUnitTypes()[0];
 			List<RadiationUnit> units = RadiationUnitDAO.GetRadiationUnitsByType(absorbed);
 			Assert.Equal(new[] { "Gy", "rad" }, units.Select(u => u.Abbreviation));
-			Assert.Equal(4, RadiationUnitMultipleDAO.GetRadiationUnitMultiplesByUnit(units[0]).Count);
+			Assert.Equal(3, RadiationUnitMultipleDAO.GetRadiationUnitMultiplesByUnit(units[0]).Count);
 			List<RadiationUnitConversion> conversions = RadiationUnitConversionDAO.GetRadiationUnitConversions(units[0]);
 			Assert.Equal(100.0, conversions.Single(c => c.DestinationRadiationUnit.Abbreviation == "rad").ConversionFactor);
 			Assert.True(conversions.Single(c => c.DestinationRadiationUnit.Abbreviation == "Sv").UseQualityFactor);

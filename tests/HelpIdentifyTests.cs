@@ -150,7 +150,8 @@ namespace LORVIRA.Wiser.Tests
 				Assert.Equal(new[] { "Sarin" }, Names(user.CurrentSearch.GetResults()));
 				Assert.Equal(new[] { "Chlorine" }, Names(user.CurrentSearch.GetHiddenSubstances()));
 
-				user.DeleteSearch("Wheezing");
+				// SaveSearchDlg replaces the name checkSearchNameExist found, whatever its case
+				user.DeleteSearch("WHEEZING");
 				Assert.Empty(user.Searches);
 			}
 			finally

@@ -63,6 +63,10 @@ namespace LORVIRA.Wiser.Tests
 
 			DataGridView results = (DataGridView)converter.Controls.Find("dgResults", true)[0];
 			string[] rows = results.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "=" + r.Cells[2].Value).ToArray();
+			// each unit once, in the From list and in the results
+			ComboBox from = (ComboBox)converter.Controls.Find("cbSourceUnits", true)[0];
+			Assert.Equal(from.Items.Count, from.Items.Cast<object>().Select(from.GetItemText).Distinct().Count());
+			Assert.Equal(rows.Length, rows.Distinct().Count());
 			Assert.Contains("rad=200", rows);
 			Assert.Contains("sievert - Neutrons=20", rows);
 			Assert.Equal(results.Rows[0].Cells[2].Value + " " + results.Rows[0].Cells[1].Value, converter.Controls.Find("txtResults", true)[0].Text);
@@ -85,6 +89,24 @@ namespace LORVIRA.Wiser.Tests
 		}
 
 		[Fact]
+		public void DocumentLinkOpensAReferenceViewerWindowWithTheTreeAtItsWidth()
+		{
+			// MainControl.ShowReferenceDoc with no viewer of the type open (a CHEMM-IST syndrome link)
+			ReferenceViewerTool tool = new ReferenceViewerTool();
+			tool.ShowDocument(ReferenceFactory.Instance.CreateDocument("chemmist_solvent.htm"));
+			Assert.Equal("CHEMM-IST Reference", tool.ToolTitle);
+			using (Form window = new Form { Width = 1000 })
+			{
+				tool.Dock = DockStyle.Fill;
+				window.Controls.Add(tool);
+				window.Show();
+				SplitContainer split = tool.Controls[0].Controls.OfType<SplitContainer>().Single();
+				Assert.Equal(200, split.Panel1.Width);
+				Assert.True(split.Panel2.Width > 700, "document pane " + split.Panel2.Width);
+			}
+		}
+
+		[Fact]
 		public void ErgToolFindsAMaterialByItsUnNumberAndShowsIt()
 		{
 			// The ERG tool itself is WPF (not made here): its row must name its class.
@@ -97,6 +119,7 @@ namespace LORVIRA.Wiser.Tests
 			Assert.Equal("Chlorine", chlorine.Name);
 			Assert.Equal("124", chlorine.FormattedGuidePage);
 			Assert.True(chlorine.HasTiipadData);
+			Assert.Equal("Hydrogen chloride, anhydrous", ErgMaterialDAO.FindMaterialBySearchID("UN 1050").Single().Name);
 
 			MaterialViewer viewer = new MaterialViewer();
 			viewer.Material = chlorine;

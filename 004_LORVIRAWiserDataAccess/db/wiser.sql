@@ -823,7 +823,14 @@ INSERT INTO erg_sorted_material VALUES
   (11, 6, '2915', '2915', 1, 'Radioactive material, Type A package', 2915, 163, 0, 0),
   (12, 6, 'Radioactive material, Type A package', 'RadioactivematerialTypeApackage', 2, 'Radioactive material, Type A package', 2915, 163, 0, 0),
   (13, 7, '2814', '2814', 1, 'Infectious substance, affecting humans', 2814, 158, 0, 0),
-  (14, 7, 'Infectious substance, affecting humans', 'Infectioussubstanceaffectinghumans', 2, 'Infectious substance, affecting humans', 2814, 158, 0, 0);
+  (14, 7, 'Infectious substance, affecting humans', 'Infectioussubstanceaffectinghumans', 2, 'Infectious substance, affecting humans', 2814, 158, 0, 0),
+  (15, 1, '1017', 'UN1017', 1, 'Chlorine', 1017, 124, 0, 1),
+  (16, 2, '1005', 'UN1005', 1, 'Ammonia, anhydrous', 1005, 125, 0, 1),
+  (17, 3, '2810', 'UN2810', 1, 'Sarin', 2810, 153, 0, 1),
+  (18, 4, '1809', 'UN1809', 1, 'Phosphorus trichloride', 1809, 137, 0, 1),
+  (19, 5, '1050', 'UN1050', 1, 'Hydrogen chloride, anhydrous', 1050, 125, 0, 1),
+  (20, 6, '2915', 'UN2915', 1, 'Radioactive material, Type A package', 2915, 163, 0, 0),
+  (21, 7, '2814', 'UN2814', 1, 'Infectious substance, affecting humans', 2814, 158, 0, 0);
 INSERT INTO erg_tiipad_distances VALUES
   (1, 1, NULL, '200 ft', '60 m', '0.2 mi', '0.3 km', '0.7 mi', '1.1 km', '1500 ft', '500 m', '1.9 mi', '3.0 km', '4.9 mi', '7.9 km', 0),
   (2, 2, NULL, '100 ft', '30 m', '0.1 mi', '0.1 km', '0.1 mi', '0.2 km', '500 ft', '150 m', '0.5 mi', '0.8 km', '1.3 mi', '2.0 km', 0),
@@ -1227,27 +1234,19 @@ INSERT INTO radiation_unit_multiple VALUES
   (6, 'giga', 'G', 1000000000.0),
   (7, 'centi', 'c', 0.01);
 INSERT INTO radiation_unit_multiple_key VALUES
-  (1, 1),
   (1, 2),
   (1, 3),
   (1, 7),
-  (2, 1),
   (2, 2),
-  (3, 1),
   (3, 2),
   (3, 3),
-  (4, 1),
   (4, 2),
-  (5, 1),
   (5, 4),
   (5, 5),
   (5, 6),
-  (6, 1),
   (6, 2),
   (6, 3),
-  (7, 1),
   (7, 2),
-  (8, 1),
   (8, 2);
 INSERT INTO radiation_quality_factor VALUES
   (1, 'X-rays, gamma rays', 1),

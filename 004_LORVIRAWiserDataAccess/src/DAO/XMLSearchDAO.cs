@@ -232,7 +232,8 @@ namespace LORVIRA.Wiser.DataAccess.DAO
             XmlNodeList searchesNL = this.xmlDoc.GetElementsByTagName(SEARCH_TAG);
             foreach (XmlNode n in searchesNL)
             {
-                if (key.Equals(n.Attributes.Item(0).Value))
+                // Case is ignored, as WiserUser.checkSearchNameExist finds the name to replace.
+                if (key.Equals(n.Attributes.Item(0).Value, StringComparison.InvariantCultureIgnoreCase))
                 {
                     // Removes only the first entry with that name; unknown names are ignored.
                     n.ParentNode.RemoveChild(n);

@@ -31,7 +31,8 @@ namespace LORVIRA.Wiser.GuiLayer.Controls
 			mBrowser = new WebBrowserWrapper();
 
 			mSplit.Dock = DockStyle.Fill;
-			mSplit.SplitterDistance = 200;
+			// The tree keeps its width (set once the viewer has its size, OnLoad); the document gets the rest.
+			mSplit.FixedPanel = FixedPanel.Panel1;
 			mTopicTree.Dock = DockStyle.Fill;
 			mTopicTree.HideSelection = false;
 			mTopicTree.AfterSelect += new TreeViewEventHandler(mTopicTree_AfterSelect);
@@ -41,6 +42,12 @@ namespace LORVIRA.Wiser.GuiLayer.Controls
 			mSplit.Panel1.Controls.Add(mTopicTree);
 			mSplit.Panel2.Controls.Add(mBrowser);
 			Controls.Add(mSplit);
+		}
+
+		protected override void OnLoad(System.EventArgs e)
+		{
+			base.OnLoad(e);
+			mSplit.SplitterDistance = 200;
 		}
 
 		public WiserMediator Mediator
@@ -81,8 +88,15 @@ namespace LORVIRA.Wiser.GuiLayer.Controls
 			}
 		}
 
+		/// <summary>
+		/// Shows the document; the viewer takes the document's topic type when it has another or none.
+		/// </summary>
 		public void ShowDocument(ReferenceDocument document)
 		{
+			if (!document.TopicType.Equals(mTopicType))
+			{
+				TopicType = document.TopicType;
+			}
 			mDocument = document;
 			mBrowser.SetHtmlSnippet(document.Title, document.Content, REFERENCE_CLASS, document.Images);
 		}
