@@ -37,8 +37,13 @@ namespace LORVIRA.Wiser.Tests
 			Assert.StartsWith("This program holds made-up sample data", WiserApp.GetDisclaimer());
 			Assert.Equal("4.6 sample", WiserApp.GetDatabaseVersion().DbVersion);
 			Assert.Equal("4.6 sample", VersionInfo.DbVersion);
-			Assert.Matches(@"^\d+\.\d+\.\d+$", VersionInfo.AppVersion);
-			Assert.Equal("Version " + VersionInfo.AppVersion + ", Database Version 4.6 sample", VersionInfo.VersionString());
+			// the program's version and names, read through Wiser.Logic as the formatter footer does
+			Assert.Equal("Version 1.0.0, Database Version 4.6 sample", VersionInfo.VersionString());
+			Assert.Equal("WISER for Windows", VersionInfo.ProductName);
+			// whichever part of the program reads them first
+			Func<Assembly, string> names = a => a.GetName().Version + " " + a.GetCustomAttribute<AssemblyProductAttribute>()?.Product + " " + a.GetCustomAttribute<AssemblyCompanyAttribute>()?.Company;
+			foreach (Type part in new[] { typeof(ApplicationPath), typeof(SubstanceDAO), typeof(VersionInfo), typeof(CommonGuiData), typeof(VersionChecker) })
+				Assert.Equal(names(typeof(HelpMenu).Assembly), names(part.Assembly));
 		}
 
 		// The controls' TrackEvent: every event is written with its label; only some notify.
@@ -123,9 +128,17 @@ namespace LORVIRA.Wiser.Tests
 					}
 				};
 				timer.Start();
-				menu.HelpMenuItem.MenuItems.Cast<MenuItem>().Single(i => i.Text == "Check for Updates...").PerformClick();
-				timer.Dispose();
+				MenuItem check = menu.HelpMenuItem.MenuItems.Cast<MenuItem>().Single(i => i.Text == "Check for Updates...");
+				check.PerformClick();
 				Assert.Equal("UpdateDialog: WISER Update", shown);
+
+				// a served version older than the program's is no update (a new file: the check leaves the old one open)
+				File.Delete(document);
+				File.WriteAllText(document, "<update><platform>Linux</platform><version>0.9.12</version></update>");
+				timer.Start();
+				check.PerformClick();
+				timer.Dispose();
+				Assert.Equal("WISER Update", shown);
 			} finally {
 				File.Delete(document);
 			}

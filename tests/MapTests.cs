@@ -117,6 +117,7 @@ namespace LORVIRA.Wiser.Tests
 			{
 				ElementCategory category = ElementCategoryDAO.FindElementCategoryByAbbreviation(c.Item1);
 				ElementProvider provider = ProviderFactory.Instance.GetElementProvider(category);
+				provider.UnitSystem = UnitSystem.English; // as SubstanceDataRenderer sets it
 				Assert.Equal(category.ProviderClassName, provider.GetType().Name);
 				Assert.Contains(c.Item3, provider.GetContent(SubstanceDAO.FindByID(c.Item2), category.ElementCategoryID).Html);
 			}
