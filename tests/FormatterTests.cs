@@ -42,11 +42,14 @@ namespace LORVIRA.Wiser.Tests
 			// NFPA diamond images and the style sheet, as NfpaDataFormatter and HtmlFormatter name them in the program.
 			WiserApp.Initialize();
 			ElementCategory nfpa = ElementCategoryDAO.FindElementCategoryByAbbreviation("NFPA");
-			string html = ProviderFactory.Instance.GetElementProvider(nfpa).GetContent(SubstanceDAO.FindByID(1), nfpa.ElementCategoryID).Html;
-			MatchCollection images = Regex.Matches(html, "SRC=\"([^\"]+)\"");
-			Assert.Equal(9, images.Count);
-			foreach (Match image in images)
-				Assert.True(File.Exists(image.Groups[1].Value), image.Value);
+			foreach (int substanceId in new[] { 1, 3 })
+			{
+				string html = ProviderFactory.Instance.GetElementProvider(nfpa).GetContent(SubstanceDAO.FindByID(substanceId), nfpa.ElementCategoryID).Html;
+				MatchCollection images = Regex.Matches(html, "SRC=\"([^\"]+)\"");
+				Assert.Equal(9, images.Count);
+				foreach (Match image in images)
+					Assert.True(File.Exists(image.Groups[1].Value), image.Value);
+			}
 			string css = Regex.Match(HtmlFormatter.FormatSnippet("x"), "href=\"file:///([^\"]+)\"").Groups[1].Value;
 			Assert.EndsWith("wiser.css", css);
 			Assert.True(File.Exists(css), css);

@@ -61,6 +61,7 @@ namespace LORVIRA.Wiser.Tests
 			Assert.Equal(new[] { "10045-97-3  Cesium-137", "1005  Ammonia, anhydrous", "1017  Chlorine" }, SubstanceDAO.FindSubstances("10", false).Take(3).Select(s => new KnownSubstanceSearchView(s).ToString()));
 			Assert.Equal("Chlorine", new KnownSubstanceSearchView(SubstanceDAO.FindSubstances("Chlorine", false).First()).ToString());
 			Assert.Equal("1017  Chlorine", ErgMaterialDAO.FindMaterialBySearchID("1017").Single().ToString());
+			Assert.Equal("Chlorine", ErgMaterialDAO.FindMaterialBySearchID("chlorine").Single().ToString());
 			Assert.Equal("Reference", ToolItem.RetrieveTopLevelItems()[0].ToString());
 		}
 

@@ -612,8 +612,8 @@ INSERT INTO substance_image VALUES
 -- NFPA
 INSERT INTO nfpa VALUES
   (1, 1, 3, 0, 0, 1, NULL),
-  (2, 2, 3, 1, 0, NULL, 'anhydrous'),
-  (3, 3, 4, 1, 1, NULL, NULL);
+  (2, 2, 3, 1, 0, 0, 'anhydrous'),
+  (3, 3, 4, 1, 1, 0, NULL);
 INSERT INTO nfpa_health_hazard VALUES
   (0, '0', 'Health: Minimal hazard'),
   (1, '1', 'Health: Slight hazard'),
@@ -633,6 +633,7 @@ INSERT INTO nfpa_instability_hazard VALUES
   (3, '3', 'Instability: Serious hazard'),
   (4, '4', 'Instability: Severe hazard');
 INSERT INTO nfpa_special_hazard VALUES
+  (0, NULL, NULL),
   (1, 'OX', 'Oxidizer'),
   (2, 'W', 'Reacts with water in an unusual or dangerous manner');
 

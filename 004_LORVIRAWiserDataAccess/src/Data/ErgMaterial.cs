@@ -161,11 +161,12 @@ namespace LORVIRA.Wiser.DataAccess.Data
 		}
 
 		/// <summary>
-		/// The list row: display identifier and name, as the known-substance search shows a material.
+		/// The list row: display identifier and name, as the known-substance search shows a material;
+		/// just the name when the identifier is the name.
 		/// </summary>
 		public override string ToString()
 		{
-			return DisplayIdentifier + "  " + Name;
+			return DisplayIdentifier == null || DisplayIdentifier == Name ? Name : DisplayIdentifier + "  " + Name;
 		}
 
 		public int MaterialId
