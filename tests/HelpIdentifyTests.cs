@@ -39,7 +39,7 @@ namespace LORVIRA.Wiser.Tests
 			Assert.Equal(new[] { "Gas 2", "Liquid 1", "Solid 0" }, search.GetSearchValuesForSubject(state).Cast<SearchQueryCount>().Select(v => v.SearchValueName + " " + v.Count));
 
 			search.AddSearchValue(Value(search, state, "Liquid"));
-			Assert.Equal(new[] { "Sarin" }, Names((ArrayList)search.GetResults().Clone()));
+			Assert.Equal(new[] { "Sarin" }, Names(search.GetResults()));
 			Assert.True(search.Dirty);
 		}
 
@@ -74,7 +74,7 @@ namespace LORVIRA.Wiser.Tests
 		{
 			Search search = new Search();
 			SearchSubject flammability = SearchSubject.FindByName("Flammability");
-			search.AddSearchValue((SearchValue)SearchValueDAO.GetSearchValuesForSubject(flammability).Cast<SearchValue>().Single(v => v.SearchValueName == "1"));
+			search.AddSearchValue(SearchValueDAO.GetSearchValuesForSubject(flammability).Cast<SearchValue>().Single(v => v.SearchValueName == "1"));
 			Assert.Equal(new[] { "Ammonia, anhydrous", "Sarin" }, Names(search.GetResults()));
 		}
 

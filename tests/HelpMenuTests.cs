@@ -115,30 +115,13 @@ namespace LORVIRA.Wiser.Tests
 			File.WriteAllText(document, "<update><platform>Linux</platform><version>99.0.0</version></update>");
 			try {
 				HelpMenu menu = new HelpMenu(null, 0, 0, false);
-				string shown = null;
-				Timer timer = new Timer { Interval = 200 };
-				timer.Tick += delegate {
-					foreach (Form form in Application.OpenForms) {
-						if (form is UpdateProgressDialog || !form.Visible)
-							continue;
-						shown = (form is UpdateDialog ? "UpdateDialog: " : "") + form.Text;
-						form.DialogResult = DialogResult.OK;
-						timer.Stop();
-						return;
-					}
-				};
-				timer.Start();
 				MenuItem check = menu.HelpMenuItem.MenuItems.Cast<MenuItem>().Single(i => i.Text == "Check for Updates...");
-				check.PerformClick();
-				Assert.Equal("UpdateDialog: WISER Update", shown);
+				Assert.Equal("UpdateDialog: WISER Update", UpdateTests.AnswerFirstDialog("WISER Update", check.PerformClick));
 
 				// a served version older than the program's is no update (a new file: the check leaves the old one open)
 				File.Delete(document);
 				File.WriteAllText(document, "<update><platform>Linux</platform><version>0.9.12</version></update>");
-				timer.Start();
-				check.PerformClick();
-				timer.Dispose();
-				Assert.Equal("WISER Update", shown);
+				Assert.Equal("WISER Update", UpdateTests.AnswerFirstDialog("WISER Update", check.PerformClick));
 			} finally {
 				File.Delete(document);
 			}

@@ -79,15 +79,5 @@ namespace LORVIRA.Wiser.Tests
 			Assert.Contains(list.GetSubstances(), s => s.Name == "Chlorine");
 			Assert.Equal(list.GetSubstances().Count, list.NumDisplaySubstances);
 		}
-
-		[Fact]
-		public void ProtectiveDistanceProviderShowsTheDistanceTableAndTheContainerTable()
-		{
-			ElementCategory category = ElementCategoryDAO.FindElementCategoryByAbbreviation("PROTD");
-			ElementProvider provider = ProviderFactory.Instance.GetElementProvider(category);
-			string html = provider.GetContent(SubstanceDAO.FindByID(1), category.ElementCategoryID).Html;
-			Assert.Contains("<td>1017</td><td>Chlorine</td>", html);
-			Assert.Contains("Rail tank car", html);
-		}
 	}
 }

@@ -107,6 +107,8 @@ namespace LORVIRA.Wiser.Tests
 				Tuple.Create("NFPA", 1, "alt=\"Health: 3\""),
 				Tuple.Create("AEGL", 1, "<th>AEGL 2</th><td>2.8</td>"),
 				Tuple.Create("PROTB", 5, "300 ft in all directions"),
+				Tuple.Create("PROTD", 1, "<td>1017</td><td>Chlorine</td>"),
+				Tuple.Create("PROTD", 1, "Rail tank car"),
 				Tuple.Create("DOT", 1, "TOXIC; may be fatal if inhaled"),
 				Tuple.Create("SCAT", 1, "<li>Toxic Industrial Chemicals</li>"),
 				Tuple.Create("WMD", 3, "<h3>Nerve Agents</h3>"),

@@ -40,9 +40,10 @@ namespace LORVIRA.Wiser.Tests
 		[Fact]
 		public void ReferenceToolArgsGiveTheTopicTypeTopicAndDocument()
 		{
-			ReferenceTopicType type = ReferenceToolFactory.CreateToolTopicType(ToolDAO.FindToolInfo(2));
+			ToolInfo reference = ToolDAO.FindToolInfo(2);
+			ReferenceTopicType type = ReferenceToolFactory.CreateToolTopicType(reference);
 			Assert.Equal("Reference", type.Title);
-			ReferenceArgs args = ReferenceFactory.Instance.CreateArgs(ToolDAO.FindToolInfo(2).Arg);
+			ReferenceArgs args = ReferenceFactory.Instance.CreateArgs(reference.Arg);
 			Assert.Equal("radiation_basics.htm", ReferenceFactory.Instance.CreateTopic(type, args.TopicTitle).Doc.FileName);
 			Assert.Equal("Decontamination", ReferenceFactory.Instance.CreateDocument(ReferenceFactory.Instance.CreateArgs(ToolDAO.FindToolInfo(7).Arg).FileName).Title);
 

@@ -23,18 +23,16 @@ namespace LORVIRA.Wiser.Tests
 			public override string DialogTitlePrefix { get { return "Test"; } }
 		}
 
-		// Runs the check as the Help menu does against a local version document. The first
-		// dialog after the progress dialog is answered OK (the update dialog) or closed (a
-		// message box); its title tells what the checker reported. Forms of other tests are left alone.
-		private static string Check(string versionDocument, string installedVersion, out bool upgrade)
+		// Runs the check while the first visible dialog whose title starts with titlePrefix, past the
+		// progress dialog, is answered OK (the update dialog) or closed (a message box); its title tells
+		// what the checker reported. Forms of other tests are left alone.
+		internal static string AnswerFirstDialog(string titlePrefix, Action check)
 		{
-			string file = Path.GetTempFileName();
-			File.WriteAllText(file, versionDocument);
 			string shown = null;
 			Timer timer = new Timer { Interval = 200 };
 			timer.Tick += delegate {
 				foreach (Form form in Application.OpenForms) {
-					if (form is UpdateProgressDialog || !form.Visible || !form.Text.StartsWith("Test Update")) {
+					if (form is UpdateProgressDialog || !form.Visible || !form.Text.StartsWith(titlePrefix)) {
 						continue;
 					}
 					shown = (form is UpdateDialog ? "UpdateDialog: " : "") + form.Text;
@@ -45,36 +43,29 @@ namespace LORVIRA.Wiser.Tests
 			};
 			timer.Start();
 			try {
-				upgrade = new LocalVersionChecker(new Uri(file).AbsoluteUri).CheckForNewVersion(installedVersion);
+				check();
 			} finally {
 				timer.Dispose();
-				File.Delete(file);
 			}
 			return shown;
 		}
 
-		[Fact]
-		public void NewerVersionOpensTheUpdateDialog()
+		// A newer version opens the update dialog; an equal one reports no update; a malformed document the error.
+		[Theory]
+		[InlineData("<update><platform>Linux</platform><version>2.1.10</version></update>", "UpdateDialog: Test Update", true)]
+		[InlineData("<update><platform>Linux</platform><version>2.1.9.4</version></update>", "Test Update", false)]
+		[InlineData("<update><version>3.0.0</update>", "Test Update Error", false)]
+		public void CheckReportsWhatTheVersionDocumentSays(string versionDocument, string expectedShown, bool expectedUpgrade)
 		{
-			bool upgrade;
-			Assert.Equal("UpdateDialog: Test Update", Check("<update><platform>Linux</platform><version>2.1.10</version></update>", "2.1.9", out upgrade));
-			Assert.True(upgrade);
-		}
-
-		[Fact]
-		public void EqualVersionReportsNoUpdate()
-		{
-			bool upgrade;
-			Assert.Equal("Test Update", Check("<update><platform>Linux</platform><version>2.1.9.4</version></update>", "2.1.9", out upgrade));
-			Assert.False(upgrade);
-		}
-
-		[Fact]
-		public void MalformedDocumentReportsTheError()
-		{
-			bool upgrade;
-			Assert.Equal("Test Update Error", Check("<update><version>3.0.0</update>", "2.1.9", out upgrade));
-			Assert.False(upgrade);
+			string file = Path.GetTempFileName();
+			File.WriteAllText(file, versionDocument);
+			bool upgrade = false;
+			try {
+				Assert.Equal(expectedShown, AnswerFirstDialog("Test Update", () => upgrade = new LocalVersionChecker(new Uri(file).AbsoluteUri).CheckForNewVersion("2.1.9")));
+			} finally {
+				File.Delete(file);
+			}
+			Assert.Equal(expectedUpgrade, upgrade);
 		}
 	}
 }

@@ -249,19 +249,12 @@ namespace LORVIRA.Wiser.DataAccess.DAO {
         }
 
         /// <summary>
-        /// Reads the material at the reader's current row.
-        /// </summary>
-        public static ErgMaterial CreateMaterial(IDataReader dataRdr) {
-            return ReadMaterial(dataRdr);
-        }
-
-        /// <summary>
         /// Reads an ErgMaterial at the current position of the data reader
         /// </summary>
         /// <param name="dataRdr">The IDataReader object that will read the current
         /// position of the ErgMaterial being read</param>
         /// <returns>ErgMaterial Object</returns>
-        private static ErgMaterial ReadMaterial(IDataReader dataRdr) {
+        internal static ErgMaterial ReadMaterial(IDataReader dataRdr) {
             ErgMaterial mat = new ErgMaterial();
             mat.MaterialId = (int)dataRdr["erg_material_id"];
             mat.Name = (string)dataRdr["name"];

@@ -12,8 +12,7 @@ namespace LORVIRA.Wiser.DataAccess.Util
 		{
 			EN_US = 1,
 			// US English under the names callers use for it.
-			US = EN_US,
-			English = EN_US
+			US = EN_US
 		}
 
 		/// <summary>

@@ -234,9 +234,9 @@ namespace LORVIRA.Wiser.Logic.Formatters {
             StringBuilder tempStr = new StringBuilder();
             // The class name is replaced into the prefix template rather than formatted in, so a
             // null class gives an empty class attribute instead of an exception.
-            tempStr.Append( FormatResource.BiblioDivPrefix.Replace( HtmlFormatterResource.DivClass , divClass ?? string.Empty ) );
+            tempStr.Append( FormatResource.BiblioDivPrefix.Replace( FormatResource.DivClass , divClass ?? string.Empty ) );
             tempStr.Append( divStr );
-            tempStr.Append( HtmlFormatterResource.DivSuffix );
+            tempStr.Append( FormatResource.DivSuffix );
             str.Append( tempStr.ToString() );
         } //end appendBiblioDiv().
 

@@ -166,18 +166,7 @@ namespace LORVIRA.Wiser.Logic.Formatters
         /// </summary>
         public static StringBuilder FormatGuide(ErgGuidePage ergGuide, bool includeHeader, bool hasTiipadData, UFLocale.Locale locale)
         {
-            List<ErgSentence> sentences = ergGuide.GetErgSentences(locale);
-            StringBuilder guideBuffer = FormatGuideSentences(ergGuide.GuidePageNumber,
-                sentences, ergGuide.MayPolymerize, includeHeader, hasTiipadData);
-
-            //handle blank guide pages
-            if (sentences.Count == 0)
-            {
-                guideBuffer.Append(CreateWrapper("Page Intentionally Left Blank",
-                    SENTENCECODE_MAJOR_SECTION));
-            }
-
-            return guideBuffer;
+            return FormatGuide(ergGuide, includeHeader, hasTiipadData);
         }
 
         /// <summary>

@@ -64,14 +64,5 @@ namespace LORVIRA.Wiser.Logic.Formatters {
                 return ResourceManager.GetString("ErgGuidePreface", resourceCulture);
             }
         }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to &lt;/td&gt;&lt;/tr&gt;&lt;/table&gt;.
-        /// </summary>
-        internal static string ErgPrintGuidePageTableEnd {
-            get {
-                return ResourceManager.GetString("ErgPrintGuidePageTableEnd", resourceCulture);
-            }
-        }
     }
 }

@@ -3,21 +3,16 @@ using System.Collections.Generic;
 using System.Text;
 using LORVIRA.Wiser.DataAccess.Data;
 using LORVIRA.Wiser.DataAccess.DAO;
-using LORVIRA.Wiser.DataAccess.Util;
 using LORVIRA.Wiser.Logic.Formatters;
 
 namespace LORVIRA.Wiser.Logic.Providers
 {
-    public class SubstanceImageProvider : ElementProvider
+    public class SubstanceImageProvider : SimpleProvider
     {
         private SubstanceImageDAO mSubstanceImageDAO = new SubstanceImageDAO();
         private UnitsOfMeasure mDistanceUnits;
 
-        public UnitSystem UnitSystem { get; set; }
-
-        public UFLocale.Locale Locale { get; set; } = UFLocale.preferred;
-
-        public ProviderContent GetContent(Substance substance, int elementCatId)
+        public override ProviderContent GetContent(Substance substance, int elementCatId)
         {
             return GetContent(substance, elementCatId, false);
         }

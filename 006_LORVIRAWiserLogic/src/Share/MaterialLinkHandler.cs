@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Specialized;
 using System.Web;
 using LORVIRA.Wiser.DataAccess.Data;
@@ -13,6 +14,13 @@ namespace LORVIRA.Wiser.Logic.Share
 		private const string UN_NUMBER = "unNumber";
 
 		protected override string PATH => "/material";
+
+		public Uri buildUri(ErgMaterial material)
+		{
+			UriBuilder tUriBuilder = uriBuilder;
+			tUriBuilder.Query = this.fillCommonQueryItems(material).ToString();
+			return tUriBuilder.Uri;
+		}
 
 		public NameValueCollection fillCommonQueryItems(ErgMaterial material)
 		{

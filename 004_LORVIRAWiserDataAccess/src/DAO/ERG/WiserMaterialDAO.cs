@@ -22,7 +22,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO.ERG
                     ErgMaterialDAO.SubstanceToMaterialKeyTable.SUBSTANCE_ID,
                     "@substance")
             ).AddIntParam("@substance", substance.SubstanceID)
-            .Find(ErgMaterialDAO.CreateMaterial);
+            .Find(ErgMaterialDAO.ReadMaterial);
         }
     }
 }

@@ -83,7 +83,7 @@ namespace LORVIRA.Wiser.Logic.Formatters.ERG
             {
                 StringBuilder parsedGuidePage = FormatGuide(guidePage, true, hasTiipadData, locale);
                 // Closes the table that FormatGuide leaves open.
-                parsedGuidePage.Append(LORVIRA.Wiser.Logic.Formatters.GuidePageDataFormatterResource.ErgPrintGuidePageTableEnd);
+                parsedGuidePage.Append(Properties.Resources.ErgPrintGuidePageTableEnd);
                 if (hasGuidePage)
                 {
                     parsedGuidePage.Append("<a href=\"#top\">Go to top</a><br/>");

@@ -70,7 +70,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls
         /// </summary>
         public Uri Share()
         {
-            return Material == null ? null : new MaterialLink().BuildUri(Material);
+            return Material == null ? null : new MaterialLinkHandler().buildUri(Material);
         }
 
         private void OnPropertyChanged(PropertyChangedEventArgs e)
@@ -79,16 +79,5 @@ namespace LORVIRA.Wiser.GuiLayer.Controls
         }
 
         public event PropertyChangedEventHandler PropertyChanged;
-
-        // the material link of the share handlers, built from its query items
-        private class MaterialLink : MaterialLinkHandler
-        {
-            public Uri BuildUri(ErgMaterial material)
-            {
-                UriBuilder builder = uriBuilder;
-                builder.Query = fillCommonQueryItems(material).ToString();
-                return builder.Uri;
-            }
-        }
     }
 }

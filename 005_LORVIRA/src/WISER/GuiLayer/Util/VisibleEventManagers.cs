@@ -40,11 +40,6 @@ namespace LORVIRA.Wiser.GuiLayer.Util
             sub.Detach = () => source.HistorySetChanged -= sub.OnEvent;
             source.HistorySetChanged += sub.OnEvent;
         }
-
-        public static void RemovePropertyChangedSubscription(INotifyHistorySetChanged source, EventHandler handler)
-        {
-            VisibleSubscription.Remove(source, handler);
-        }
     }
 
     /// <summary>

@@ -15,7 +15,6 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.HelpIdentify
 	{
         private SearchValueTab categoryTab = null;
 
-        private System.ComponentModel.IContainer components;
         private ComboBox cmbCategories;
         private Panel pnlCategories;
         private CheckedListBox chlstCategorySearchVals;
@@ -61,15 +60,6 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.HelpIdentify
                 this.categoryTab.SearchValueListItemCheck(e);
                 Cursor.Current = Cursors.Default;
             }
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         private void InitializeComponent()

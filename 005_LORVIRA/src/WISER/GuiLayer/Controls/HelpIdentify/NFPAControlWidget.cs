@@ -16,7 +16,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.HelpIdentify
     /// (health left, flammability top, instability right, special bottom). Choosing a value puts it
     /// in the current search in place of that subject's earlier one; the blank entry takes it out.
     /// </summary>
-    public class NFPAControl : UserControl
+    public class NFPAControl : WISERControlBase
     {
         private static readonly Point[] POSITIONS = { new Point(40, 145), new Point(145, 40), new Point(250, 145), new Point(145, 250) };
         private static readonly Color[] COLORS = { Color.RoyalBlue, Color.Red, Color.Gold, Color.White };
@@ -61,13 +61,6 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.HelpIdentify
                 i++;
             }
         }
-
-        /// <summary>
-        /// When true, F1 opens the help at HelpTopic.
-        /// </summary>
-        public bool F1HelpEnabled { get; set; }
-
-        public WISERHelp.WISERHelpTopics HelpTopic { get; set; }
 
         /// <summary>
         /// When true, ResetHazardValues reads each subject's values again, with the number of

@@ -53,10 +53,8 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.WebBrowser
                     File.WriteAllBytes(Path.Combine(mFolder, image.ImageFileName), image.Image);
 
             string page = Path.Combine(mFolder, "page.htm");
-            // The title comes encoded for an attribute value (PrintFormatter.FormatTitle): decoded once,
-            // it is the element text the formatter meant.
             File.WriteAllText(page, "<html><head><meta http-equiv=\"X-UA-Compatible\" content=\"IE=edge\"/><title>" +
-                System.Net.WebUtility.HtmlDecode(title) + "</title></head><body><div class=\"" + cssClass + "\">" + html + "</div></body></html>");
+                title + "</title></head><body><div class=\"" + cssClass + "\">" + html + "</div></body></html>");
             mBrowser.Navigate(new Uri(page));
         }
 
