@@ -99,7 +99,7 @@ namespace LORVIRA.Wiser.GuiElements.Controls
                     // roots is checked in each place.
                     foreach (TreeNode node in Nodes)
                     {
-                        tn = FindTreeNode(node, cat);
+                        tn = cat.Equals(node.Tag) ? node : FindTreeNode(node, cat);
                         if (tn != null)
                         {
                             // Setting Checked in code raises AfterCheck with an Unknown action,
