@@ -70,9 +70,9 @@ namespace LORVIRA.Wiser.DataAccess.DAO
                 while (dataRdr.Read())
                 {
                     int rowDecisionPathId = QueryUtil.GetInt(dataRdr, 0);
-                    // Reaching a new path id closes the previous path, but only when answers are
-                    // still pending in orSet.
-                    if (rowDecisionPathId != prevDecisionPathId && orSet.Count > 0)
+                    // Reaching a new path id closes the previous path, whether or not it has
+                    // answers pending in orSet.
+                    if (rowDecisionPathId != prevDecisionPathId && prevDecisionPathId != -1)
                     {
                         if (orSet.Count > 0)
                         {
