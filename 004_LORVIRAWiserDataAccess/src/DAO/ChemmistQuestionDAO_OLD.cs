@@ -122,7 +122,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
             answers.Add(answer);
             answer = (string)dataRdr[COLUMN_ANSWER3];
             answers.Add(answer);
-            answer = (string)dataRdr[COLUMN_ANSWER4];
+            answer = dataRdr[COLUMN_ANSWER4] as string;
             if (answer != null && answer.Length > 0)
             {
                 answers.Add(answer);
@@ -155,8 +155,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
 
             IDbConnection connection = DbConnectionFactory.Instance.GetConnection();
 
-            // Unlike the list methods, there is no finally block here, so this reader and
-            // connection are not closed in this method.
+            // As in the list methods, the finally block closes this reader and connection.
             try
             {
                 using (IDbCommand dbCommand = connection.CreateCommand())
@@ -184,6 +183,18 @@ namespace LORVIRA.Wiser.DataAccess.DAO
             catch (Exception e)
             {
                 throw new DataAccessException("Error findQuestionTypeByID" , e);
+            }
+            finally
+            {
+                if (dataRdr != null)
+                {
+                    dataRdr.Close();
+                }
+
+                if (connection != null)
+                {
+                    DbConnectionFactory.Close(connection);
+                }
             }
 
             return questionType;
