@@ -211,6 +211,17 @@ namespace LORVIRA.Wiser.DataAccess.DAO
             {
                 throw new DataAccessException("Error findQuestionByID", e);
             }
+            finally
+            {
+                if (DataRdr != null)
+                {
+                    DataRdr.Close();
+                }
+                if (dbConn != null)
+                {
+                    DbConnectionFactory.Close(dbConn);
+                }
+            }
 
 
             return result;
