@@ -57,9 +57,9 @@ namespace LORVIRA.Wiser.DataAccess.DAO
         /// <returns></returns>
         private static ErgBleve ReadBleve(IDataReader dataRdr)
 		{
-            // The erg_bleve_id is selected but never copied, so ErgBleveId stays 0 on every record
-            // returned.
+            // The erg_bleve_id is copied into ErgBleveId on every record returned.
             ErgBleve thisBleve = new ErgBleve();
+            thisBleve.ErgBleveId = Convert.ToInt32(dataRdr["erg_bleve_id"]);
 
             // Direct string casts throw on a NULL column; the callers wrap that as
             // DataAccessException.
