@@ -242,7 +242,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
                     dataRdr = dbCmd.ExecuteReader ();
                 }
 
-                if (dataRdr.Read ()) {
+                if (dataRdr.Read () && dataRdr ["guide_number"] != DBNull.Value) {
                     guideInfo.GuidePageNumber = (int)dataRdr ["guide_number"];							
                     guideInfo.MayPolymerize = (((byte)dataRdr ["may_polymerize"]) == 0 ? false : true);
                 }
