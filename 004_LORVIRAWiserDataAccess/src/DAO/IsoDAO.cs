@@ -133,10 +133,9 @@ namespace LORVIRA.Wiser.DataAccess.DAO
                 // before the gas lookups open another one.
                 tiipadList = FindIsoBySubstance(substance);
                 connection = DbConnectionFactory.Instance.GetConnection();
-                // Adding to tiipadList inside this foreach changes the collection being
-                // enumerated. ArrayList's enumerator then throws on the next MoveNext, and the
-                // catch wraps that exception.
-                foreach (Tiipad tiipad in tiipadList)
+                // This foreach enumerates a copy of tiipadList, so adding to tiipadList inside it
+                // leaves the enumeration undisturbed.
+                foreach (Tiipad tiipad in tiipadList.ToArray())
                 {
                     using (IDbCommand cmd = connection.CreateCommand())
                     {
