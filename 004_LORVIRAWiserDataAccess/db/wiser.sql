@@ -73,7 +73,7 @@ CREATE TABLE element_category (element_category_id INT, name TEXT, abbreviation 
 CREATE TABLE element (element_id INT, substance_id INT, element_category_id INT, position INT, wiser_data BLOB);
 CREATE TABLE element_biblio (element_id INT, biblio_id INT);
 CREATE TABLE keyinfo (keyinfo_id INT, substance_id INT, wiser_data BLOB, biblio_id INT);
-CREATE TABLE menu_item (menu_item_id INT, name TEXT, short_name TEXT, parent_menu_item_id INT, element_category_id INT, display_order INT);
+CREATE TABLE menu_item (menu_item_id INT, name TEXT, short_name TEXT, parent_menu_item_id INT, element_category_id INT, display_order INT, feature_id INT);
 CREATE TABLE profile (profile_id INT, name TEXT, icon_resource_name TEXT, description TEXT, display_order INT);
 CREATE TABLE profile_menu_item_key (profile_id INT, menu_item_id INT);
 CREATE TABLE substance_cat_menu_item_key (substance_category_id INT, menu_item_id INT);
@@ -445,7 +445,7 @@ INSERT INTO keyinfo VALUES
 
 -- menu: top-level items carry an element category and a row per profile; containers have none
 -- display_order runs over the whole menu so that every container comes before its children
-INSERT INTO menu_item VALUES
+INSERT INTO menu_item (menu_item_id, name, short_name, parent_menu_item_id, element_category_id, display_order) VALUES
   (100, 'Key Info', 'Key Info', NULL, 1, 1),
   (101, 'Substance Identification', 'ID', NULL, 2, 2),
   (102, 'Protective Distance', 'Prot. Dist.', NULL, 8, 3),

@@ -31,6 +31,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO {
 			") OR(" +
 			"((parent_menu_item_id IS NULL AND element_category_id IS NULL) OR" +
 				"(parent_menu_item_id IS NOT NULL)) AND (pmi.profile_id is NULL OR pmi.profile_id = @profileId)))" +
+			"@featureWhere " +
 			"ORDER BY m.display_order";
 
 		private const string SUBSTANCE_SET_TAG = "@substanceIdSet";
