@@ -258,9 +258,11 @@ namespace LORVIRA.Wiser.DataAccess.DAO
             Substance s = null;
             IDataReader dataRdr = null;
             IDbConnection connection = DbConnectionFactory.Instance.GetConnection();
-            // This method has no try/finally, unlike the others. The reader and connection are not
-            // closed through DbConnectionFactory.Close here, and exceptions reach the caller
-            // unwrapped.
+            // This method has no catch, unlike the others. The reader and connection are closed
+            // through DbConnectionFactory.Close in the finally block, and exceptions reach the
+            // caller unwrapped.
+            try
+            {
             using (IDbCommand cmd = connection.CreateCommand())
             {
                 IDbDataParameter param1 = cmd.CreateParameter();
@@ -357,6 +359,15 @@ namespace LORVIRA.Wiser.DataAccess.DAO
                 if (s == null)
                     s = FindByID(substanceId);
             }
+            }
+            finally
+            {
+                if (dataRdr != null)
+                    dataRdr.Close();
+
+                if (connection != null)
+                    DbConnectionFactory.Close(connection);
+            }
 
             return s;
         }
@@ -371,6 +382,8 @@ namespace LORVIRA.Wiser.DataAccess.DAO
 
             IDataReader dataRdr = null;
             IDbConnection connection = DbConnectionFactory.Instance.GetConnection();
+            try
+            {
             using (IDbCommand cmd = connection.CreateCommand())
             {
                 cmd.CommandText = @"SELECT substance_id, substance_name, substance_type_id,
@@ -386,6 +399,15 @@ namespace LORVIRA.Wiser.DataAccess.DAO
 
                 while (dataRdr.Read())
                     result.Add(CreateSortedSubstance(dataRdr));
+            }
+            }
+            finally
+            {
+                if (dataRdr != null)
+                    dataRdr.Close();
+
+                if (connection != null)
+                    DbConnectionFactory.Close(connection);
             }
 
             return result;
@@ -1448,6 +1470,8 @@ namespace LORVIRA.Wiser.DataAccess.DAO
 
             IDbConnection connection = DbConnectionFactory.Instance.GetConnection();
 
+            try
+            {
             using (IDbCommand cmd = connection.CreateCommand())
             {
                 cmd.CommandText = query;
@@ -1481,9 +1505,17 @@ namespace LORVIRA.Wiser.DataAccess.DAO
                 dataRdr = cmd.ExecuteReader();
 
                 // A pair is valid when at least one joined row exists, and duplicates do not
-                // matter. This method has no finally, so the reader and connection are not
-                // explicitly closed here.
+                // matter. The reader and connection are closed in the finally block below.
                 isValid = dataRdr.Read();
+            }
+            }
+            finally
+            {
+                if (dataRdr != null)
+                    dataRdr.Close();
+
+                if (connection != null)
+                    DbConnectionFactory.Close(connection);
             }
 
             return isValid;
