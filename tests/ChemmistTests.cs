@@ -125,12 +125,12 @@ namespace LORVIRA.Wiser.Tests
 			Assert.Equal(new[] { "Unconscious", "Alert", "Confused/Lethargic" }, mFlow[0].AnswerList);
 
 			Assert.True(Answer("Unconscious"));
-			Assert.Equal(new[] { 8.0333, 0.0333, 5.0333, 0.0333 }, mScores);
+			Assert.Equal(new[] { 8.0156, 0.0156, 5.0156, 0.0156 }, mScores);
 			Assert.Equal("Pupil Size", Current);
 
 			// A fired rule below the sector X threshold switches off the knockdown rule (60).
 			Assert.True(Answer("Pinpoint"));
-			Assert.Equal(new[] { 0.0125, 8.0125, 0.0125, 0.0125 }, mScores);
+			Assert.Equal(new[] { 0.0087, 8.0087, 0.0087, 0.0087 }, mScores);
 			Assert.Equal("N", mFired[3]);
 			Assert.Equal("Wheezing", Current);
 
@@ -150,7 +150,7 @@ namespace LORVIRA.Wiser.Tests
 			Assert.True(Answer("Yes"));
 			Assert.Equal("Eye Irritation", Current);
 			Assert.True(Answer("yes"));
-			Assert.Equal(new[] { 0.0167, 0.0167, 2.0167, 8.0167 }, mScores);
+			Assert.Equal(new[] { 0.0108, 0.0108, 2.0108, 8.0108 }, mScores);
 			Assert.Equal("Seizures", Current);
 			Assert.True(AnswerAll("No Fast Normal Yes No Normal No Yes No No Yes"));
 			Assert.Equal(14, mHistory.Count);
@@ -208,7 +208,7 @@ namespace LORVIRA.Wiser.Tests
 			Assert.False(wheezingAndBreath.testFromAllQuestion(mHistory));
 			mHistory["Shortness of Breath"] = new ChemmistAnswerIDText { AnswerText = "Yes" };
 			Assert.True(wheezingAndBreath.testFromAllQuestion(mHistory));
-			Assert.Equal(7, wheezingAndBreath.multiplier(), 6);
+			Assert.Equal(10.699662, wheezingAndBreath.multiplier(), 6);
 		}
 
 		[Fact]

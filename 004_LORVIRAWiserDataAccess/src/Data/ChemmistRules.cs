@@ -79,7 +79,7 @@ namespace LORVIRA.Wiser.DataAccess.Data {
 			double ret = 0.0;
 			double mean = 0.0;
 			mean = meanOfConfidenceLevels();
-			ret = confidenceIrritantgas - mean + (confidenceKnockdown - mean) + (confidencePesticide - mean) + (confidenceSolvent - mean);
+			ret = Math.Sqrt(((confidenceIrritantgas - mean) * (confidenceIrritantgas - mean) + (confidenceKnockdown - mean) * (confidenceKnockdown - mean) + (confidencePesticide - mean) * (confidencePesticide - mean) + (confidenceSolvent - mean) * (confidenceSolvent - mean)) / 4);
 			return ret;
 		}
 
