@@ -126,19 +126,21 @@ namespace LORVIRA.Wiser.DataAccess.Data
             reader.ReadStartElement();
 
             if (!reader.IsEmptyElement) {
-                // Loops until the reader is back on the ElementCategory element name; any other
-                // element name is not consumed here.
-                while (reader.Name != typeof(ElementCategory).Name) {
+                // Loops until the reader reaches the end of the wrapper element; any other
+                // node is skipped.
+                while (reader.NodeType != XmlNodeType.EndElement && !reader.EOF) {
                     if (reader.Name == ElementCategory.ID_ELEMENT) {
                         try {
-                            // ReadElementContentAsInt advances past the ID element, which is what
+                            // ReadElementContentAsString advances past the ID element, which is what
                             // moves the loop forward.
-                            deserializedCategory = ElementCategory.FindById(reader.ReadElementContentAsInt());
+                            deserializedCategory = ElementCategory.FindById(XmlConvert.ToInt32(reader.ReadElementContentAsString()));
                         } catch (DataAccessException dae) {
                             ElementCategory.logger.Error("Deserialization error: Cannot find category with serialized ID", dae);
                         } catch (Exception iae) {
                             ElementCategory.logger.Error("Deserialization error: Cannot read the serialized ID as an integer", iae);
                         }
+                    } else {
+                        reader.Skip();
                     }
                 }
 
