@@ -185,9 +185,8 @@ namespace LORVIRA.Wiser.DataAccess.Data
 
         public override int GetHashCode()
         {
-            // Mixes in base.GetHashCode, which is per instance, so two images that are Equal by id
-            // can hash differently. Hash-based collections will not match them by id.
-            return base.GetHashCode() ^ ergImageId;
+            // Depends only on ErgImageId, matching Equals, so images that are Equal by id hash alike.
+            return ergImageId.GetHashCode();
         }
         #endregion
     }
