@@ -149,13 +149,13 @@ namespace LORVIRA.Wiser.DataAccess.Data
         private static bool table3DistEqual(ErgTable3 t1, ErgTable3 t2)
         {
             bool containerTypeEq = (t1.ErgTable3ContainerTypeId == t2.ErgTable3ContainerTypeId);
-            bool isolateEq = (t1.IsolateDist.Equals(t2.IsolateDist));
-            bool dayLowEq = (t1.ProtDayLow.Equals(t2.ProtDayLow));
-            bool dayModEq = (t1.ProtDayMod.Equals(t2.ProtDayMod));
-            bool dayHighEq = (t1.ProtDayHigh.Equals(t2.ProtDayHigh));
-            bool nightLowEq = (t1.ProtNightLow.Equals(t2.ProtNightLow));
-            bool nightModEq = (t1.ProtNightMod.Equals(t2.ProtNightMod));
-            bool nightHighEq = (t1.ProtNightHigh.Equals(t2.ProtNightHigh));
+            bool isolateEq = (t1.IsolateDist != null && t1.IsolateDist.Equals(t2.IsolateDist));
+            bool dayLowEq = (t1.ProtDayLow != null && t1.ProtDayLow.Equals(t2.ProtDayLow));
+            bool dayModEq = (t1.ProtDayMod != null && t1.ProtDayMod.Equals(t2.ProtDayMod));
+            bool dayHighEq = (t1.ProtDayHigh != null && t1.ProtDayHigh.Equals(t2.ProtDayHigh));
+            bool nightLowEq = (t1.ProtNightLow != null && t1.ProtNightLow.Equals(t2.ProtNightLow));
+            bool nightModEq = (t1.ProtNightMod != null && t1.ProtNightMod.Equals(t2.ProtNightMod));
+            bool nightHighEq = (t1.ProtNightHigh != null && t1.ProtNightHigh.Equals(t2.ProtNightHigh));
 
             return (containerTypeEq && isolateEq && dayLowEq && dayModEq && dayHighEq && nightLowEq && nightModEq && nightHighEq);
         }
