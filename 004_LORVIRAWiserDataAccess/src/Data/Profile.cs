@@ -70,7 +70,7 @@ namespace LORVIRA.Wiser.DataAccess.Data
 
         public override int GetHashCode()
         {
-            return base.GetHashCode() ^ this.mProfileId;
+            return this.mProfileId.GetHashCode();
         }
     }
 }
