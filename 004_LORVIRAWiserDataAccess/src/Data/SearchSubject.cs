@@ -68,7 +68,7 @@ namespace LORVIRA.Wiser.DataAccess.Data
 
         public override int GetHashCode()
         {
-            return base.GetHashCode() ^ this.searchSubjectID;
+            return this.searchSubjectID.GetHashCode();
         }
     }
 }
