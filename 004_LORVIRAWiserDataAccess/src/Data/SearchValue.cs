@@ -95,7 +95,7 @@ namespace LORVIRA.Wiser.DataAccess.Data
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode() ^ this.searchValueID;
+			return this.searchValueID.GetHashCode();
 		}
 
 		public class TransportComparer : IComparer
