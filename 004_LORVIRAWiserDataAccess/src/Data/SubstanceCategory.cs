@@ -280,6 +280,7 @@ namespace LORVIRA.Wiser.DataAccess.Data
 		protected virtual void PopulateChildren()
 		{
 			children.AddRange(SubstanceCategoryDAO.FindChildren(this));
+			childrenAssigned = true;
 		}
 
 		/// <summary>
