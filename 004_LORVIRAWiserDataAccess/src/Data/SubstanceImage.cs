@@ -208,10 +208,13 @@ namespace LORVIRA.Wiser.DataAccess.Data
 				mId = image.Id;
 				mTitle = image.Title;
 				mDescription = image.Description;
-				// This goes through the ImageThumb and ImageThumbFileName getters, so the copied
-				// values already carry the full-image fallback and the "images/" prefix.
-				mImageThumb = image.ImageThumb;
-				mImageThumbFileName = image.ImageThumbFileName;
+				// The thumbnail fields are copied directly, so the fallback and the "images/" prefix
+				// are applied only by the getters of this instance.
+				mImageThumb = image.mImageThumb;
+				mImageThumbFileName = image.mImageThumbFileName;
+				mImageThumbWidth = image.ImageThumbWidth;
+				mImageThumbHeight = image.ImageThumbHeight;
+				mImage = image.Image;
 				mImageFileName = image.ImageFileName;
 				mBibliography = image.Bibliography;
                 mOid = image.Oid;
