@@ -83,6 +83,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls
 
 			// Top-level items come from the provider for the current profile.
 			ArrayList topLevelItems = mElementProvider.GetMenuItems(GuiData.State.Profile);
+			Nodes.Clear();
 			TreeNode node;
 			foreach (DataMenuItem item in topLevelItems)
 			{
