@@ -69,7 +69,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.HelpIdentify
                 UpdateSearchControl(eventArgs.NewSearch);
             } else {
                 mUpdatePending = true;
-                mUpdateIsReset = eventArgs.NewSearch;
+                mUpdateIsReset |= eventArgs.NewSearch;
             }
         }
 
@@ -78,6 +78,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.HelpIdentify
             if (Visible && mUpdatePending) {
                 UpdateSearchControl(mUpdateIsReset);
                 mUpdatePending = false;
+                mUpdateIsReset = false;
             }
         }
     }
