@@ -43,7 +43,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.HelpIdentify {
         }
 
         private void NewSearchCommand_Executed(object sender, ExecutedRoutedEventArgs e) {
-            // A clean search is not replaced here; a dirty one is replaced only after the user
+            // A clean search is replaced at once; a dirty one is replaced only after the user
             // confirms.
             if (CommonGuiData.WiserUser.CurrentSearch.Dirty) {
                 MessageBoxResult result = MessageBox.Show(HI_UNSAVED_LOST,
@@ -52,6 +52,8 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.HelpIdentify {
                 if (result == MessageBoxResult.Yes) {
                     CommonGuiData.WiserUser.NewSearch();
                 }
+            } else {
+                CommonGuiData.WiserUser.NewSearch();
             }
         }
 
