@@ -111,9 +111,11 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.HelpIdentify
 			{
 				ArrayList vals = CommonGuiData.WiserUser.CurrentSearch.GetSelectedErgImageSearchValues();
 				ErgImage img = null;
+				mSelectedSearchVal = null;
 
 				if (vals.Count > 0)
 				{
+					mSelectedSearchVal = (SearchValue) vals[0];
 					img = ErgImage.RetrieveImage((SearchValue) vals[0]);
 				}
 
