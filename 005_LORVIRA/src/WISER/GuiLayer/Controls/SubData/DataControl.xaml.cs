@@ -256,10 +256,10 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
             printRenderer.PrintedCas = mSubstance.CASNumber;
 
             // The alias row is visible only for alias identifiers; in that case the trimmed
-            // substance name is printed as the alias.
+            // alias identifier is printed as the alias.
             if (mAliasText.Visibility == Visibility.Visible)
             {
-                printRenderer.PrintedAlias = mSubstance.Name.Trim();
+                printRenderer.PrintedAlias = mSubstance.Identifier.Trim();
             }
 
 			printRenderer.ShowPrintPreview();
