@@ -41,8 +41,8 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
         /// </summary>
         public override bool Equals(object obj)
         {
-            DataMenuItemView other = (DataMenuItemView)obj;
-            return obj != null && DataMenuItem.Equals(other.DataMenuItem);
+            DataMenuItemView other = obj as DataMenuItemView;
+            return other != null && DataMenuItem.Equals(other.DataMenuItem);
         }
 
         public override int GetHashCode()
