@@ -41,7 +41,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
                 bool flag = false;
                 // Export is offered only while the protective-distance renderer was the last one
                 // handed out and it is currently showing its map.
-                if (currentRenderer == this.mProtRenderer && this.mProtRenderer.CanExportKML)
+                if (this.mProtRenderer != null && currentRenderer == this.mProtRenderer && this.mProtRenderer.CanExportKML)
                 {
                     flag = true;
                 }
