@@ -240,7 +240,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.Tabs
 
             // Only replaces the "Loading..." placeholder, so content already set on the tab before
             // Loaded is kept.
-            if (mSelectedTab == null || mDefaultContent.Equals(mSelectedTab.Child))
+            if (mSelectedTab != null && mDefaultContent.Equals(mSelectedTab.Child))
             {
                 if (InitialContent != null)
                     mSelectedTab.Child = InitialContent;
