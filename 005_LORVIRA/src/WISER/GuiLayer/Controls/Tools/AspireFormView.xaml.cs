@@ -189,7 +189,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.Tools
                 if (mMinutesInput.Text.Length > 4) mMinutesInput.Text = mMinutesInput.Text.Substring(0, 4);
 
                 mMinutes = Convert.ToInt32(mMinutesInput.Text);
-                UpdateRecommendations(false);
+                UpdateRecommendations(mVolatilityUnknown.IsChecked == true);
 
                 // The identity question appears once minutes exceed zero. Nothing here hides it
                 // again.
@@ -420,7 +420,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.Tools
 
         private void mRecommendationsSection_IsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
-            if (mRecommendationsSection.Visibility == Visibility.Visible) UpdateRecommendations(false); 
+            if (mRecommendationsSection.Visibility == Visibility.Visible) UpdateRecommendations(mVolatilityUnknown.IsChecked == true); 
         }
 
         private void UpdateRecommendations(bool optionalNoInfo = false)
@@ -556,7 +556,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.Tools
         /// </summary>
         private void UserControl_IsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
-            UpdateRecommendations();
+            UpdateRecommendations(mVolatilityUnknown.IsChecked == true);
         }
 
         private void mRecommendationsSection_LayoutUpdated(object sender, EventArgs e)
