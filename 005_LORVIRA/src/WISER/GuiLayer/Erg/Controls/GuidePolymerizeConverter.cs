@@ -15,8 +15,8 @@ namespace LORVIRA.Wiser.GuiLayer.Erg.Controls
         /// </summary>
         public object Convert(object[] values, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            bool showIsPoly = values != null ? (Boolean)values[0] : false;
-            int guideNumber = values != null ? (Int32)values[1] : 0;
+            bool showIsPoly = values != null && values[0] is Boolean ? (Boolean)values[0] : false;
+            int guideNumber = values != null && values[1] is Int32 ? (Int32)values[1] : 0;
 
             if (!showIsPoly)
                 return String.Concat(guideNumber);
