@@ -170,13 +170,15 @@ namespace LORVIRA.Wiser.Logic
         }
 
         /// <summary>
-        /// The hazards and gassesProduced fields are never cleared, so calling this again on the
-        /// same instance appends to the results of earlier calls. The output is ordered by hazard
+        /// The hazards and gassesProduced fields are replaced on every call, so the result holds only
+        /// the current mixables. The output is ordered by hazard
         /// or gas name.
         /// </summary>
         public ReactionWebResult MixMe(List<Mixable> mixable)
         {
             mMixedMix = mixable;
+            hazards = new List<HazardLookUp>();
+            gassesProduced = new List<GassesProducedLookup>();
             Mix();
 
             //Walks the lookup dictionaries sorted by name
