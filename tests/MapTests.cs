@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using LORVIRA.Wiser.DataAccess.DAO;
 using LORVIRA.Wiser.DataAccess.Data;
+using LORVIRA.Wiser.DataAccess.Util;
 using LORVIRA.Wiser.Logic;
 using LORVIRA.Wiser.Logic.Mapping;
 using LORVIRA.Wiser.Logic.Providers;
@@ -21,12 +24,26 @@ namespace LORVIRA.Wiser.Tests
 		/// <summary>
 		/// The zone as SubstanceMapRenderer.CreateZone makes it: last location, unit system, substance.
 		/// </summary>
-		private static ErgProtectiveZone CreateZone(Substance substance)
+		private static ErgProtectiveZone CreateZone(Mappable substance)
 		{
 			ErgProtectiveZone zone = new ErgProtectiveZone(true);
 			zone.UnitSystem = UnitSystem.METRIC;
 			zone.Mappable = substance;
 			return zone;
+		}
+
+		/// <summary>
+		/// Something mapped with several ERG materials, read by material id.
+		/// </summary>
+		private class Materials : Mappable
+		{
+			private readonly int[] mMaterialIds;
+			public Materials(params int[] materialIds) { mMaterialIds = materialIds; }
+			public List<ErgMaterial> ErgMaterialList() { return mMaterialIds.Select(ErgMaterialDAO.FindMaterialByID).ToList(); }
+			public ProtectiveDistance GetOverriddenDistance(UnitSystem unitSystem, UFLocale.Locale locale, TiipadOptions tiipadOptions, Table3Options t3Options) { return null; }
+			public List<string> GetUnNumberList() { return ErgMaterialList().Select(m => m.UnNumber.ToString()).ToList(); }
+			public string GetMappableName() { return "Materials"; }
+			public string GetCASNumber() { return ""; }
 		}
 
 		[Fact]
@@ -59,6 +76,15 @@ namespace LORVIRA.Wiser.Tests
 			Assert.Equal(25, guideZone.IsolationZoneRadius.Value);
 			Assert.Equal(0, guideZone.ProtectiveActionDistance.Value);
 			Assert.StartsWith("Immediately ISOLATE", guideZone.DistanceSentence);
+
+			// Guide 163 (isolate 25 m) comes before the larger guide 137 of the water-reactive material.
+			ErgProtectiveZone materialsZone = CreateZone(new Materials(6, 4));
+			Assert.Equal(new[] { null, "Phosphorus trichloride (when spilled in water)", "Radioactive material, Type A package" }, materialsZone.ProtectiveDistanceMaterials.Select(m => m.Name));
+			materialsZone.SelectedMaterial = materialsZone.ProtectiveDistanceMaterials[2];
+			Assert.Equal(25, materialsZone.IsolationZoneRadius.Value);
+			// Not spilled in water, the water-reactive material still gets its own (large spill) distances.
+			materialsZone.SelectedMaterial = materialsZone.ProtectiveDistanceMaterials[1];
+			Assert.Equal(100, materialsZone.IsolationZoneRadius.Value);
 		}
 
 		[Fact]

@@ -305,7 +305,9 @@ namespace LORVIRA.Wiser.Logic
                 // list, is stored as null and means worst case. Recalculation runs even when the
                 // value is unchanged.
                 m_selectedMaterial = value != null && value.Name != null ? value : null;
+                m_ContainerTypeID = 0;
                 OnProtectiveZoneChanged(true, false);
+                OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("ContainerTypeID"));
                 OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("IsTable3InfoAvailable"));
                 OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("ErgMaterialContainerType"));
  
@@ -625,6 +627,7 @@ namespace LORVIRA.Wiser.Logic
             // Clearing the selection first means the recalculation below starts from the worst
             // case for the new substance.
             m_selectedMaterial = null;
+            m_ContainerTypeID = 0;
             m_materials = null;
             m_ProtectiveDistanceMaterials = null;
 
@@ -808,6 +811,16 @@ namespace LORVIRA.Wiser.Logic
                                         m_currentGuideDist = g;
                                     }
                                 }
+                            }
+                        }
+                    }
+                    if (m_currentTiipad == null && m_currentGuideDist == null)
+                    {
+                        foreach (DataAccess.Data.Tiipad t in m_wrTiipadList)
+                        {
+                            if (t.UnNumber == m_selectedMaterial.UnNumber && t.Name.Equals(m_selectedMaterial.Name))
+                            {
+                                m_currentTiipad = t;
                             }
                         }
                     }
@@ -1209,16 +1222,15 @@ namespace LORVIRA.Wiser.Logic
             {
                 if (worstCase == null)
                 {
-                    // The first non-null set is adopted by reference. Later larger values are
-                    // copied into that same object with Copy, so the guide entry it came from
-                    // changes too.
+                    // The first non-null set is adopted by reference. A later larger set replaces
+                    // it, so no guide entry is changed.
                     return nextCase;
                 }
                 else
                 {
                     if (nextCase.DistanceValue > worstCase.DistanceValue)
                     {
-                        worstCase.Copy(nextCase);
+                        worstCase = nextCase;
                     }
                 }
             }
@@ -1238,14 +1250,14 @@ namespace LORVIRA.Wiser.Logic
                 if (worstCase.Evacuation == null)
                 {
                     // The first evacuation is adopted by reference, as for isolation. Later larger
-                    // evacuations are copied into this object together with their downwind flag.
+                    // evacuations replace it together with their downwind flag.
                     worstCase.Evacuation = nextCase.Evacuation;
                     worstCase.IsDownwindEvacutation = nextCase.IsDownwindEvacutation;
                 }
 
                 else if (nextCase.Evacuation.DistanceValue > worstCase.Evacuation.DistanceValue)
                 {
-                    worstCase.Evacuation.Copy(nextCase.Evacuation);
+                    worstCase.Evacuation = nextCase.Evacuation;
                     worstCase.IsDownwindEvacutation = nextCase.IsDownwindEvacutation;
 
                 }
