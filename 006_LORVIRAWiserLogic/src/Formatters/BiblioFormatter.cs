@@ -133,7 +133,7 @@ namespace LORVIRA.Wiser.Logic.Formatters {
                         // A period is added only when the trimmed text does not already end in a
                         // period or colon.
                         if( !( formattedText.EndsWith( "." ) || formattedText.EndsWith( ":" ) ) ) {
-                            str = new StringBuilder( formattedText + ". " );
+                            str.Insert( str.Length - 1 , "." );
                         }
 
                         str.Append( bibliography.Pages + "." );
