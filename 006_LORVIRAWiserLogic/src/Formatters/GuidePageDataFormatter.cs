@@ -327,12 +327,11 @@ namespace LORVIRA.Wiser.Logic.Formatters
                             if (eSentence.StringValue.IndexOf(PUBLIC_SAFETY_HDG) == 0)
                             {
                                 filteredSentences.Add(eSentence);    // add Heading
-                                eSentence = sentences[i++];
-                                // Assumes another heading always follows. If the section is the
-                                // last one in the guide, sentences[i++] runs past the end and
-                                // throws ArgumentOutOfRangeException.
-                                while (!IsHeading(eSentence.Code))
+                                // Stops at the next heading or at the end of the guide. The heading
+                                // is left for the next for iteration.
+                                while (i < sentences.Count && !IsHeading(sentences[i].Code))
                                 {
+                                    eSentence = sentences[i++];
                                     String text = eSentence.StringValue;
                                     // Matches "Isolate spill" and "isolate spill" without needing
                                     // case-insensitive search, because the leading "I" is left
@@ -341,10 +340,6 @@ namespace LORVIRA.Wiser.Logic.Formatters
                                     {
                                         filteredSentences.Add(eSentence);    // add Protective Distance
                                     }
-                                    // The heading that stops this loop has already been consumed,
-                                    // so the next for iteration skips it. Two adjacent PUBLIC
-                                    // SAFETY/EVACUATION headings are therefore not both examined.
-                                    eSentence = sentences[i++];
                                 }
                             }
                             break;
@@ -352,11 +347,10 @@ namespace LORVIRA.Wiser.Logic.Formatters
                             if (eSentence.StringValue.IndexOf(EVACUATION_HDG) == 0)
                             {
                                 filteredSentences.Add(eSentence);    // add sub-section
-                                eSentence = sentences[i++];
-                                while (!IsHeading(eSentence.Code))
+                                while (i < sentences.Count && !IsHeading(sentences[i].Code))
                                 {
-                                    filteredSentences.Add(eSentence);
                                     eSentence = sentences[i++];
+                                    filteredSentences.Add(eSentence);
                                 }
                             }
                             break;
