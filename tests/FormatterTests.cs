@@ -31,9 +31,9 @@ namespace LORVIRA.Wiser.Tests
 
 			Assert.StartsWith("<div class=\"printTitle\"><span class=\"printSubstance\">Chlorine</span></div>" +
 				"<span class=\"printIdLabel\">CAS No</span>&nbsp;7782-50-5&nbsp;&nbsp;<div class=\"elementContent\"><p>Irritates eyes", html);
-			Assert.Equal("CAS No&amp;nbsp;7782-50-5&amp;nbsp;&amp;nbsp;|&amp;nbsp;&amp;nbsp;Chlorine&amp;nbsp;&amp;nbsp;|&amp;nbsp;&amp;nbsp;Printed by WISER",
+			Assert.Equal("CAS No&nbsp;7782-50-5&nbsp;&nbsp;|&nbsp;&nbsp;Chlorine&nbsp;&nbsp;|&nbsp;&nbsp;Printed by WISER",
 				PrintFormatter.FormatTitle(chlorine.Name, chlorine.CASNumber));
-			Assert.StartsWith("Chlorine&amp;nbsp;", PrintFormatter.FormatTitle(chlorine.Name, ""));
+			Assert.StartsWith("Chlorine&nbsp;", PrintFormatter.FormatTitle(chlorine.Name, ""));
 		}
 
 		[Fact]

@@ -37,17 +37,17 @@ namespace LORVIRA.Wiser.Logic.Formatters {
            if( cas != null && cas.Length > 0 ) {
 		       str.Append( FormatResource.PrintCasIdLabel );
 		       str.Append( "&nbsp;" );
-		       str.Append( cas );
+		       str.Append( HttpUtility.HtmlAttributeEncode( cas ) );
                 str.Append(TITLE_INFO_SPACER);
            }
 
-           str.Append(substanceName);
+           str.Append(HttpUtility.HtmlAttributeEncode(substanceName));
            str.Append(TITLE_INFO_SPACER);
            str.Append(WISER_BRANDING);
 
-           // The whole title is encoded once at the end. Its non-breaking-space entities are
-           // encoded too, because the result is meant for an attribute value.
-           return HttpUtility.HtmlAttributeEncode(str.ToString());
+           // The name and CAS number are encoded as they are appended; the non-breaking-space
+           // entities are kept as they stand.
+           return str.ToString();
 	   }
 
 	   public static String FormatHeader( String substanceName ,

@@ -49,8 +49,7 @@ namespace LORVIRA.Wiser.GuiLayer.Util
 
             string html = PrintFormatter.FormatHeader(PrintSubstance.Name, PrintedAlias, PrintedCas, PrintedUnna, PrintedStcc) +
                 content.Html;
-            // FormatTitle encodes for an attribute value; decoded once, it is the title element's text.
-            mBrowser.SetHtmlSnippet(System.Net.WebUtility.HtmlDecode(PrintFormatter.FormatTitle(PrintSubstance.Name, PrintedCas)), html,
+            mBrowser.SetHtmlSnippet(PrintFormatter.FormatTitle(PrintSubstance.Name, PrintedCas), html,
                 PrintFormatter.CSS_CLASS, content.ImageList);
             ShowDialog();
         }
