@@ -115,7 +115,7 @@ namespace LORVIRA.Wiser.Logic.History
 
         // remove the last item in the history
         mHistoryList.RemoveAt(lastPos);
-        mHistoryPos = lastPos;
+        mHistoryPos = mHistoryList.Count - 1;
 
       }
 
