@@ -120,6 +120,10 @@ namespace LORVIRA.Wiser.Tests
 			Assert.Equal(new[] { "Ammonia, anhydrous", "Chlorine" }, Names(search.GetResults()));
 			Assert.Equal(new[] { "Sarin" }, Names(search.GetHiddenSubstances()));
 			Assert.True(search.Dirty);
+			// A second search sets the flags of the substances all searches share.
+			new Search();
+			Assert.Equal(2, search.ResultSetSize);
+			Assert.Equal(new[] { "Sarin" }, Names(search.GetHiddenSubstances()));
 
 			search.SetSubstanceVisible(search.GetHiddenSubstances(), true);
 			Assert.Equal(3, search.ResultSetSize);

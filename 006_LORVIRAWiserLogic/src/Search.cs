@@ -269,7 +269,7 @@ namespace LORVIRA.Wiser.Logic
                 int cnt = 0;
                 foreach (Substance s in resultSet)
                 {
-                    if(s.ShowInResults)
+                    if(!this.hiddenSubstances.Contains(s.SubstanceID))
                     {
                         cnt++;
                     }
@@ -541,7 +541,7 @@ namespace LORVIRA.Wiser.Logic
         public ArrayList GetResults()
         {
             // build the results data structure so it contains those substances that
-            // should be shown because their ShowInResults flag is true.
+            // should be shown because this search has not hidden them.
             // initial set up to the result set is the full list of substances.  Only 
             // alter the list when a new result set is necessary 
             if (updateResults)
@@ -549,7 +549,7 @@ namespace LORVIRA.Wiser.Logic
                 returnedResultsSet.Clear();
                 foreach (Substance s in resultSet)
                 {
-                    if (s.ShowInResults)
+                    if (!this.hiddenSubstances.Contains(s.SubstanceID))
                     {
                         this.returnedResultsSet.Add(s);
                     }
@@ -576,7 +576,7 @@ namespace LORVIRA.Wiser.Logic
 			
 			ArrayList substanceList = new ArrayList();
 			foreach (Substance s in resultSet) {
-				if (s.ShowInResults) {
+				if (!this.hiddenSubstances.Contains(s.SubstanceID)) {
 					substanceList.Add(s.SubstanceID);
 				}
 			}
@@ -591,12 +591,12 @@ namespace LORVIRA.Wiser.Logic
         /// <returns></returns>
         public ArrayList GetHiddenSubstances()
         {
-            // build the results data structure so it contains those substanced that have their
-            // showInResults flag set to false
+            // build the results data structure so it contains those substanced that this search
+            // has hidden
             ArrayList hiddenSubs = new ArrayList();
             foreach (Substance s in resultSet)
             {
-                if (!s.ShowInResults)
+                if (this.hiddenSubstances.Contains(s.SubstanceID))
                     hiddenSubs.Add(s);
             }
             return hiddenSubs;
