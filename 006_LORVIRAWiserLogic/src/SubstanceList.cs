@@ -155,7 +155,7 @@ namespace LORVIRA.Wiser.Logic
 
     public SearchCriteria SearchTextCritiera
     {
-      set { mSearchTextCriteria = value; }
+      set { if (mSearchTextCriteria != value) mSubstancesCacheInvalid = true; mSearchTextCriteria = value; }
       get { return mSearchTextCriteria; }
     }
     #endregion
@@ -237,8 +237,8 @@ namespace LORVIRA.Wiser.Logic
       {
         try
         {
-          // The count is fetched once, then again only after SortOrder, Filter or SearchText has
-          // changed.
+          // The count is fetched once, then again only after SortOrder, Filter, SearchText or
+          // SearchTextCritiera has changed.
           if ((mNumSubstancesCache == UNINIT_NUM_SUBSTANCES) || mSubstancesCacheInvalid)
           {
             mNumSubstancesCache = SubstanceDAO.GetNumFilteredSubstances(mSortOrder, mFilter, GetProcessedSearchText());
