@@ -74,10 +74,9 @@ namespace LORVIRA.Wiser.Logic.Util {
         public double ParsedLatitude {
             get { return mParsedLatitude; }
             set {
-                mParsedLatitude = value;
                 // This goes through the Latitude setter, so the number is range-checked and the
                 // text is rebuilt from it.
-                Latitude = mParsedLatitude.ToString();
+                Latitude = value.ToString();
             }
         }
 
@@ -87,10 +86,9 @@ namespace LORVIRA.Wiser.Logic.Util {
         public double ParsedLongitude {
             get { return mParsedLongitude; }
             set {
-                mParsedLongitude = value;
                 // This goes through the Longitude setter, so the number is range-checked and the
                 // text is rebuilt from it.
-                Longitude = mParsedLongitude.ToString();
+                Longitude = value.ToString();
             }
         }
 
