@@ -2,9 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using LORVIRA.Wiser.DataAccess.DAO;
+using LORVIRA.Wiser.DataAccess.DAO.ERG;
 using LORVIRA.Wiser.DataAccess.Data;
 using LORVIRA.Wiser.DataAccess.Util;
 using LORVIRA.Wiser.Logic;
+using LORVIRA.Wiser.Logic.Formatters.ERG;
 using LORVIRA.Wiser.Logic.Mapping;
 using LORVIRA.Wiser.Logic.Providers;
 using LORVIRA.Wiser.Logic.Share;
@@ -149,6 +151,13 @@ namespace LORVIRA.Wiser.Tests
 				Assert.Equal(category.ProviderClassName, provider.GetType().Name);
 				Assert.Contains(c.Item3, provider.GetContent(SubstanceDAO.FindByID(c.Item2), category.ElementCategoryID).Html);
 			}
+
+			// A guide whose PUBLIC SAFETY text runs straight into its EVACUATION subsection, which ends the guide.
+			List<ErgGuidePage> guides = WiserGuidePageDAO.FindBySubstance(SubstanceDAO.FindByID(4));
+			List<ErgSentence> sentences = guides[0].ErgSentences;
+			sentences.RemoveRange(sentences.FindIndex(s => s.StringValue == "EMERGENCY RESPONSE"), 3);
+			sentences.RemoveAll(s => s.StringValue == "PROTECTIVE CLOTHING" || s.StringValue.StartsWith("Wear positive"));
+			Assert.Contains("Spill: See Table 1", WiserGuidePageDataFormatter.ExtractProtectiveDistance(guides, UFLocale.Locale.US));
 		}
 	}
 }

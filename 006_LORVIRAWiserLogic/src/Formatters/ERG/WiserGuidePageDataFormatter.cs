@@ -145,22 +145,20 @@ namespace LORVIRA.Wiser.Logic.Formatters.ERG
 
                         case SentenceCode.PublicSafetyHeading:
                             // A heading only counts if its text starts with the localized heading
-                            // text. Its section then runs up to the next heading, so a section
-                            // ending at the last sentence reads past the end of the list and
-                            // throws.
+                            // text. Its section then runs up to the next heading or the end of the
+                            // guide; the heading is left for the next pass.
                             if (sentence.StringValue.IndexOf(LORVIRA.Wiser.Logic.Formatters.TiipadDataFormatterResource.PublicSafetyHeading) == 0)
                             {
                                 protectiveDistanceList.Add(sentence);
-                                sentence = sentences[index++];
-                                while (!IsHeading(sentence.Code))
+                                while (index < sentences.Count && !IsHeading(sentences[index].Code))
                                 {
+                                    sentence = sentences[index++];
                                     // The search text leaves out the first letter, so both
                                     // "Isolate spill" and "isolate spill" match.
                                     if (sentence.StringValue.IndexOf("solate spill") >= 0)
                                     {
                                         protectiveDistanceList.Add(sentence);
                                     }
-                                    sentence = sentences[index++];
                                 }
                             }
                             break;
@@ -168,11 +166,10 @@ namespace LORVIRA.Wiser.Logic.Formatters.ERG
                             if (sentence.StringValue.IndexOf(LORVIRA.Wiser.Logic.Formatters.TiipadDataFormatterResource.EvacuationHeading) == 0)
                             {
                                 protectiveDistanceList.Add(sentence);
-                                sentence = sentences[index++];
-                                while (!IsHeading(sentence.Code))
+                                while (index < sentences.Count && !IsHeading(sentences[index].Code))
                                 {
-                                    protectiveDistanceList.Add(sentence);
                                     sentence = sentences[index++];
+                                    protectiveDistanceList.Add(sentence);
                                 }
                             }
                             break;
