@@ -13,8 +13,8 @@ using Xunit;
 namespace LORVIRA.Wiser.Tests
 {
 	/// <summary>
-	/// The print header and title, citations and their collapsible blocks, and flow charts
-	/// (issue 6 item 2), on the sample rows.
+	/// The print header and title, citations and their collapsible blocks, and flow charts,
+	/// on the sample rows.
 	/// </summary>
 	public class FormatterTests
 	{

@@ -14,7 +14,7 @@ using Xunit;
 namespace LORVIRA.Wiser.Tests
 {
 	/// <summary>
-	/// Known substance and substance data (jobs 2 and 3) in the order the screens call the logic:
+	/// Known substance and substance data in the order the screens call the logic:
 	/// search (KnownSearch, KnownSearchControl), pick (DataViewer), menu (DataMenu) and content
 	/// (SubstanceDataRenderer), then the recent-history rule.
 	/// </summary>

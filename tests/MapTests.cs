@@ -16,8 +16,8 @@ using Xunit;
 namespace LORVIRA.Wiser.Tests
 {
 	/// <summary>
-	/// Protective distances on the map (job 4) as SubstanceMapRenderer and WiserProtectiveDistanceMap
-	/// drive them, and the substance data providers (job 3).
+	/// Protective distances on the map as SubstanceMapRenderer and WiserProtectiveDistanceMap
+	/// drive them, and the substance data providers.
 	/// </summary>
 	public class MapTests
 	{

@@ -8,7 +8,7 @@ using Xunit;
 namespace LORVIRA.Wiser.Tests
 {
 	/// <summary>
-	/// Chemical reactivity (job 7): the mix is built from the search the reactivity screen runs
+	/// Chemical reactivity: the mix is built from the search the reactivity screen runs
 	/// (substances, reactive groups, "Add Water") and mixed pair by pair on the sample reactivity rows.
 	/// </summary>
 	public class ReactivityTests

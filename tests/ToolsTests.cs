@@ -14,7 +14,7 @@ using Xunit;
 namespace LORVIRA.Wiser.Tests
 {
 	/// <summary>
-	/// The tools (job 9) on the sample database: ASPIRE, the radiation unit converter, the
+	/// The tools on the sample database: ASPIRE, the radiation unit converter, the
 	/// reference viewer and the ERG tool.
 	/// </summary>
 	public class ToolsTests

@@ -1,5 +1,5 @@
 // Stand-in for the ImageHyperlink of the commercial WinForms navigation library Divelements.Navisight
-// (not this project's code; no registry serves it). 005's ToolDockWin sets its Text and Tag and listens
+// (not this project's code; no registry serves it). Wiser.GuiLayer's ToolDockWin sets its Text and Tag and listens
 // to LinkClicked; here it is a label drawn as a link that raises LinkClicked when clicked.
 using System;
 using System.Drawing;

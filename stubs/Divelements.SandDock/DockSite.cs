@@ -1,5 +1,5 @@
 // Stand-in for the DockSite of the commercial WPF docking library Divelements.SandDock (not this project's
-// code; no registry serves it). Only what 005's TabOrganizer and DivelementsUtil call: the site holds a
+// code; no registry serves it). Only what Wiser.GuiLayer's TabOrganizer and DivelementsUtil call: the site holds a
 // DocumentContainer, lists its windows, remembers the last active one and lets the caller fill a window's
 // context menu. ActivateProduct accepts the call and unlocks nothing.
 using System;

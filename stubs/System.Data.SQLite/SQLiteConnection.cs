@@ -1,5 +1,5 @@
 // Stand-in for the System.Data.SQLite provider (not this project's code). The served System.Data.SQLite
-// packages cannot run on this machine (PLAN.md), so this keeps the namespace and SQLiteConnection that
+// packages cannot run on this machine, so this keeps the namespace and SQLiteConnection that
 // DbConnectionFactory creates and hands all work to Mono's Mono.Data.Sqlite over the system libsqlite3.
 // The Password key is not applied: the shipped database is a plain SQLite file.
 using System.Data.Common;

@@ -1,5 +1,5 @@
 // Stand-in for the SandDockManager of the commercial WinForms docking library TD.SandDock (not this
-// project's code; no registry serves it). 005's DivelementsUtil only passes it a product key:
+// project's code; no registry serves it). Wiser.GuiLayer's DivelementsUtil only passes it a product key:
 // ActivateProduct accepts the call and unlocks nothing.
 namespace TD.SandDock
 {

@@ -1,6 +1,6 @@
 // Stand-in for the translation note control of the outside map renderer (ErgGuiLayer, not in this
 // project's tree; no registry serves it). It is a part of the ProtectiveDistanceMap view and is what
-// 005's SubstanceDataRenderer.xaml names from assembly ErgGuiLayer: a line of text saying the content is
+// Wiser.GuiLayer's SubstanceDataRenderer.xaml names from assembly ErgGuiLayer: a line of text saying the content is
 // a translation, with a Hide button that raises HideButtonClicked; the host decides what hiding means.
 using System;
 using System.Windows;

@@ -1,5 +1,5 @@
 // Stand-in for the ProtectiveDistanceMap control of the outside map renderer (ErgGuiLayer, not in this
-// project's tree; no registry serves it), the base of 005's WiserProtectiveDistanceMap. Only what 005
+// project's tree; no registry serves it), the base of Wiser.GuiLayer's WiserProtectiveDistanceMap. Only what Wiser.GuiLayer
 // uses: it holds the protective zone and draws it (ZoneView), takes the location from the search box,
 // shows or hides the translation note, exports the zone as KML and gives the overlay colour for share
 // links. It has no share link of its own and no reference links, so ReferenceMediator is only kept.
