@@ -166,7 +166,7 @@ namespace LORVIRA.Wiser.Logic
             // Group2 name takes effect only as the tie-break, since OrderBy keeps the existing
             // order for equal keys.
             mHazardLookup = mHazardLookup.OrderBy(hazardLookup => { return mHazardLookup.Keys;} ).ToDictionary(reactHazard => reactHazard.Key, hazardLookup => hazardLookup.Value.OrderBy(reactionMix => reactionMix.Reaction.Group2.Name).ToList().OrderBy(reactionMix => reactionMix.Reaction.Group1.Name).ToList());
-            mGasReactionLookup = mGasReactionLookup.OrderBy(reactHazard => { return mGasReactionLookup.Keys; }).ToDictionary(reactHazard => reactHazard.Key, gasReactionLookup => gasReactionLookup.Value.OrderBy(reactionMix => reactionMix.Reaction.Group2.Name).ToList().OrderBy(reactionMix => reactionMix.Reaction.Group1.Name).ToList());
+            mGasReactionLookup = mGasReactionLookup.OrderBy(gasReaction => { return mGasReactionLookup.Keys; }).ToDictionary(gasReaction => gasReaction.Key, gasReactionLookup => gasReactionLookup.Value.OrderBy(reactionMix => reactionMix.Reaction.Group2.Name).ToList().OrderBy(reactionMix => reactionMix.Reaction.Group1.Name).ToList());
         }
 
         /// <summary>
@@ -182,14 +182,14 @@ namespace LORVIRA.Wiser.Logic
             Mix();
 
             //Walks the lookup dictionaries sorted by name
-            foreach (KeyValuePair<ReactHazard, List<ReactionMix>> pair in mHazardLookup.OrderBy(hazards => hazards.Key.Name))
+            foreach (KeyValuePair<ReactHazard, List<ReactionMix>> pair in mHazardLookup.OrderBy(entry => entry.Key.Name))
             {
                 HazardLookUp lookup = new HazardLookUp();
                 lookup.reactHazard = pair.Key;
                 lookup.reactionGroups = pair.Value;
                 hazards.Add(lookup);
             }
-            foreach (KeyValuePair<ReactGasProduct, List<ReactionMix>> pair in mGasReactionLookup.OrderBy(gassesProduced => gassesProduced.Key.Name))
+            foreach (KeyValuePair<ReactGasProduct, List<ReactionMix>> pair in mGasReactionLookup.OrderBy(entry => entry.Key.Name))
             {
                 GassesProducedLookup lookup = new GassesProducedLookup();
                 lookup.GasReactionLookup = pair.Key;

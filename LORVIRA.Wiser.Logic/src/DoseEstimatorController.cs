@@ -12,16 +12,14 @@ namespace LORVIRA.Wiser.Logic
     {
         public static double MAX_DOSE = 40.6;
         public static double MIN_DOSE = 1.1;
-        private static readonly DateTime TIME = new DateTime(1970, 1, 1, 0, 0, 0);
+        private static readonly DateTime EPOCH = new DateTime(1970, 1, 1, 0, 0, 0);
         /// <summary>
         /// Returns minutes since 1970-01-01. Input that cannot be parsed throws a FormatException,
         /// and a value too large for int throws an OverflowException.
         /// </summary>
         public static int CalculateMinutes(string date, string time)
         {
-            long ticks = (DateTime.Parse(date + " " + time) - TIME).Ticks;
-            TimeSpan span = new TimeSpan(ticks);
-            return Convert.ToInt32(span.TotalMinutes);
+            return Convert.ToInt32((DateTime.Parse(date + " " + time) - EPOCH).TotalMinutes);
         }
 
         /// <summary>
@@ -62,12 +60,11 @@ namespace LORVIRA.Wiser.Logic
         public static double CalculateConfidenceInterval(double elapsedHours)
         {
             
-            // Despite the variable name, Math.Log is the natural logarithm; the result is a
-            // quadratic in ln(hours).
-            double log10Dose = Math.Log(elapsedHours);
+            // The result is a quadratic in ln(hours).
+            double lnHours = Math.Log(elapsedHours);
             return 0.119287 + (
-                0.09666 * Math.Pow(log10Dose, 2) +
-                0.072867 * log10Dose
+                0.09666 * Math.Pow(lnHours, 2) +
+                0.072867 * lnHours
                 );
         }
 

@@ -106,7 +106,7 @@ namespace LORVIRA.Wiser.Logic
         private DataAccess.Data.ErgGuideDistances m_worstCaseGuideDist;
         private DataAccess.Data.ErgGuideDistances m_currentGuideDist; // worst case or selected
 
-        private string m_protectiveDistanceRadiusLabel;
+        private string m_isolationZoneRadiusLabel;
         private string m_protectiveDistanceActionLabel;
 
         #endregion
@@ -610,8 +610,8 @@ namespace LORVIRA.Wiser.Logic
 
         public string IsolationZoneRadiusLabel
         {
-            get { return m_protectiveDistanceRadiusLabel; }
-            set { m_protectiveDistanceRadiusLabel = value; }
+            get { return m_isolationZoneRadiusLabel; }
+            set { m_isolationZoneRadiusLabel = value; }
         }
         public string ProtectiveDistanceActionLabel
         {
@@ -623,7 +623,7 @@ namespace LORVIRA.Wiser.Logic
 
         private void RefreshSubstance()
         {
-            DataAccess.DAO.GuidePageDAO dao = new LORVIRA.Wiser.DataAccess.DAO.GuidePageDAO();
+            DataAccess.DAO.GuidePageDAO guidePageDao = new LORVIRA.Wiser.DataAccess.DAO.GuidePageDAO();
             // Clearing the selection first means the recalculation below starts from the worst
             // case for the new substance.
             m_selectedMaterial = null;
@@ -642,7 +642,7 @@ namespace LORVIRA.Wiser.Logic
             List<DataAccess.Data.ErgGuidePage> guidePages = new List<DataAccess.Data.ErgGuidePage>();
             foreach (DataAccess.Data.ErgMaterial mat in m_mapable.ErgMaterialList())
             {
-                guidePages.Add(dao.FindByMaterial(mat));
+                guidePages.Add(guidePageDao.FindByMaterial(mat));
             }
             m_guidePages = guidePages;
 
@@ -656,8 +656,8 @@ namespace LORVIRA.Wiser.Logic
                 return;
             }
             DataAccess.Data.ErgGuideDistances gd;
-            DataAccess.DAO.ErgMaterialDAO dao2 = new LORVIRA.Wiser.DataAccess.DAO.ErgMaterialDAO();
-            List<DataAccess.Data.Tiipad> tiipadList = dao2.FindAndCombineTiipad(m_mapable.ErgMaterialList());
+            DataAccess.DAO.ErgMaterialDAO ergMaterialDao = new LORVIRA.Wiser.DataAccess.DAO.ErgMaterialDAO();
+            List<DataAccess.Data.Tiipad> tiipadList = ergMaterialDao.FindAndCombineTiipad(m_mapable.ErgMaterialList());
 
             if (tiipadList != null && tiipadList.Count > 0)
             {
@@ -678,7 +678,7 @@ namespace LORVIRA.Wiser.Logic
             m_worstCaseGuideDist = new DataAccess.Data.ErgGuideDistances();
             foreach (DataAccess.Data.ErgGuidePage gp in m_guidePages)
             {
-                gd = dao.FindGuideDistances(gp);
+                gd = guidePageDao.FindGuideDistances(gp);
                 m_guideDistancesList.Add(gd);
                 m_worstCaseGuideDist.Isolation = CompareGuideDistanceSet(m_worstCaseGuideDist.Isolation, gd.Isolation);
                 m_worstCaseGuideDist.IsolationSolid = CompareGuideDistanceSet(m_worstCaseGuideDist.IsolationSolid, gd.IsolationSolid);
@@ -1009,7 +1009,7 @@ namespace LORVIRA.Wiser.Logic
                 m_isolationDistance.Label = IsStandardUnits ? m_currentGuideDist.Isolation.StandardLabel : m_currentGuideDist.Isolation.MetricLabel;
                 m_distanceSentence.Append("Immediately ISOLATE ").Append(m_isolationDistance.Label).Append(" in all directions");
 
-                m_protectiveDistanceRadiusLabel = IsStandardUnits ? m_currentGuideDist.Isolation.StandardLabel : m_currentGuideDist.Isolation.MetricLabel;
+                m_isolationZoneRadiusLabel = IsStandardUnits ? m_currentGuideDist.Isolation.StandardLabel : m_currentGuideDist.Isolation.MetricLabel;
 
                 if (m_currentGuideDist.Evacuation == null)
                 {
@@ -1048,7 +1048,7 @@ namespace LORVIRA.Wiser.Logic
                 m_isolationDistance.Label = dg.Isolation;
                 m_distanceSentence.Append("First ISOLATE ").Append(m_isolationDistance.Label).Append(" in all directions, then PROTECT downwind ").Append(m_protectiveActionDistance.Label);
 
-                m_protectiveDistanceRadiusLabel = m_isolationDistance.Label;
+                m_isolationZoneRadiusLabel = m_isolationDistance.Label;
                 m_protectiveDistanceActionLabel = m_protectiveActionDistance.Label;
             }
         }
@@ -1085,11 +1085,11 @@ namespace LORVIRA.Wiser.Logic
                     // the tiipad entry itself.
                     if (ergMat.HasTable3Data)
                     {
-                        DataAccess.Data.Tiipad t1 = FindWorstCaseTiipadT3(ergMat.Table3Data);
+                        DataAccess.Data.Tiipad table3WorstCase = FindWorstCaseTiipadT3(ergMat.Table3Data);
                         CompareTiipadDistanceGroup(worstCase.SmallDistancesMeter, t.SmallDistancesMeter);
-                        CompareTiipadDistanceGroup(worstCase.LargeDistancesMeter, t1.LargeDistancesMeter);
+                        CompareTiipadDistanceGroup(worstCase.LargeDistancesMeter, table3WorstCase.LargeDistancesMeter);
                         CompareTiipadDistanceGroup(worstCase.SmallDistances, t.SmallDistances);
-                        CompareTiipadDistanceGroup(worstCase.LargeDistances, t1.LargeDistances);
+                        CompareTiipadDistanceGroup(worstCase.LargeDistances, table3WorstCase.LargeDistances);
                     }
                     else
                     {

@@ -72,10 +72,10 @@ namespace LORVIRA.Wiser.GuiElements.Controls
             {
                 // Only checked leaves are collected, so a checked parent shows up as its checked
                 // children rather than as itself.
-                List<SubstanceCategory> l = new List<SubstanceCategory>();
-                foreach (TreeNode rn in Nodes)
-                    GetSelectedLeafCategories(rn, l);
-                return new CategoryFilter(l);
+                List<SubstanceCategory> leafCategories = new List<SubstanceCategory>();
+                foreach (TreeNode rootNode in Nodes)
+                    GetSelectedLeafCategories(rootNode, leafCategories);
+                return new CategoryFilter(leafCategories);
             }
             set
             {
@@ -89,30 +89,30 @@ namespace LORVIRA.Wiser.GuiElements.Controls
                 // root which is simply an invisible
                 // node.
                 //
-                TreeNode tn = null;
+                TreeNode foundNode = null;
                 // Categories not found anywhere in the tree are skipped without error; an empty
                 // filter leaves the tree fully cleared.
                 foreach (SubstanceCategory cat in value.Categories)
                 {
-                    tn = null;
+                    foundNode = null;
                     // The search runs on every root, so a category that appears under several
                     // roots is checked in each place.
                     foreach (TreeNode node in Nodes)
                     {
-                        tn = cat.Equals(node.Tag) ? node : FindTreeNode(node, cat);
-                        if (tn != null)
+                        foundNode = cat.Equals(node.Tag) ? node : FindTreeNode(node, cat);
+                        if (foundNode != null)
                         {
                             // Setting Checked in code raises AfterCheck with an Unknown action,
                             // which the handler ignores, so children and ancestors are updated by
                             // hand below.
-                            tn.Checked = true;
+                            foundNode.Checked = true;
                             //Make sure the node is visible.
-                            ExpandNode(tn);
+                            ExpandNode(foundNode);
                             //Check all the node's children
-                            CheckAllChildNodes(tn, true);
+                            CheckAllChildNodes(foundNode, true);
                             //If any parent is now all checked, check it too. This step c
                             //ould be put off to later.
-                            CheckAllFilledAncestors(tn);
+                            CheckAllFilledAncestors(foundNode);
                         }
                     }
                 }

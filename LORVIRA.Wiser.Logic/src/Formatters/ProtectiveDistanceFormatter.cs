@@ -19,16 +19,16 @@ namespace LORVIRA.Wiser.Logic.Formatters
             {
                 isPDA = true;
             }
-            ErgMaterialDAO dao = new ErgMaterialDAO();
-            List<Tiipad> tiipadList = dao.FindTiipad(substance);
+            ErgMaterialDAO ergMaterialDao = new ErgMaterialDAO();
+            List<Tiipad> tiipadList = ergMaterialDao.FindTiipad(substance);
             if (tiipadList != null && tiipadList.Count > 0)
             {
                 retVal = TiipadDataFormatter.formatTiipadInfo(tiipadList, isPDA, distanceUnits);
             }
             else
             {
-                GuidePageDAO dao2 = new GuidePageDAO();
-                retVal = GuidePageDataFormatter.ExtractProtectiveDistance(dao2.FindBySubstance(substance), isPDA);
+                GuidePageDAO guidePageDao = new GuidePageDAO();
+                retVal = GuidePageDataFormatter.ExtractProtectiveDistance(guidePageDao.FindBySubstance(substance), isPDA);
             }
             return retVal;
         }

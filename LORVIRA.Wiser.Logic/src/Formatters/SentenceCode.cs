@@ -6,9 +6,9 @@ namespace LORVIRA.Wiser.Logic.Formatters
     /// </summary>
     public enum SentenceCode
     {
-        IsLittle = 2,                   // the guide's category line
-        PublicSafetyHeading = 3,        // major section heading
-        EvacuationHeading = 4,          // subsection heading
-        ProtectiveDistanceSelected = 5  // the guide number
+        HeaderCategory = 2,             // the guide's category line
+        MajorSection = 3,               // major section heading
+        Subsection = 4,                 // subsection heading
+        HeaderGuideNumber = 5           // the guide number
     }
 }

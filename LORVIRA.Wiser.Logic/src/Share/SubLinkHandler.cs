@@ -51,20 +51,20 @@ namespace LORVIRA.Wiser.Logic.Share
 			UriBuilder tUriBuilder = uriBuilder;
 			NameValueCollection tNameValueCollection = this.getCommonQueryItems(substance, menuItem);
 			// Splits the mixed reactants by type; other Mixable kinds are dropped.
-			List<Substance> list = reactants.Where(reactant => reactant is Substance).Select(reactant => reactant as Substance).ToList();
-			List<ReactGroup> list2 = reactants.Where(reactant => reactant is ReactGroup).Select(reactant => reactant as ReactGroup).ToList();
+			List<Substance> substanceReactants = reactants.Where(reactant => reactant is Substance).Select(reactant => reactant as Substance).ToList();
+			List<ReactGroup> groupReactants = reactants.Where(reactant => reactant is ReactGroup).Select(reactant => reactant as ReactGroup).ToList();
 			// Removes only the first match of the current substance so it is not listed as its own
 			// reactant; it is already in substanceId.
-			list.Remove(substance);
-			if (list.Count > 0)
+			substanceReactants.Remove(substance);
+			if (substanceReactants.Count > 0)
 			{
 				// IDs are comma-joined, e.g. reactants 12 and 40 give subMix=12,40; an empty list
 				// omits the key.
-				tNameValueCollection[SUB_MIX] = string.Join(",", list.Select(s => s.SubstanceID));
+				tNameValueCollection[SUB_MIX] = string.Join(",", substanceReactants.Select(s => s.SubstanceID));
 			}
-			if (list2.Count > 0)
+			if (groupReactants.Count > 0)
 			{
-				tNameValueCollection[REACTIVITY_GROUP_MIX] = string.Join(",", list2.Select(rg => rg.Id));
+				tNameValueCollection[REACTIVITY_GROUP_MIX] = string.Join(",", groupReactants.Select(rg => rg.Id));
 			}
 
 			tUriBuilder.Query = tNameValueCollection.ToString();

@@ -14,10 +14,10 @@ namespace LORVIRA.Wiser.Common.Util
 		{
 		}
 
-		public void Insert(int ii)
+		public void Insert(int value)
 		{
 			Node newNode = new Node();
-			newNode.value = ii;
+			newNode.value = value;
 
 			if(IsTreeEmpty())
 			{
@@ -70,29 +70,29 @@ namespace LORVIRA.Wiser.Common.Util
 			}
 		}
 
-		public bool Find(int ii)
+		public bool Find(int value)
 		{
 			if(root == null)
 			{
 				return false;
 			}
-			return FindNode(root, ii);
+			return FindNode(root, value);
 		}
 
-		private bool FindNode(Node node, int ii)
+		private bool FindNode(Node node, int value)
 		{
 			// Search follows the same ordering rule as InsertNode; both must change together.
-			if(node.value == ii)
+			if(node.value == value)
 			{
 				return true;
 			} 
-			else if(ii < node.value)
+			else if(value < node.value)
 			{
 				if(node.left == null)
 				{
 					return false;
 				}
-				return FindNode(node.left, ii);
+				return FindNode(node.left, value);
 			}
 			else 
 			{
@@ -100,7 +100,7 @@ namespace LORVIRA.Wiser.Common.Util
 				{
 					return false;
 				}
-				return FindNode(node.right, ii);
+				return FindNode(node.right, value);
 			}
 		}
 

@@ -58,9 +58,9 @@ namespace LORVIRA.Wiser.Common.Util
 			if (stringBuilder != null)
 			{
 				list = new ArrayList();
-				string strBuilder = stringBuilder.ToString();
+				string text = stringBuilder.ToString();
 				char[] delimitador = (",").ToCharArray();
-				listInStrings = strBuilder.Split(delimitador);
+				listInStrings = text.Split(delimitador);
 				foreach (string code in listInStrings)
 				{
 					// Empty pieces from doubled or trailing commas are skipped; Int32.Parse

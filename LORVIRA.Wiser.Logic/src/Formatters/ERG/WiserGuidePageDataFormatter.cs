@@ -33,7 +33,7 @@ namespace LORVIRA.Wiser.Logic.Formatters.ERG
         /// </summary>
         public static string FormatAllGuidePageInBrowser(List<LORVIRA.Wiser.DataAccess.Data.ErgGuidePage> guidePageList, bool hasTiipadData, LORVIRA.Wiser.DataAccess.Util.UFLocale.Locale locale)
         {
-            bool hasGuidePage = guidePageList.Count > 1;
+            bool hasMultipleGuidePages = guidePageList.Count > 1;
             StringBuilder formattedGuidePageData = new StringBuilder("<a name=\"top\"></a>");
 
             //set the language of Guide Page resource to the current selected language
@@ -44,7 +44,7 @@ namespace LORVIRA.Wiser.Logic.Formatters.ERG
             if (hasTiipadData)
             {
                 string prefaceText;
-                if (!hasGuidePage)
+                if (!hasMultipleGuidePages)
                 {
                     LORVIRA.Wiser.DataAccess.Data.ErgGuidePage guidePage = guidePageList[0];
                     prefaceText = string.Format(LORVIRA.Wiser.Logic.Formatters.GuidePageDataFormatterResource.ErgGuidePreface,
@@ -63,7 +63,7 @@ namespace LORVIRA.Wiser.Logic.Formatters.ERG
                 }
                 formattedGuidePageData.Append(prefaceText);
             }
-            if (hasGuidePage)
+            if (hasMultipleGuidePages)
             {
                 foreach (LORVIRA.Wiser.DataAccess.Data.ErgGuidePage guidePage in guidePageList)
                 {
@@ -84,7 +84,7 @@ namespace LORVIRA.Wiser.Logic.Formatters.ERG
                 StringBuilder parsedGuidePage = FormatGuide(guidePage, true, hasTiipadData, locale);
                 // Closes the table that FormatGuide leaves open.
                 parsedGuidePage.Append(Properties.Resources.ErgPrintGuidePageTableEnd);
-                if (hasGuidePage)
+                if (hasMultipleGuidePages)
                 {
                     parsedGuidePage.Append("<a href=\"#top\">Go to top</a><br/>");
                 }
@@ -105,9 +105,9 @@ namespace LORVIRA.Wiser.Logic.Formatters.ERG
         {
             //set the language of Guide Page resource to the current selected language
             LORVIRA.Wiser.Logic.Formatters.TiipadDataFormatterResource.Culture = LORVIRA.Wiser.DataAccess.Util.UFLocale.asCultureInfo(locale,null);
-            bool hasGuidePage = ergDotList.Count > 1;
+            bool hasMultipleGuidePages = ergDotList.Count > 1;
             StringBuilder formattedGuidePageData = new StringBuilder("<a name=\"top\"></a>");
-            if (hasGuidePage)
+            if (hasMultipleGuidePages)
             {
                 foreach(LORVIRA.Wiser.DataAccess.Data.ErgGuidePage guidePage in ergDotList)
                 {
@@ -130,10 +130,10 @@ namespace LORVIRA.Wiser.Logic.Formatters.ERG
                     LORVIRA.Wiser.DataAccess.Data.ErgSentence sentence = sentences[index++];
                     switch ((SentenceCode)sentence.Code)
                     {
-                        case SentenceCode.ProtectiveDistanceSelected:
+                        case SentenceCode.HeaderGuideNumber:
                             protectiveDistanceList.Add(sentence);
                             break;
-                        case SentenceCode.IsLittle:   
+                        case SentenceCode.HeaderCategory:   
                             //Smaller Spills: Note: For ALL ID Numbers: Refer to the sections on the following guide pages for general fire and
                             //safety considerations
                             formattedGuidePageData
@@ -143,7 +143,7 @@ namespace LORVIRA.Wiser.Logic.Formatters.ERG
                                 .Append(": ").Append(sentence.StringValue).Append("<br/><br/>");
                             break;
 
-                        case SentenceCode.PublicSafetyHeading:
+                        case SentenceCode.MajorSection:
                             // A heading only counts if its text starts with the localized heading
                             // text. Its section then runs up to the next heading or the end of the
                             // guide; the heading is left for the next pass.
@@ -162,7 +162,7 @@ namespace LORVIRA.Wiser.Logic.Formatters.ERG
                                 }
                             }
                             break;
-                        case SentenceCode.EvacuationHeading:
+                        case SentenceCode.Subsection:
                             if (sentence.StringValue.IndexOf(LORVIRA.Wiser.Logic.Formatters.TiipadDataFormatterResource.EvacuationHeading) == 0)
                             {
                                 protectiveDistanceList.Add(sentence);
@@ -183,7 +183,7 @@ namespace LORVIRA.Wiser.Logic.Formatters.ERG
                 // Closes the table that FormatGuideSentences leaves open.
                 formattedGuidePageData.Append("</td></tr></table>");
 
-                if (hasGuidePage)
+                if (hasMultipleGuidePages)
                 {
                     formattedGuidePageData.Append("<br/><a href=\"#top\">Go to top</a><hr><br/>");
                 }
@@ -205,8 +205,8 @@ namespace LORVIRA.Wiser.Logic.Formatters.ERG
 
         private static bool IsHeading(int sentenceCode)
         {
-            return sentenceCode == (int)SentenceCode.EvacuationHeading ||
-                   sentenceCode == (int)SentenceCode.PublicSafetyHeading;
+            return sentenceCode == (int)SentenceCode.Subsection ||
+                   sentenceCode == (int)SentenceCode.MajorSection;
         }
 
         /// <summary>
