@@ -49,8 +49,7 @@ namespace LORVIRA.Wiser.Logic
         /// </summary>
         public static AppMode GetAppMode(int id)
         {
-            AppModeTdc tdc = AppModeDAO.FindMode(id);
-            return new AppMode(tdc);
+            return new AppMode(AppModeDAO.FindMode(id));
         }
 
         /// <summary>

@@ -8,7 +8,7 @@ namespace LORVIRA.Wiser.Logic {
     public class MaterialList {
         private const int UNINIT_NUM_MATERIALS = -1;
         private bool materialsCacheInvalid;
-        private int numMaterialsCache = -1;
+        private int numMaterialsCache = UNINIT_NUM_MATERIALS;
         private int numMaterialsVisible;
         private string searchText;
         private MaterialSortOrder sortOrder;
@@ -64,7 +64,7 @@ namespace LORVIRA.Wiser.Logic {
                 try {
                     // Counts again when never loaded (-1) or when the search text changed; a sort
                     // order change alone keeps the old count.
-                    if ((this.numMaterialsCache == -1) || this.materialsCacheInvalid) {
+                    if ((this.numMaterialsCache == UNINIT_NUM_MATERIALS) || this.materialsCacheInvalid) {
                         this.numMaterialsCache = ErgMaterialDAO.FindNumSearchMaterials(this.sortOrder, this.searchText);
                         this.materialsCacheInvalid = false;
                     }

@@ -35,8 +35,7 @@ namespace LORVIRA.Wiser.Logic {
         /// ToString text matching a stored name.
         /// </summary>
         public ReferenceTopicType CreateTopicType(string topicTypeName) {
-            ReferenceTopicTypeDAO rttDAO = new ReferenceTopicTypeDAO();
-            return rttDAO.FindByName(topicTypeName);
+            return new ReferenceTopicTypeDAO().FindByName(topicTypeName);
         }
 
         public ReferenceTopic CreateTopic(ReferenceTopicType topicType, string topicTitle) {

@@ -112,7 +112,7 @@ namespace LORVIRA.Wiser.Logic
             {
                 // load all substances and search quesry values
                 Search.numSubstances = SubstanceDAO.GetNumSearchableSubstances();
-                Search.savedSubstances = (ArrayList) SubstanceDAO.FindAllSearchable();
+                Search.savedSubstances = SubstanceDAO.FindAllSearchable();
 
                 // Index by ID so search index rows can be attached in one pass. Hashtable.Add
                 // throws ArgumentException if two substances share an ID.
@@ -572,17 +572,13 @@ namespace LORVIRA.Wiser.Logic
         /// </summary>
         public List<Substance> GetResultsFromSearchString(string searchText) {
 
-			List<Substance> result = null;
-			
 			ArrayList substanceList = new ArrayList();
 			foreach (Substance s in resultSet) {
 				if (!this.hiddenSubstances.Contains(s.SubstanceID)) {
 					substanceList.Add(s.SubstanceID);
 				}
 			}
-			result = SubstanceDAO.FindSubstancesWithinIdRange(substanceList, searchText);
-
-            return result;
+            return SubstanceDAO.FindSubstancesWithinIdRange(substanceList, searchText);
         }
         
 		/// <summary>
@@ -639,40 +635,39 @@ namespace LORVIRA.Wiser.Logic
         /// <returns></returns>
         private SearchSubjectType GetSearchTypeBySearchValue(SearchValue sv)
         {
-            // Looks up the subject ID, not the value ID. The lists are searched in a fixed order
-            // and the first match wins.
-            int searchValueID = sv.SearchSubjectID;
+            // The lists are searched in a fixed order and the first match wins.
+            int searchSubjectID = sv.SearchSubjectID;
             foreach (SearchSubject ss in Search.propertySearchSubjects)
             {
-                if (searchValueID == ss.SearchSubjectID)
+                if (searchSubjectID == ss.SearchSubjectID)
                 {
                     return ss.Type;
                 }
             }
             foreach (SearchSubject ss in Search.symptomSearchSubjects)
             {
-                if (searchValueID == ss.SearchSubjectID)
+                if (searchSubjectID == ss.SearchSubjectID)
                 {
                     return ss.Type;
                 }
             }
             foreach (SearchSubject ss in Search.nfpaSearchSubjects)
             {
-                if (searchValueID == ss.SearchSubjectID)
+                if (searchSubjectID == ss.SearchSubjectID)
                 {
                     return ss.Type;
                 }
             }
             foreach (SearchSubject ss in Search.subcatSearchSubjects)
             {
-                if (searchValueID == ss.SearchSubjectID)
+                if (searchSubjectID == ss.SearchSubjectID)
                 {
                     return ss.Type;
                 }
             }
             foreach (SearchSubject ss in Search.ergImageSearchSubjects)
             {
-                if (searchValueID == ss.SearchSubjectID)
+                if (searchSubjectID == ss.SearchSubjectID)
                 {
                     return ss.Type;
                 }
@@ -920,9 +915,7 @@ namespace LORVIRA.Wiser.Logic
         {
             try
             {
-                SearchSubject s = SearchSubjectDAO.Find(searchValue.SearchSubjectID);
-
-                return s;
+                return SearchSubjectDAO.Find(searchValue.SearchSubjectID);
             }
             catch (LORVIRA.Wiser.DataAccess.Util.DataAccessException dae)
             {

@@ -207,9 +207,8 @@ namespace LORVIRA.Wiser.Logic.Formatters
                             String hazardInfo = String.Format(Properties.Resources.ErgPrintGuidePageErgTwoFormatter,
                                 sentence.StringValue.Substring(0, 1),
                                 sentence.StringValue.Substring(1));
-                            String row2 = String.Format(Properties.Resources.ErgPrintGuidePageTitleRow2,
-                                ERG_STYLECODES[sentence.Code], hazardInfo);
-                            buffer.Append(row2);
+                            buffer.Append(String.Format(Properties.Resources.ErgPrintGuidePageTitleRow2,
+                                ERG_STYLECODES[sentence.Code], hazardInfo));
                             buffer.Append(Properties.Resources.ErgPrintGuidePageOrangeRow);
                             buffer.Append(Properties.Resources.ErgPrintGuidePageWhiteStartHeader);
                         }
@@ -317,13 +316,13 @@ namespace LORVIRA.Wiser.Logic.Formatters
                     ErgSentence eSentence = sentences[i++];
                     switch (eSentence.Code)
                     {
-                        case 5: // guide number
+                        case SENTENCECODE_HEADER_GUIDENUM: // guide number
                             filteredSentences.Add(eSentence); // add guide-number
                             break;
-                        case 2: // category guide handling class
+                        case SENTENCECODE_HEADER_CATEGORY: // category guide handling class
                             buffer.Append("<a name=\"").Append(PROTD_ANCHOR_NAME).Append(guidePage.GuidePageNumber).Append("\" />").Append("The following is extracted from ").Append(CreateDataElementLink(m_ergDotCategoryId, "ERG Guide " + guidePage.GuidePageNumber)).Append(": ").Append(eSentence.StringValue).Append("<br/><br/>");
                             break;
-                        case 3: //only add section with PROTECTIVE DISTANCE
+                        case SENTENCECODE_MAJOR_SECTION: //only add section with PROTECTIVE DISTANCE
                             if (eSentence.StringValue.IndexOf(PUBLIC_SAFETY_HDG) == 0)
                             {
                                 filteredSentences.Add(eSentence);    // add Heading
@@ -343,7 +342,7 @@ namespace LORVIRA.Wiser.Logic.Formatters
                                 }
                             }
                             break;
-                        case 4: //sub-section - only add evacuation
+                        case SENTENCECODE_SUBSECTION: //sub-section - only add evacuation
                             if (eSentence.StringValue.IndexOf(EVACUATION_HDG) == 0)
                             {
                                 filteredSentences.Add(eSentence);    // add sub-section

@@ -65,15 +65,14 @@ namespace LORVIRA.Wiser.Logic.Formatters
             if (imageWidth > imageHeight && imageWidth > THUMB_SIZE_MAX)
             {
                 imageWidth = THUMB_SIZE_MAX;
-                // The factor is written as 100d rather than THUMB_SIZE_MAX, so changing the
-                // constant alone leaves this ratio out of step. For example, 400x300 becomes
-                // 100x75, since (100/400)*300 = 75, truncated toward zero.
-                imageHeight = (int)((100d / image.ImageThumbWidth) * image.ImageThumbHeight);
+                // For example, 400x300 becomes 100x75, since (100/400)*300 = 75, truncated toward
+                // zero.
+                imageHeight = (int)(((double)THUMB_SIZE_MAX / image.ImageThumbWidth) * image.ImageThumbHeight);
             }
             else if (imageHeight > THUMB_SIZE_MAX)
             {
                 imageHeight = THUMB_SIZE_MAX;
-                imageWidth = (int)((100d / image.ImageThumbHeight) * image.ImageThumbWidth);
+                imageWidth = (int)(((double)THUMB_SIZE_MAX / image.ImageThumbHeight) * image.ImageThumbWidth);
             }
 
             string img = HtmlFormatter.CreateImage(image.ImageThumbFileName, null, image.Title, imageWidth, imageHeight);

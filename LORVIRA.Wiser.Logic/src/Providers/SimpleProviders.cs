@@ -48,8 +48,7 @@ namespace LORVIRA.Wiser.Logic.Providers
                 tBody.Append(CAT_ITEM_SUFFIX);
             }
             tBody.Append(CAT_LIST_SUFFIX);
-            SimpleContent returnValue = new SimpleContent(tBody.ToString());
-            return returnValue;
+            return new SimpleContent(tBody.ToString());
         }
     }
 
@@ -67,9 +66,7 @@ namespace LORVIRA.Wiser.Logic.Providers
             {
                 wmdGuidePageContent.Append(wmdGuidePage.Content);
             }
-            SimpleContent wmdGuidePageHtml = new SimpleContent(HtmlFormatter.FormatSnippet(wmdGuidePageContent.ToString()));
-
-            return wmdGuidePageHtml;
+            return new SimpleContent(HtmlFormatter.FormatSnippet(wmdGuidePageContent.ToString()));
         }
     }
 
