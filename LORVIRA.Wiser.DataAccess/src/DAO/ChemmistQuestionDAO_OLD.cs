@@ -146,7 +146,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
 
         
         // finds the question type text for the given id
-        private string findQuestionTypeByID(int p)
+        private string findQuestionTypeByID(int questionTypeId)
         {
             // This stays null if no type row matches. With several rows, the last one read wins.
             string questionType = null;
@@ -165,7 +165,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
 
                     IDbDataParameter questionTypeParam = dbCommand.CreateParameter();
                     questionTypeParam.ParameterName = "@questionTypeId";
-                    questionTypeParam.Value = p;
+                    questionTypeParam.Value = questionTypeId;
                     dbCommand.Parameters.Add(questionTypeParam);
 
                     dbCommand.CommandType = CommandType.Text;

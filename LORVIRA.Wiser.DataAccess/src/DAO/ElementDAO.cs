@@ -91,17 +91,17 @@ namespace LORVIRA.Wiser.DataAccess.DAO {
 				byte[] bytes = null;
 				// NO_ID means that no row has been read yet.
 				int prevElementId = NO_ID;
-				int digits = NO_ID;
+				int elementId = NO_ID;
 				string narrText = null;
 				List<Biblio> biblioList = new List<Biblio>();
 
 				while (er.Read ()) {
-					// The previous row's id is saved before digits is overwritten, because the
+					// The previous row's id is saved before elementId is overwritten, because the
 					// finished group is added under that previous id.
-					prevElementId = digits;
-					digits = (int)er.GetInt32 (0);
+					prevElementId = elementId;
+					elementId = (int)er.GetInt32 (0);
 					//If the id doesn't match the column values don't match and something should be added.							
-					if (digits != prevElementId) {
+					if (elementId != prevElementId) {
 						//Create a new Element for the previously read data and add it to our list
 						if (narrText != null) {
 							// narrText is null only before the first group, so the first row of
@@ -134,8 +134,8 @@ namespace LORVIRA.Wiser.DataAccess.DAO {
 				} //end of while.read()
 				// The last group is never followed by a change of id, so it is added here. If no
 				// rows were read, the list stays empty.
-				if (digits != NO_ID) {
-					elementList.Add (new Element (digits, narrText, biblioList));
+				if (elementId != NO_ID) {
+					elementList.Add (new Element (elementId, narrText, biblioList));
 				}
 			} catch (Exception e) {
 				throw new DataAccessException ("Error retrieving data for element data", e);

@@ -180,10 +180,10 @@ namespace LORVIRA.Wiser.DataAccess.DAO
         
         /// <summary>
         /// Same shape as FindBySubstance, but the TihGas objects built below are never added to the
-        /// list, so only distance rows are returned. The parameter is matched against
+        /// list, so only distance rows are returned. The materialId is matched against
         /// erg_material_id.
         /// </summary>
-        public ArrayList FindByMaterialId(int distanceId)
+        public ArrayList FindByMaterialId(int materialId)
         {
             IDataReader dataRdr = null;
             IDbConnection connection = null;
@@ -191,7 +191,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
 
             try
             {
-                tiipadList = FindIsoByMaterialId(distanceId);
+                tiipadList = FindIsoByMaterialId(materialId);
                 connection = DbConnectionFactory.Instance.GetConnection();
                 foreach (Tiipad tiipad in tiipadList)
                 {
@@ -217,7 +217,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
             }
             catch (Exception e)
             {
-                throw new DataAccessException("Error retrieving iso for distance id number " + distanceId, e);
+                throw new DataAccessException("Error retrieving iso for distance id number " + materialId, e);
             }
             finally
             {
@@ -320,7 +320,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
             }
         }
         
-        private ArrayList FindIsoByMaterialId(int distanceId)
+        private ArrayList FindIsoByMaterialId(int materialId)
         {
             ArrayList tiipadList = new ArrayList();
             Tiipad tiipad = null;
@@ -332,7 +332,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
                 using (IDbCommand cmd = connection.CreateCommand())
                 {
                     cmd.CommandText = FIND_ALL_BY_MATERIAL_ID + "@materialId";
-                    AddParameter(cmd, "@materialId", distanceId);
+                    AddParameter(cmd, "@materialId", materialId);
                     cmd.CommandType = CommandType.Text;
                     DbConnectionFactory.Open(connection);
                     dataRdr = cmd.ExecuteReader();
@@ -373,7 +373,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
             }
             catch (Exception e)
             {
-                throw new DataAccessException("Error retrieving iso for distanceId " + distanceId, e);
+                throw new DataAccessException("Error retrieving iso for distanceId " + materialId, e);
             }
             finally
             {

@@ -130,13 +130,13 @@ namespace LORVIRA.Wiser.DataAccess.DAO {
 						"where m.element_category_id = @biblioId";
 					getMenuItem.CommandType = CommandType.Text;
 					//Create a parameter for the element category
-					IDbDataParameter paramCit = getMenuItem.CreateParameter ();
-					// This parameter carries the element category id despite its name.
-					paramCit.ParameterName = "@biblioId";
-					paramCit.DbType = DbType.Int32;
-					paramCit.Direction = ParameterDirection.Input;
-					paramCit.Value = elementCatId;
-					getMenuItem.Parameters.Add (paramCit);
+					IDbDataParameter paramElementCatId = getMenuItem.CreateParameter ();
+					// The SQL parameter is named @biblioId but carries the element category id.
+					paramElementCatId.ParameterName = "@biblioId";
+					paramElementCatId.DbType = DbType.Int32;
+					paramElementCatId.Direction = ParameterDirection.Input;
+					paramElementCatId.Value = elementCatId;
+					getMenuItem.Parameters.Add (paramElementCatId);
 
 					DbConnectionFactory.Open (conn);
 					dataRdr = getMenuItem.ExecuteReader ();

@@ -29,15 +29,15 @@ namespace LORVIRA.Wiser.DataAccess.DAO
 						+ "WHERE reference_topic_type_id = @topicTypeId";
 					dbCmd.CommandType = CommandType.Text;
 
-					IDbDataParameter paramMaterialId = dbCmd.CreateParameter();
-					paramMaterialId.ParameterName = "@topicTypeId";
+					IDbDataParameter paramTopicTypeId = dbCmd.CreateParameter();
+					paramTopicTypeId.ParameterName = "@topicTypeId";
 					// The integer ID is bound as DbType.String, so the comparison depends on how
 					// the database matches text against the stored ID.
-					paramMaterialId.DbType = DbType.String;
-					paramMaterialId.Direction = ParameterDirection.Input;					
-					paramMaterialId.Value = topicTypeId;
+					paramTopicTypeId.DbType = DbType.String;
+					paramTopicTypeId.Direction = ParameterDirection.Input;					
+					paramTopicTypeId.Value = topicTypeId;
 
-					dbCmd.Parameters.Add(paramMaterialId);
+					dbCmd.Parameters.Add(paramTopicTypeId);
 					
 					//execute the query
 					DbConnectionFactory.Open(dbConn);  
@@ -92,13 +92,13 @@ namespace LORVIRA.Wiser.DataAccess.DAO
 									  + "WHERE name = @typeName";
 					dbCmd.CommandType = CommandType.Text;
 
-					IDbDataParameter paramMaterialId = dbCmd.CreateParameter();
-					paramMaterialId.ParameterName = "@typeName";
-					paramMaterialId.DbType = DbType.String;
-					paramMaterialId.Direction = ParameterDirection.Input;					
-					paramMaterialId.Value = name;
+					IDbDataParameter paramTypeName = dbCmd.CreateParameter();
+					paramTypeName.ParameterName = "@typeName";
+					paramTypeName.DbType = DbType.String;
+					paramTypeName.Direction = ParameterDirection.Input;					
+					paramTypeName.Value = name;
 
-					dbCmd.Parameters.Add(paramMaterialId);
+					dbCmd.Parameters.Add(paramTypeName);
 					
 					//execute the query
 					DbConnectionFactory.Open(dbConn);  

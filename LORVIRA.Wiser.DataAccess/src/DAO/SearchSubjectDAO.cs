@@ -77,11 +77,11 @@ namespace LORVIRA.Wiser.DataAccess.DAO
 
 				return searchSubject;
 			}
-			catch (System.Exception wds)
+			catch (System.Exception ex)
 			{
 				// Every failure, including a failed open or a bad cast, comes out as a
 				// DataAccessException with the cause kept as the inner exception.
-				throw new DataAccessException("Error retrieving search subject!", wds);
+				throw new DataAccessException("Error retrieving search subject!", ex);
 			}
 			finally
 			{
@@ -119,16 +119,16 @@ namespace LORVIRA.Wiser.DataAccess.DAO
 						VALUE + "=@value";
 					dbCmd.CommandType = CommandType.Text;
 
-					// create the request name parameter
-					IDbDataParameter partName =
+					// create the value parameter
+					IDbDataParameter valueParam =
 						dbCmd.CreateParameter();
 					// The name is passed as a parameter, not joined into the SQL, so quotes in it
 					// match as plain text.
-					partName.ParameterName = "@value";
-					partName.DbType = DbType.String;
-					partName.Direction = ParameterDirection.Input;
-					partName.Value = searchSubjectName;
-					dbCmd.Parameters.Add(partName);
+					valueParam.ParameterName = "@value";
+					valueParam.DbType = DbType.String;
+					valueParam.Direction = ParameterDirection.Input;
+					valueParam.Value = searchSubjectName;
+					dbCmd.Parameters.Add(valueParam);
 
 					DbConnectionFactory.Open(dbConn);
 					// SingleRow returns at most one row; if several subjects share this value, the
@@ -143,9 +143,9 @@ namespace LORVIRA.Wiser.DataAccess.DAO
 
 				return searchSubject;
 			}
-			catch (System.Exception wds)
+			catch (System.Exception ex)
 			{
-				throw new DataAccessException("Error retrieving search subject!", wds);
+				throw new DataAccessException("Error retrieving search subject!", ex);
 			}
 			finally
 			{
@@ -187,9 +187,9 @@ namespace LORVIRA.Wiser.DataAccess.DAO
 
 				return searchSubjects;
 			}
-			catch (System.Exception wds)
+			catch (System.Exception ex)
 			{
-				throw new DataAccessException("Error retrieving search_subjects!", wds);
+				throw new DataAccessException("Error retrieving search_subjects!", ex);
 			}
 			finally
 			{

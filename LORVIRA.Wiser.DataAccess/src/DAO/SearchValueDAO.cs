@@ -56,9 +56,9 @@ namespace LORVIRA.Wiser.DataAccess.DAO
 
 				return valueCollection;
 			}
-			catch (Exception wds)
+			catch (Exception ex)
 			{
-				throw new DataAccessException("Error retrieving search_values!", wds);
+				throw new DataAccessException("Error retrieving search_values!", ex);
 			}
 			finally
 			{
@@ -120,9 +120,9 @@ namespace LORVIRA.Wiser.DataAccess.DAO
 
 				return valueCollection;
 			}
-			catch (Exception wds)
+			catch (Exception ex)
 			{
-				throw new DataAccessException("Error retrieving search_values!", wds);
+				throw new DataAccessException("Error retrieving search_values!", ex);
 			}
 			finally
 			{
@@ -182,9 +182,9 @@ namespace LORVIRA.Wiser.DataAccess.DAO
 
 				return valueCollection;
 			}
-			catch (Exception wds)
+			catch (Exception ex)
 			{
-				throw new DataAccessException("Error retrieving search_values!", wds);
+				throw new DataAccessException("Error retrieving search_values!", ex);
 			}
 			finally
 			{
@@ -238,9 +238,9 @@ namespace LORVIRA.Wiser.DataAccess.DAO
 					return searchValue;
 				}
 			}
-			catch (Exception wds)
+			catch (Exception ex)
 			{
-				throw new DataAccessException("Error retrieving search subject id for value id " + searchValueID, wds);
+				throw new DataAccessException("Error retrieving search subject id for value id " + searchValueID, ex);
 			}
 			finally
 			{

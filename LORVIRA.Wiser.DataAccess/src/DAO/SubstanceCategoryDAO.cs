@@ -85,15 +85,15 @@ namespace LORVIRA.Wiser.DataAccess.DAO
 					@"WHERE sck.substance_id = @substanceId ORDER BY display_order";
 				dbCmd.CommandType = CommandType.Text;
 
-				// create the request name parameter
-				IDbDataParameter partName = dbCmd.CreateParameter();
-				partName.ParameterName = "@substanceId";
+				// create the substance id parameter
+				IDbDataParameter substanceIdParam = dbCmd.CreateParameter();
+				substanceIdParam.ParameterName = "@substanceId";
 				// The id is sent as a string parameter, and the database has to convert it when
 				// comparing with substance_id.
-				partName.DbType = DbType.String;
-				partName.Direction = ParameterDirection.Input;
-				partName.Value = substance.SubstanceID;
-				dbCmd.Parameters.Add(partName);
+				substanceIdParam.DbType = DbType.String;
+				substanceIdParam.Direction = ParameterDirection.Input;
+				substanceIdParam.Value = substance.SubstanceID;
+				dbCmd.Parameters.Add(substanceIdParam);
 
                 return RetrieveCategories(dbConn, dbCmd);
 			}
@@ -121,13 +121,13 @@ namespace LORVIRA.Wiser.DataAccess.DAO
 					@"WHERE mc.mode_id = @modeId";
 				dbCmd.CommandType = CommandType.Text;
 
-				// create the request name parameter
-				IDbDataParameter partName = dbCmd.CreateParameter();
-				partName.ParameterName = "@modeId";
-				partName.DbType = DbType.String;
-				partName.Direction = ParameterDirection.Input;
-				partName.Value = modeTdc.Id;
-				dbCmd.Parameters.Add(partName);
+				// create the mode id parameter
+				IDbDataParameter modeIdParam = dbCmd.CreateParameter();
+				modeIdParam.ParameterName = "@modeId";
+				modeIdParam.DbType = DbType.String;
+				modeIdParam.Direction = ParameterDirection.Input;
+				modeIdParam.Value = modeTdc.Id;
+				dbCmd.Parameters.Add(modeIdParam);
 
                 return RetrieveCategories(dbConn, dbCmd);
 			}
@@ -163,15 +163,15 @@ namespace LORVIRA.Wiser.DataAccess.DAO
 						queryString.Append("@substanceCategoryID" + id);
 
 						// create the substance category parameter
-						IDbDataParameter partName = dbCmd.CreateParameter();
+						IDbDataParameter categoryIdParam = dbCmd.CreateParameter();
 						// Without the "@" prefix, the provider has to match this name to the
 						// "@"-prefixed placeholder.
-						partName.ParameterName = "substanceCategoryID" + id;
-						partName.Value = id;
-						partName.DbType = DbType.Int32;
+						categoryIdParam.ParameterName = "substanceCategoryID" + id;
+						categoryIdParam.Value = id;
+						categoryIdParam.DbType = DbType.Int32;
 
 						// A repeated id adds a second parameter with the same name.
-						dbCmd.Parameters.Add(partName);
+						dbCmd.Parameters.Add(categoryIdParam);
 
 						addedFirst = true;
 					}
@@ -205,11 +205,11 @@ namespace LORVIRA.Wiser.DataAccess.DAO
 						"WHERE substance_category_id in (@substanceCategoryID" + substanceCategoryID + ")");
 
 					// create the substance category parameter
-					IDbDataParameter partName = dbCmd.CreateParameter();
-					partName.ParameterName = "substanceCategoryID" + substanceCategoryID;
-					partName.Value = substanceCategoryID;
-					partName.DbType = DbType.Int32;
-					dbCmd.Parameters.Add(partName);
+					IDbDataParameter categoryIdParam = dbCmd.CreateParameter();
+					categoryIdParam.ParameterName = "substanceCategoryID" + substanceCategoryID;
+					categoryIdParam.Value = substanceCategoryID;
+					categoryIdParam.DbType = DbType.Int32;
+					dbCmd.Parameters.Add(categoryIdParam);
 
 					dbCmd.CommandText = queryString.ToString();
 					return RetrieveCategory(dbConn, dbCmd);					
@@ -242,13 +242,13 @@ namespace LORVIRA.Wiser.DataAccess.DAO
 					dbCmd.CommandText = "SELECT * FROM substance_category WHERE parent_id = @parentId ORDER BY display_order";
 					dbCmd.CommandType = CommandType.Text;
 
-					// create the request name parameter
-					IDbDataParameter partName = dbCmd.CreateParameter();
-					partName.ParameterName = "@parentId";
-					partName.DbType = DbType.String;
-					partName.Direction = ParameterDirection.Input;
-					partName.Value = parentCat.SubstanceCategoryId;
-					dbCmd.Parameters.Add(partName);
+					// create the parent category id parameter
+					IDbDataParameter parentIdParam = dbCmd.CreateParameter();
+					parentIdParam.ParameterName = "@parentId";
+					parentIdParam.DbType = DbType.String;
+					parentIdParam.Direction = ParameterDirection.Input;
+					parentIdParam.Value = parentCat.SubstanceCategoryId;
+					dbCmd.Parameters.Add(parentIdParam);
 
                     return RetrieveCategories(dbConn, dbCmd);
 				}
@@ -316,9 +316,9 @@ namespace LORVIRA.Wiser.DataAccess.DAO
 					retVec.Add(substanceCategory);
 				}
 			}
-			catch (Exception wds)
+			catch (Exception ex)
 			{
-				throw new DataAccessException("Error retrieving substance categories for query='"+dbCmd.CommandText+"'", wds);
+				throw new DataAccessException("Error retrieving substance categories for query='"+dbCmd.CommandText+"'", ex);
 			}
 			finally
 			{
@@ -360,9 +360,9 @@ namespace LORVIRA.Wiser.DataAccess.DAO
 					}					
 				}
 			}
-			catch (Exception wds)
+			catch (Exception ex)
 			{
-				throw new DataAccessException("Error retrieving substance category for query='" + dbCmd.CommandText + "'", wds);
+				throw new DataAccessException("Error retrieving substance category for query='" + dbCmd.CommandText + "'", ex);
 			}
 			finally
 			{

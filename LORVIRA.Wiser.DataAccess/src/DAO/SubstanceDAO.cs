@@ -1459,14 +1459,14 @@ namespace LORVIRA.Wiser.DataAccess.DAO
             // The SQL shape depends on this flag. When IsValidUn reports true, un_number is
             // compared with the bound @materialUn. Otherwise only rows whose un_number IS NULL
             // match, and no @materialUn parameter is added.
-            bool isUnNull = ErgMaterial.IsValidUn(materialUn);
+            bool hasValidUn = ErgMaterial.IsValidUn(materialUn);
 
             string query = string.Format("  SELECT * FROM erg_material m\r\n" +
                                     "                                    INNER JOIN substance_erg_material_key k\r\n" +
                                     "                                        ON m.erg_material_id = k.erg_material_id\r\n" +
                                     "                                WHERE k.substance_id = {0} AND m.name = {1} AND m.un_number {2}"
                 , "@substance", "@materialName"
-                , isUnNull ? string.Format("= {0}", "@materialUn") : "IS NULL");
+                , hasValidUn ? string.Format("= {0}", "@materialUn") : "IS NULL");
 
             IDbConnection connection = DbConnectionFactory.Instance.GetConnection();
 
@@ -1491,7 +1491,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
                 param2.Value = materialName;
                 cmd.Parameters.Add(param2);
 
-                if (isUnNull)
+                if (hasValidUn)
                 {
                     IDbDataParameter param3 = cmd.CreateParameter();
                     param3.ParameterName = "@materialUn";

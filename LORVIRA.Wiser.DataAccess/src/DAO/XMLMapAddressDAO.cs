@@ -63,30 +63,30 @@ namespace LORVIRA.Wiser.DataAccess.DAO
 		/// </summary>
 		protected override object GetValue(string key)
 		{
-			string paddr = null;
+			string addressName = null;
 
 			foreach (XmlNode aXmlNode in xmlDoc.GetElementsByTagName(ADDRESS_TAG))
 			{
 				if (key.Equals(aXmlNode.Attributes.Item(0).Value))
 				{
-					paddr = aXmlNode.Attributes.Item(0).Value;
+					addressName = aXmlNode.Attributes.Item(0).Value;
 					break;
 				}
 			}
 
-			return paddr;
+			return addressName;
 		}
 
 		protected override ArrayList GetValues()
 		{
-			ArrayList paddrList = new ArrayList();
+			ArrayList addressNames = new ArrayList();
 
 			foreach (XmlNode aXmlNode in xmlDoc.GetElementsByTagName(ADDRESS_TAG))
 			{
-				paddrList.Add(GetValue(aXmlNode.Attributes.Item(0).Value));
+				addressNames.Add(GetValue(aXmlNode.Attributes.Item(0).Value));
 			}
 
-			return paddrList;
+			return addressNames;
 		}
 		
 		/// <summary>

@@ -133,10 +133,10 @@ namespace LORVIRA.Wiser.DataAccess.DAO
 			
 			// Children are added after elem is already in the document; duplicate names are not
 			// checked, so a repeated name adds a second entry.
-			foreach(string link in ((SavedSearch)node).SavedSearchValues)
+			foreach(string searchValueId in ((SavedSearch)node).SavedSearchValues)
 			{
                 XmlElement subElem = this.xmlDoc.CreateElement(PARAMS_TAG);
-                subElem.SetAttribute(PARAM_VALUE, link);
+                subElem.SetAttribute(PARAM_VALUE, searchValueId);
 				elem.AppendChild(subElem);
 			}			
 		}

@@ -98,7 +98,7 @@ namespace LORVIRA.Wiser.DataAccess.Data
 			return this.searchValueID.GetHashCode();
 		}
 
-		public class TransportComparer : IComparer
+		public class DisplayOrderComparer : IComparer
 		{
 			public int Compare(object x, object y)
 			{

@@ -66,9 +66,9 @@ namespace LORVIRA.Wiser.DataAccess.Util
 				{
 					int index = connectionString.IndexOf(DATASOURCE_TAG);
 					string firstPart = connectionString.Substring(0,(index + DATASOURCE_TAG.Length));
-					string dbFilename = ApplicationPath.AppendFileName("");
+					string appFolder = ApplicationPath.AppendFileName("");
 					string secondPart = connectionString.Substring((index + DATASOURCE_TAG.Length));
-					connectionString = firstPart + dbFilename + System.IO.Path.DirectorySeparatorChar + secondPart;
+					connectionString = firstPart + appFolder + System.IO.Path.DirectorySeparatorChar + secondPart;
                 }
 				
 				// This is appended after any configured text, so every connection is opened

@@ -50,20 +50,20 @@ namespace LORVIRA.Wiser.DataAccess.DAO.ERG
                     cmd.CommandType = CommandType.Text;
                     cmd.CommandText = selectStatement;
 
-                    IDbDataParameter p4 = cmd.CreateParameter();
-                    p4.ParameterName = "@substanceId";
-                    p4.DbType = DbType.Int32;
-                    p4.Direction = ParameterDirection.Input;
-                    p4.Value = substance.SubstanceID;
-                    cmd.Parameters.Add(p4);
+                    IDbDataParameter substanceIdParam = cmd.CreateParameter();
+                    substanceIdParam.ParameterName = "@substanceId";
+                    substanceIdParam.DbType = DbType.Int32;
+                    substanceIdParam.Direction = ParameterDirection.Input;
+                    substanceIdParam.Value = substance.SubstanceID;
+                    cmd.Parameters.Add(substanceIdParam);
 
-                    IDbDataParameter p3 = cmd.CreateParameter();
-                    p3.ParameterName = "@locale";
-                    p3.DbType = DbType.Int32;
-                    p3.Direction = ParameterDirection.Input;
+                    IDbDataParameter localeParam = cmd.CreateParameter();
+                    localeParam.ParameterName = "@locale";
+                    localeParam.DbType = DbType.Int32;
+                    localeParam.Direction = ParameterDirection.Input;
                     // Always queries the English locale rows regardless of the user's locale.
-                    p3.Value = UFLocale.Locale.EN_US;
-                    cmd.Parameters.Add(p3);
+                    localeParam.Value = UFLocale.Locale.EN_US;
+                    cmd.Parameters.Add(localeParam);
 
 
                     DbConnectionFactory.Open(connection);

@@ -45,12 +45,12 @@ namespace LORVIRA.Wiser.DataAccess.DAO.ERG
                     cmd.CommandText = sql;
                     cmd.CommandType = CommandType.Text;
 
-                    IDbDataParameter p4 = cmd.CreateParameter();
-                    p4.ParameterName = "@substanceId";
-                    p4.DbType = DbType.Int32;
-                    p4.Direction = ParameterDirection.Input;
-                    p4.Value = substance.SubstanceID;
-                    cmd.Parameters.Add(p4);
+                    IDbDataParameter substanceIdParam = cmd.CreateParameter();
+                    substanceIdParam.ParameterName = "@substanceId";
+                    substanceIdParam.DbType = DbType.Int32;
+                    substanceIdParam.Direction = ParameterDirection.Input;
+                    substanceIdParam.Value = substance.SubstanceID;
+                    cmd.Parameters.Add(substanceIdParam);
 
                     DbConnectionFactory.Open(connection);
                     reader = cmd.ExecuteReader();
