@@ -107,8 +107,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
                     aegl.Date = QueryUtil.GetDateTime(reader, DATE);
                     aegl.Notes = QueryUtil.GetString(reader, NOTES);
 
-                    Unit unit = Unit.GetUnit(QueryUtil.GetInt(reader, UNITS));
-                    aegl.Unit = unit;
+                    aegl.Unit = Unit.GetUnit(QueryUtil.GetInt(reader, UNITS));
 
                     // This opens a second connection of its own. It returns null when the stage id
                     // has no matching row.

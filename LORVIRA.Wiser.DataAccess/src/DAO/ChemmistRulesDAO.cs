@@ -106,12 +106,12 @@ namespace LORVIRA.Wiser.DataAccess.DAO
         {
             ChemmistRules chemmistRules = new ChemmistRules();
             chemmistRules.Syndrome = (string)dataRdr[COL_SYNDROME];
-            chemmistRules.RuleId = Convert.ToInt32((int)dataRdr[COL_CHEMMIST_RULES_ID]);
-            chemmistRules.ConfidenceIrritantgas = Convert.ToInt32((int)dataRdr[COL_IRRITANTGAS]);
-            chemmistRules.ConfidenceSolvent = Convert.ToInt32((int)dataRdr[COL_SOLVENT]);
-            chemmistRules.ConfidencePesticide = Convert.ToInt32((int)dataRdr[COL_PESTICIDE]);
-            chemmistRules.ConfidenceKnockdown = Convert.ToInt32((int)dataRdr[COL_KNOCKDOWN]);
-            chemmistRules.ConfidenceOthers = Convert.ToInt32((int)dataRdr[COL_OTHERS]);
+            chemmistRules.RuleId = (int)dataRdr[COL_CHEMMIST_RULES_ID];
+            chemmistRules.ConfidenceIrritantgas = (int)dataRdr[COL_IRRITANTGAS];
+            chemmistRules.ConfidenceSolvent = (int)dataRdr[COL_SOLVENT];
+            chemmistRules.ConfidencePesticide = (int)dataRdr[COL_PESTICIDE];
+            chemmistRules.ConfidenceKnockdown = (int)dataRdr[COL_KNOCKDOWN];
+            chemmistRules.ConfidenceOthers = (int)dataRdr[COL_OTHERS];
 
             List<String> answerList = new List<String>();
             List<String> questionList = new List<String>();
@@ -185,7 +185,6 @@ namespace LORVIRA.Wiser.DataAccess.DAO
             string result = null;
             IDataReader DataRdr = null;
             IDbConnection dbConn = DbConnectionFactory.Instance.GetConnection();
-            String Question;
             try
             {
                 using (IDbCommand DbCommand = dbConn.CreateCommand())
@@ -201,8 +200,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
                     // When several rows match, the last one wins; no match gives null.
                     while (DataRdr.Read())
                     {
-                        Question = (string)DataRdr[0];
-                        result = Question;
+                        result = (string)DataRdr[0];
 
                     }
                 }

@@ -99,7 +99,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO {
 					// The previous row's id is saved before elementId is overwritten, because the
 					// finished group is added under that previous id.
 					prevElementId = elementId;
-					elementId = (int)er.GetInt32 (0);
+					elementId = er.GetInt32 (0);
 					//If the id doesn't match the column values don't match and something should be added.							
 					if (elementId != prevElementId) {
 						//Create a new Element for the previously read data and add it to our list

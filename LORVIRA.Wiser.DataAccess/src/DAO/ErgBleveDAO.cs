@@ -114,8 +114,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
 
                 while (dataRdr.Read())
                 {
-                    ErgBleve temp = ReadBleve(dataRdr);
-                    bleveRecord.Add(temp);
+                    bleveRecord.Add(ReadBleve(dataRdr));
                 }
             }
             catch (Exception ex)

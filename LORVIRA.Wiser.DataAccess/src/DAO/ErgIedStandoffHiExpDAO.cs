@@ -64,8 +64,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
 					dataRdr = dbCommand.ExecuteReader();
 					while (dataRdr.Read())
 					{
-						ErgIedHiExp h = ReadHiExpIed(dataRdr);
-						results.Add(h);
+						results.Add(ReadHiExpIed(dataRdr));
 					}
 				}
 			}

@@ -57,8 +57,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
 
                 while (dataRdr.Read())
                 {
-                    ErgIedLpg erglpg = ReadLpgIed(dataRdr);
-                    erg.Add(erglpg);
+                    erg.Add(ReadLpgIed(dataRdr));
                 }
             }
             catch (Exception e)

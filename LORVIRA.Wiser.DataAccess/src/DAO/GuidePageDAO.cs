@@ -188,7 +188,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
 						guideData.GuidePageNumber = dataRdr.GetInt32(0);
 						// may_polymerize is read as Int16 here, while FindByMaterial casts the
 						// same column to byte; both need the provider to return that exact type.
-						guideData.MayPolymerize = (((Int16)dataRdr.GetInt16(1)) ==0 ? false : true);
+						guideData.MayPolymerize = (dataRdr.GetInt16(1) ==0 ? false : true);
 						guideInfo.Add(guideData);
 					}
 				}

@@ -150,8 +150,8 @@ namespace LORVIRA.Wiser.DataAccess.DAO
                     while (dataRdr.Read())
                     {
                         TihGas tihGas = new TihGas();
-                        tihGas.Formula = (string)dataRdr.GetString(0);
-                        tihGas.GasName = (string)dataRdr.GetString(1);
+                        tihGas.Formula = dataRdr.GetString(0);
+                        tihGas.GasName = dataRdr.GetString(1);
                         tiipadList.Add(tihGas);
                     }
                     // Each reader is closed before the next command runs on the same connection.
@@ -207,8 +207,8 @@ namespace LORVIRA.Wiser.DataAccess.DAO
                     {
                         TihGas tihGas = new TihGas();
 
-                        tihGas.Formula = (string)dataRdr.GetString(0);
-                        tihGas.GasName = (string)dataRdr.GetString(1);
+                        tihGas.Formula = dataRdr.GetString(0);
+                        tihGas.GasName = dataRdr.GetString(1);
                     }
                     dataRdr.Close();
                 }

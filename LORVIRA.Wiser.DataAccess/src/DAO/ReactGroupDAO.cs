@@ -207,9 +207,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
 
                     while (dataRdr.Read())
                     {
-                         ReactGroup _group = new ReactGroup();
-                         _group = ReadGroup(dataRdr);
-                         ret.Add(_group);
+                         ret.Add(ReadGroup(dataRdr));
                     }
                }
                catch (Exception e)

@@ -177,8 +177,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
                     {
                          // A null or non-integer substance_id makes this cast throw, failing the
                          // whole call.
-                         int sID = (int)dataReader[SUBSTANCE_ID];
-                         retVal.Add(sID);
+                         retVal.Add((int)dataReader[SUBSTANCE_ID]);
                     }
 
                     return retVal;

@@ -88,7 +88,7 @@ namespace LORVIRA.Wiser.DataAccess.Data
 			Biblio biblio = null;
 			try
 			{
-				biblio = (Biblio) BiblioDAO.FindBiblio(id);
+				biblio = BiblioDAO.FindBiblio(id);
 			}
 			catch(Exception e)
 			{

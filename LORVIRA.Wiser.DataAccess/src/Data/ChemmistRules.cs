@@ -67,29 +67,23 @@ namespace LORVIRA.Wiser.DataAccess.Data {
 		/// Returns the mean of the confidence levels
 		/// </summary>
 		public double meanOfConfidenceLevels() {
-			double mean = 0;
-			mean = (confidenceIrritantgas + confidenceKnockdown + confidencePesticide + confidenceSolvent) / 4;
-			return mean;
+			return (confidenceIrritantgas + confidenceKnockdown + confidencePesticide + confidenceSolvent) / 4;
 		}
 
 		/// <summary>
 		/// Returns the stand deviation of the confidence levels
 		/// </summary>
 		private double standDeviationOfConfidenceLevels() {
-			double ret = 0.0;
 			double mean = 0.0;
 			mean = meanOfConfidenceLevels();
-			ret = Math.Sqrt(((confidenceIrritantgas - mean) * (confidenceIrritantgas - mean) + (confidenceKnockdown - mean) * (confidenceKnockdown - mean) + (confidencePesticide - mean) * (confidencePesticide - mean) + (confidenceSolvent - mean) * (confidenceSolvent - mean)) / 4);
-			return ret;
+			return Math.Sqrt(((confidenceIrritantgas - mean) * (confidenceIrritantgas - mean) + (confidenceKnockdown - mean) * (confidenceKnockdown - mean) + (confidencePesticide - mean) * (confidencePesticide - mean) + (confidenceSolvent - mean) * (confidenceSolvent - mean)) / 4);
 		}
 
 		/// <summary>
 		/// Returns a computed multiplier
 		/// </summary>
 		public double multiplier() {
-			double result = 0;
-			result = standDeviationOfConfidenceLevels() / 10 + max2ndMaxDiff() / 10;
-			return result;
+			return standDeviationOfConfidenceLevels() / 10 + max2ndMaxDiff() / 10;
 		}
 
 		private string getRuleAllQuest() {

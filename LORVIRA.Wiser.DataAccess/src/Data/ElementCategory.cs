@@ -22,7 +22,7 @@ namespace LORVIRA.Wiser.DataAccess.Data
         /// </summary>
         public static ElementCategory FindById(int elCatId)
         {
-            return (ElementCategory) Wiser.DataAccess.DAO.ElementCategoryDAO.FindById(elCatId);
+            return Wiser.DataAccess.DAO.ElementCategoryDAO.FindById(elCatId);
         }
 
         /// <summary>
@@ -30,7 +30,7 @@ namespace LORVIRA.Wiser.DataAccess.Data
         /// </summary>
         public static ElementCategory FindByAbbreviation(string abbreviation)
         {
-            return (ElementCategory) Wiser.DataAccess.DAO.ElementCategoryDAO.FindElementCategoryByAbbreviation(abbreviation);
+            return Wiser.DataAccess.DAO.ElementCategoryDAO.FindElementCategoryByAbbreviation(abbreviation);
         }
 
         /// <summary>

@@ -63,7 +63,7 @@ namespace LORVIRA.Wiser.DataAccess.Data
 
 				// Every field is copied from a fresh database row, so the material must still
 				// exist there.
-				ErgMaterial material = (ErgMaterial)ErgMaterialDAO.FindMaterialByMatAndTypeID(materialId, idTypeId);
+				ErgMaterial material = ErgMaterialDAO.FindMaterialByMatAndTypeID(materialId, idTypeId);
 
 				//i know we should only have 2 properties here, but this will be more versatile
 				this.CopyFields(material);
