@@ -13,11 +13,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
     {
         private static readonly ILog LOG = LogManager.GetLogger(typeof(ElementCategoryDAO));
 
-        /// <summary>
-        /// These are the same values as ABBREV_EMTR, ABBREV_EMCE, ABBREV_EMLAB and ABBREV_EMTOX, so
-        /// each abbreviation must be changed in both places.
-        /// </summary>
-        public static string[] MICRO_MEDEX_ELEMENTS_ABBRVS = { "EMTR", "EMCE", "EMLAB", "EMTOX" };
+        public static string[] MICRO_MEDEX_ELEMENTS_ABBRVS = { ABBREV_EMTR, ABBREV_EMCE, ABBREV_EMLAB, ABBREV_EMTOX };
 
         /** Provides the abbreviation for all STCC data sources. */
         public const string ABBREV_STCC = "STCC";

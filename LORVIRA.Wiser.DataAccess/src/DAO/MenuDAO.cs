@@ -80,20 +80,20 @@ namespace LORVIRA.Wiser.DataAccess.DAO {
 				//read the menu items
 				while (dataRdr.Read ()) {
 					menu = new MenuItem ();
-					menu.MenuItemID = (int)dataRdr [0];
+					menu.MenuItemID = (int)dataRdr [MENU_ITEM_ID_RET];
 					// The name is cast directly, so it must be non-null. The later columns are
 					// null-checked.
-					menu.Name = (string)dataRdr [1];
+					menu.Name = (string)dataRdr [NAME_RET];
 
-					if (!dataRdr.IsDBNull (2)) {
-						menu.ShortName = (string)dataRdr [2];
+					if (!dataRdr.IsDBNull (SHORT_NAME_RET)) {
+						menu.ShortName = (string)dataRdr [SHORT_NAME_RET];
 					}
 
-					if (!dataRdr.IsDBNull (3)) {
-						menu.ParentMenuItemID = (int)dataRdr [3];
+					if (!dataRdr.IsDBNull (PARENT_MENU_ITEM_ID_RET)) {
+						menu.ParentMenuItemID = (int)dataRdr [PARENT_MENU_ITEM_ID_RET];
 					}
-					if (!dataRdr.IsDBNull (4)) {
-						menu.ElementCategoryID = (int)dataRdr [4];
+					if (!dataRdr.IsDBNull (ELEMENT_CAT_RET)) {
+						menu.ElementCategoryID = (int)dataRdr [ELEMENT_CAT_RET];
 					}
 					menuList.Add (menu);
 				}

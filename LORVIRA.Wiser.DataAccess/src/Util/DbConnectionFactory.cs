@@ -20,7 +20,7 @@ namespace LORVIRA.Wiser.DataAccess.Util
 		/// These are static so that BuildParameter, Open and Close see the configured type, but
 		/// only after Instance has run the constructor.
 		/// </summary>
-		private static string databaseType = "sqlite";
+		private static string databaseType = SQLITE;
 		private static bool useApplicationPath = true;
 		private const string DEFAULT_FILENAME = "wiser.db";
 		private const string DATASOURCE_TAG = "Data Source=";
@@ -38,7 +38,7 @@ namespace LORVIRA.Wiser.DataAccess.Util
 			// Initialize method parameters
 			try
 			{
-				connectionString = "Data Source=" + DEFAULT_FILENAME;
+				connectionString = DATASOURCE_TAG + DEFAULT_FILENAME;
 				string conString = ConfigurationSettings.GetSetting("Connection String");
 				if(conString != null) 
 				{
