@@ -20,7 +20,7 @@ namespace LORVIRA.Wiser.DataAccess.Util
 		/// These are static so that BuildParameter, Open and Close see the configured type, but
 		/// only after Instance has run the constructor.
 		/// </summary>
-		private static string databaseType = "sqlite";
+		private static string databaseType = SQLITE;
 		private static bool useApplicationPath = true;
 		private const string DEFAULT_FILENAME = "wiser.db";
 		private const string DATASOURCE_TAG = "Data Source=";
@@ -38,7 +38,7 @@ namespace LORVIRA.Wiser.DataAccess.Util
 			// Initialize method parameters
 			try
 			{
-				connectionString = "Data Source=" + DEFAULT_FILENAME;
+				connectionString = DATASOURCE_TAG + DEFAULT_FILENAME;
 				string conString = ConfigurationSettings.GetSetting("Connection String");
 				if(conString != null) 
 				{
@@ -66,9 +66,9 @@ namespace LORVIRA.Wiser.DataAccess.Util
 				{
 					int index = connectionString.IndexOf(DATASOURCE_TAG);
 					string firstPart = connectionString.Substring(0,(index + DATASOURCE_TAG.Length));
-					string dbFilename = ApplicationPath.AppendFileName("");
+					string appFolder = ApplicationPath.AppendFileName("");
 					string secondPart = connectionString.Substring((index + DATASOURCE_TAG.Length));
-					connectionString = firstPart + dbFilename + System.IO.Path.DirectorySeparatorChar + secondPart;
+					connectionString = firstPart + appFolder + System.IO.Path.DirectorySeparatorChar + secondPart;
                 }
 				
 				// This is appended after any configured text, so every connection is opened
