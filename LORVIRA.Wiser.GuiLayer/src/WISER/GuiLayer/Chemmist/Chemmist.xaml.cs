@@ -63,15 +63,15 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
         public List<ChemmistQuestionOLD> questionFlowList;
         public List<ChemmistRules> ruleList;
         private HistoryQuestionsAnswers historyQuestionsAnswersList;        
-        private int mediator_chemmistCurrentQuestionIndex;
+        private int currentQuestionIndex;
         private ChemmistQuestionOLD currentChemmistQuestion;
         private bool bDataLoaded; //flag that is true when data has been fetched from DB, set to false from outside the class to force DB reload.
         private Dictionary<int, string> filterDictionary;
-        private static double gSectorXThreshold = 50.0;
-        private double knkd;
-        private double pestde;
-        private double slvnt;
-        private double irrt;
+        private static double confidenceOthersThreshold = 50.0;
+        private double knockdownScore;
+        private double pesticideScore;
+        private double solventScore;
+        private double irritantGasScore;
         private bool clickedHistoryItem;
         private bool end_of_Decision;
         private int numQuestionsB4ColorChange;
@@ -95,7 +95,7 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
             resetAllParameters();
             // An index above zero means a session is being resumed, so the progress, scores and
             // end state are rebuilt from the history instead of starting clean.
-            if (mediator_chemmistCurrentQuestionIndex > 0)
+            if (currentQuestionIndex > 0)
             {
                 setQuestionProgress();
                 calResults();
@@ -130,7 +130,7 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
             // questionFlowList first or this index lookup fails. Only the first three answer
             // buttons are filled unconditionally, so every question in the flow needs at least
             // three answers.
-            currentChemmistQuestion = questionFlowList[mediator_chemmistCurrentQuestionIndex];
+            currentChemmistQuestion = questionFlowList[currentQuestionIndex];
             labelQuestion.Content = currentChemmistQuestion.Question + "?";
             labelQuestionDetail.Content = currentChemmistQuestion.Details;
             mButtonAns0.Content = currentChemmistQuestion.AnswerList[0];
@@ -158,7 +158,7 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
                 setDefaultParameters();
                 // The index was just reset to zero by setDefaultParameters, so this always selects
                 // the first question of the flow.
-                currentChemmistQuestion = questionFlowList[mediator_chemmistCurrentQuestionIndex];
+                currentChemmistQuestion = questionFlowList[currentQuestionIndex];
                 bDataLoaded = true;
                 logger.Info("loadData done");
             }
@@ -170,9 +170,9 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
             // progress and scores are then rebuilt from them in the same order the constructor
             // uses.
             refreshFromSavedXMLData();
-            currentChemmistQuestion = questionFlowList[mediator_chemmistCurrentQuestionIndex];
+            currentChemmistQuestion = questionFlowList[currentQuestionIndex];
             resetAllParameters();
-            if (mediator_chemmistCurrentQuestionIndex > 0)
+            if (currentQuestionIndex > 0)
             {
                 setQuestionProgress();
                 calResults();
@@ -216,7 +216,7 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
             }
 
             string curIndexStr = doc.Root.Element(CHEMMIST_TAG).Element(CURRENTINDEX).Attribute("value").Value;
-            mediator_chemmistCurrentQuestionIndex = Convert.ToInt32(curIndexStr);
+            currentQuestionIndex = Convert.ToInt32(curIndexStr);
 
             chemmistHistorian = new OrderedDictionary();
             historyQuestionsAnswersList = new HistoryQuestionsAnswers();
@@ -258,7 +258,7 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
             chemmistHistorian = new OrderedDictionary();
             filterDictionary = new Dictionary<int, string>();
             historyQuestionsAnswersList = new HistoryQuestionsAnswers();
-            mediator_chemmistCurrentQuestionIndex = 0;
+            currentQuestionIndex = 0;
         }//setDefaultParameters
         #endregion
 
@@ -295,7 +295,7 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
 
             // The current index is written last. It is the value doesChemmistExistInXml reads to
             // decide whether a session exists.
-            doc.Root.Element(CHEMMIST_TAG).Add(new XElement(CURRENTINDEX, new XAttribute("value", mediator_chemmistCurrentQuestionIndex)));
+            doc.Root.Element(CHEMMIST_TAG).Add(new XElement(CURRENTINDEX, new XAttribute("value", currentQuestionIndex)));
 
             doc.Save(p_UserData);
         }//saveDatatoXML
@@ -322,7 +322,7 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
                 filterDictionary.Clear();
                 nextQuestion(currentChemmistQuestion.Question, answerIndex, answerText);
                 setQuestionProgress();
-                currentChemmistQuestion = questionFlowList[mediator_chemmistCurrentQuestionIndex];               
+                currentChemmistQuestion = questionFlowList[currentQuestionIndex];               
                 updateView();
                 if (end_of_Decision)
                 {
@@ -335,7 +335,7 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
                 {
                     nextQuestion(currentChemmistQuestion.Question, answerIndex, answerText);
                     setQuestionProgress();
-                    currentChemmistQuestion = questionFlowList[mediator_chemmistCurrentQuestionIndex];
+                    currentChemmistQuestion = questionFlowList[currentQuestionIndex];
                     updateView();
                 }//if
                 else
@@ -434,14 +434,14 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
             // Scores fall roughly on a 0 to 10 scale, while the bars take a percentage. For
             // example, a score of 4.5 sets the bar to 45 percent.
             int prog_multiplier = 10; //for the new progress bars
-            mProgressBarIrritantgas.syndromeProgressValueLabel.Content = string.Format("{0:0.0}", irrt);
-            mProgressBarIrritantgas.progressBar.SetPercent(irrt*prog_multiplier);
-            mProgressBarAcuteSolvent.syndromeProgressValueLabel.Content = string.Format("{0:0.0}", slvnt);
-            mProgressBarAcuteSolvent.progressBar.SetPercent(slvnt*prog_multiplier);
-            mProgressBarKnockdown.syndromeProgressValueLabel.Content = string.Format("{0:0.0}", knkd);
-            mProgressBarKnockdown.progressBar.SetPercent(knkd*prog_multiplier);
-            mProgressBarPesticide.syndromeProgressValueLabel.Content = string.Format("{0:0.0}", pestde);
-            mProgressBarPesticide.progressBar.SetPercent(pestde*prog_multiplier);
+            mProgressBarIrritantgas.syndromeProgressValueLabel.Content = string.Format("{0:0.0}", irritantGasScore);
+            mProgressBarIrritantgas.progressBar.SetPercent(irritantGasScore*prog_multiplier);
+            mProgressBarAcuteSolvent.syndromeProgressValueLabel.Content = string.Format("{0:0.0}", solventScore);
+            mProgressBarAcuteSolvent.progressBar.SetPercent(solventScore*prog_multiplier);
+            mProgressBarKnockdown.syndromeProgressValueLabel.Content = string.Format("{0:0.0}", knockdownScore);
+            mProgressBarKnockdown.progressBar.SetPercent(knockdownScore*prog_multiplier);
+            mProgressBarPesticide.syndromeProgressValueLabel.Content = string.Format("{0:0.0}", pesticideScore);
+            mProgressBarPesticide.progressBar.SetPercent(pesticideScore*prog_multiplier);
             
             // The question area is shown again first, and hidden only when the decision has ended.
             // This lets a history click bring the questions back after the done text was shown.
@@ -489,7 +489,7 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
         }//determineNextQuestion
 
         /// <summary>
-        /// Determines the next question and sets the mediator_chemmistCurrentQuestionIndex in the 
+        /// Determines the next question and sets the currentQuestionIndex in the 
         ///  Chemmist object to the index of the next question
         /// </summary>
         private Boolean diagnose_new()
@@ -512,10 +512,10 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
                     // The route depends on the answer already given to "State of Alertness". If
                     // that question has not been answered, no next question is chosen and the
                     // decision ends.
-                    ChemmistAnswerIDText tmpQ = (ChemmistAnswerIDText)chemmistHistorian[question];
-                    if (tmpQ != null)
+                    ChemmistAnswerIDText alertnessAnswer = (ChemmistAnswerIDText)chemmistHistorian[question];
+                    if (alertnessAnswer != null)
                     {
-                        String answer = tmpQ.AnswerText;
+                        String answer = alertnessAnswer.AnswerText;
                         if (answer.Equals("Unconscious", StringComparison.InvariantCultureIgnoreCase))
                         {
                             Console.Out.WriteLine("diagnose_new(): patient is unconscious");
@@ -530,7 +530,7 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
                                 {
                                     Console.Out.WriteLine("diagnose_new(): FOUND A Next !!!SIGN!!! questions = " + aCM.Question);
                                     count = j;
-                                    mediator_chemmistCurrentQuestionIndex = count;
+                                    currentQuestionIndex = count;
                                     return true;
                                 }//if
                             }//for
@@ -547,7 +547,7 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
                                     !aCM.SignOrSymptom.Equals("SIGN_UNCONSCIOUS", StringComparison.InvariantCultureIgnoreCase))
                                 {
                                     Console.Out.WriteLine("diagnose_new(): Next Question = " + aCM.Question);
-                                    mediator_chemmistCurrentQuestionIndex = j;
+                                    currentQuestionIndex = j;
                                     return true;
                                 }//if
                             }//for
@@ -561,10 +561,10 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
         private Boolean checkSpecialCase(String testQuestion)
         {
             // If Wheezing has not been answered, no question is skipped.
-            ChemmistAnswerIDText wh = (ChemmistAnswerIDText)chemmistHistorian["Wheezing"];
-            if (wh == null) return false;
-            String whistorianAnswer = wh.AnswerText;
-            if (whistorianAnswer.Equals("Yes", StringComparison.InvariantCultureIgnoreCase) &&
+            ChemmistAnswerIDText wheezing = (ChemmistAnswerIDText)chemmistHistorian["Wheezing"];
+            if (wheezing == null) return false;
+            String wheezingAnswer = wheezing.AnswerText;
+            if (wheezingAnswer.Equals("Yes", StringComparison.InvariantCultureIgnoreCase) &&
                 testQuestion.Equals("Shortness of Breath", StringComparison.InvariantCultureIgnoreCase))
             {
                Console.Out.WriteLine("a wheezing patient has shortness of breath so skip SOB");
@@ -641,7 +641,7 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
 
                     // Once any fired rule has ConfidenceOthers below 50, each matching rule with
                     // ConfidenceOthers of 50 or more is suppressed.
-                    if(checkQuestionThreshold() && aCR.ConfidenceOthers >= gSectorXThreshold)
+                    if(checkQuestionThreshold() && aCR.ConfidenceOthers >= confidenceOthersThreshold)
                     {
                         logger.Info("CalcResults: adding to filterMap 2 question rule id=" + aCR.RuleId); 
                         String value = "N";
@@ -684,20 +684,20 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
             if ((syndrome1 == 0.1) && (syndrome2 == 0.1) && (syndrome3 == 0.1) && (syndrome4 == 0.1))
             {
                 int entryCount = chemmistHistorian.Count;
-                knkd = 0;
-                pestde = 0;
-                slvnt = 0;
-                irrt = 0;
+                knockdownScore = 0;
+                pesticideScore = 0;
+                solventScore = 0;
+                irritantGasScore = 0;
             }
             else
             {
                 // The sums are divided by the multipliers accumulated in the loop above.
-                knkd = (syndrome1 / totalRuleMultipliers);
-                pestde = (syndrome2 / totalRuleMultipliers);
-                slvnt = (syndrome3 / totalRuleMultipliers);
-                irrt = (syndrome4 / totalRuleMultipliers);
+                knockdownScore = (syndrome1 / totalRuleMultipliers);
+                pesticideScore = (syndrome2 / totalRuleMultipliers);
+                solventScore = (syndrome3 / totalRuleMultipliers);
+                irritantGasScore = (syndrome4 / totalRuleMultipliers);
             }//else
-            logger.Info("knockdown=" + knkd + ", pesticide=" + pestde + ",acute=" + slvnt + ",irritantgas=" + irrt + "!!!!!");
+            logger.Info("knockdown=" + knockdownScore + ", pesticide=" + pesticideScore + ",acute=" + solventScore + ",irritantgas=" + irritantGasScore + "!!!!!");
         }//calResults
 
         /// <summary>
@@ -726,11 +726,11 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
             // Blue marks a low ConfidenceOthers once enough questions have been answered, and
             // blue-violet marks it before that point. Light gray applies early, and only after a
             // history click.
-            if (aCR.ConfidenceOthers < gSectorXThreshold && totalAnswered >= numQuestionsB4ColorChange)
+            if (aCR.ConfidenceOthers < confidenceOthersThreshold && totalAnswered >= numQuestionsB4ColorChange)
             {
                 currentColor = (Style)FindResource("PBCOLOR_BLUE");
             }//if
-            else if (aCR.ConfidenceOthers < gSectorXThreshold && totalAnswered < numQuestionsB4ColorChange)
+            else if (aCR.ConfidenceOthers < confidenceOthersThreshold && totalAnswered < numQuestionsB4ColorChange)
             {
                 currentColor = (Style)FindResource("PBCOLOR_BLUEVIOLET");
             }//if
@@ -762,7 +762,7 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
             foreach (KeyValuePair<int, String> filterPair in filterDictionary)
             {
                 ChemmistRules aCR = findRule(filterPair.Key);
-                if (aCR.ConfidenceOthers < gSectorXThreshold)
+                if (aCR.ConfidenceOthers < confidenceOthersThreshold)
                 {
 
                     logger.Info("We have a filtermap less than 50");
@@ -839,10 +839,10 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
         {
             //check if patient is unconscious - look in history
             String question = "State of Alertness";
-            ChemmistAnswerIDText tmpQ = (ChemmistAnswerIDText)chemmistHistorian[question];
-            if(tmpQ != null)
+            ChemmistAnswerIDText alertnessAnswer = (ChemmistAnswerIDText)chemmistHistorian[question];
+            if(alertnessAnswer != null)
             {
-                String answer = tmpQ.AnswerText;
+                String answer = alertnessAnswer.AnswerText;
                 if (answer.Equals("Unconscious", StringComparison.InvariantCultureIgnoreCase))
                 {
                     // An unconscious patient follows a shorter path: 11 questions in total, with
@@ -902,8 +902,8 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
             historyQuestionsAnswersList.Clear();
             setListViewItemSource();
             filterDictionary.Clear();
-            mediator_chemmistCurrentQuestionIndex = 0;
-            currentChemmistQuestion = questionFlowList[mediator_chemmistCurrentQuestionIndex];
+            currentQuestionIndex = 0;
+            currentChemmistQuestion = questionFlowList[currentQuestionIndex];
             currentColor = (Style)FindResource("PBCOLOR_LIGHTGRAY");
             setAllProgressBarColor(currentColor);
 
@@ -931,10 +931,10 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
             bShowQuestioningStatus = true;
             clickHistoryItemChangeColor = false;
             clickedHistoryItem = false;
-            knkd = 0;
-            pestde = 0;
-            slvnt = 0;
-            irrt = 0;
+            knockdownScore = 0;
+            pesticideScore = 0;
+            solventScore = 0;
+            irritantGasScore = 0;
             questioningProgress = 0;
         }//resetAllParameters
         #endregion CLEAN
@@ -972,8 +972,8 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
             // The list view and the historian are kept in the same order, so the selected row maps
             // to the same key.
             int arrayIndex = questionObjectIndexForQuestion(chemmistHistorianArray[index]);
-            mediator_chemmistCurrentQuestionIndex = arrayIndex;
-            currentChemmistQuestion = questionFlowList[mediator_chemmistCurrentQuestionIndex];
+            currentQuestionIndex = arrayIndex;
+            currentChemmistQuestion = questionFlowList[currentQuestionIndex];
             updateView();
         }//fromHistorygotoQuestionIndex
 
@@ -1062,10 +1062,10 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
         {
             switch (syndrome)
             {
-                case SyndromeId.Knockdown: return knkd;
-                case SyndromeId.Pesticide: return pestde;
-                case SyndromeId.AcuteSolvent: return slvnt;
-                case SyndromeId.IrritantGas: return irrt;
+                case SyndromeId.Knockdown: return knockdownScore;
+                case SyndromeId.Pesticide: return pesticideScore;
+                case SyndromeId.AcuteSolvent: return solventScore;
+                case SyndromeId.IrritantGas: return irritantGasScore;
             }
             return 0;
         }
@@ -1119,7 +1119,7 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
         public PrintChemmist CreatePrintPreview()
         {
             PrintChemmist ret = new PrintChemmist();
-            ret.SetPrintContent(chemmistHistorian, knkd, pestde, slvnt, irrt);
+            ret.SetPrintContent(chemmistHistorian, knockdownScore, pesticideScore, solventScore, irritantGasScore);
             return ret;
         }
 

@@ -181,16 +181,16 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.HelpIdentify
             ListItem criteriaItem = new ListItem();
             criteriaItem.Blocks.Add(new Paragraph(new Run((string)FindResource(titleKey))));
 
-            List titleList = new List();
+            List valueList = new List();
             Run run;
 
             foreach (SearchValue searchValue in searchValueList)
             {
                 run = new Run(searchValue.SearchValueName);
-                titleList.ListItems.Add(new ListItem(new Paragraph(run)));
+                valueList.ListItems.Add(new ListItem(new Paragraph(run)));
             }
 
-            criteriaItem.Blocks.Add(titleList);
+            criteriaItem.Blocks.Add(valueList);
 
             return criteriaItem;
         }

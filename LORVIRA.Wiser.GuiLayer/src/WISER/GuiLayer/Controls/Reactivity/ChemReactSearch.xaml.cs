@@ -41,7 +41,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.Reactivity
             }
         }
 
-        public event MixableRemovedEventHandler MixableAdded;
+        public event MixableAddedEventHandler MixableAdded;
         public event MixableRemovedEventHandler MixableRemoved;
 
         protected void OnMixableAdded(MixChangedEventArgs e)

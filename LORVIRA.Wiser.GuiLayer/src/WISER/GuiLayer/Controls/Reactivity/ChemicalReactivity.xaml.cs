@@ -52,7 +52,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.Reactivity
             // named elements that only exist once this has loaded the XAML.
             InitializeComponent();
 
-            mSearchWin.MixableAdded += new ChemReactSearch.MixableRemovedEventHandler(mSearchWin_MixableAdded);
+            mSearchWin.MixableAdded += new ChemReactSearch.MixableAddedEventHandler(mSearchWin_MixableAdded);
             mSearchWin.MixableRemoved += new ChemReactSearch.MixableRemovedEventHandler(mSearchWin_MixableRemoved);
         }
 

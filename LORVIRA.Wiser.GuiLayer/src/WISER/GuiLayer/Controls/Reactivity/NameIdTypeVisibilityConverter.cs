@@ -13,8 +13,8 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.Reactivity
         {
             // A null value is treated as 1, so it collapses the element. Any other enum value
             // makes it visible.
-            int offset = ((value != null) ? (int)((SubstanceIdType)value) : 1);
-            return ((offset == 1) ? (Visibility.Collapsed) : (Visibility.Visible));
+            int idTypeValue = ((value != null) ? (int)((SubstanceIdType)value) : 1);
+            return ((idTypeValue == 1) ? (Visibility.Collapsed) : (Visibility.Visible));
         }
 
         /// <summary>

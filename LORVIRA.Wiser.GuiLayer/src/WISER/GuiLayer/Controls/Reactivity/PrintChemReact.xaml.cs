@@ -162,13 +162,13 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.Reactivity {
 
             // add gases
             {
-                ListItem item1;
+                ListItem gasItem;
                 foreach (ReactGasProduct gas in gases) {
-                    item1= new ListItem();
+                    gasItem= new ListItem();
                     para = new Paragraph(new Run(gas.DisplayName));
                     para.Style = defaultStyle;
-                    item1.Blocks.Add(para);
-                    mGasesList.ListItems.Add(item1);
+                    gasItem.Blocks.Add(para);
+                    mGasesList.ListItems.Add(gasItem);
                 }
             }
             // Same rule as hazards: no gases, no "Gases" heading.

@@ -29,7 +29,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
 		public const string SELECTED_DATA_ITEM_PROP = "SelectedDataItem";
 
 		private const string PROT_MAP = "PROTM";
-		private const string REACT_EQ = "CHEMR";
+		private const string CHEM_REACT = "CHEMR";
 
 		#endregion
 
@@ -58,7 +58,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
 
 			var catAccess = new ElementCategoryDAO();
 			mapElCat = ElementCategoryDAO.FindElementCategoryByAbbreviation(PROT_MAP);
-			reactElCat = ElementCategoryDAO.FindElementCategoryByAbbreviation(REACT_EQ);
+			reactElCat = ElementCategoryDAO.FindElementCategoryByAbbreviation(CHEM_REACT);
 
 			GuiData.State.ProfileChanged += State_ProfileChanged;
 			mMenuTree.ItemContainerGenerator.StatusChanged += ItemContainerGenerator_StatusChanged;

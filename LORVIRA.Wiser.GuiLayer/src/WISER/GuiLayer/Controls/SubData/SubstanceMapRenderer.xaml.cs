@@ -121,15 +121,15 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
 
 			// Width and height are truncated to whole pixels before scaling. A width of 400.7
 			// becomes 400, then 1200.
-			RenderTargetBitmap sitListBitMap = new RenderTargetBitmap(
+			RenderTargetBitmap mapBitmap = new RenderTargetBitmap(
 				(int)this.mMap.Map.ActualWidth * RESOLUTION_FACTOR,
                 (int)this.mMap.Map.ActualHeight * RESOLUTION_FACTOR,
 				96.0 * RESOLUTION_FACTOR,
 				96.0 * RESOLUTION_FACTOR,
 				System.Windows.Media.PixelFormats.Pbgra32);
 
-			sitListBitMap.Render(this.mMap.Map);
-			printPreview.ImageSource = sitListBitMap;
+			mapBitmap.Render(this.mMap.Map);
+			printPreview.ImageSource = mapBitmap;
 			return printPreview;
 		}
 

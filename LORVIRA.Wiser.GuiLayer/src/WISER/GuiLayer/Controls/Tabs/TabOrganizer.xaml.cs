@@ -364,13 +364,13 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.Tabs
         
         public void CloseOtherTabs(DockableWindow savedTab)
         {
-            bool revived = false;
+            bool savedTabFound = false;
             List<DockableWindow> closeWinList = new List<DockableWindow>();
 
-            revived = CollectOtherTabs(savedTab, closeWinList, this.mDataSplit);
+            savedTabFound = CollectOtherTabs(savedTab, closeWinList, this.mDataSplit);
             
             // The saved tab was not found: keep the first tab open instead and make it the selected one
-            if (!revived)
+            if (!savedTabFound)
             {
                 // The saved tab was not found in the split, so the first collected window stays
                 // open and becomes the selected tab instead.
@@ -393,7 +393,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.Tabs
         /// </summary>
         public bool CollectOtherTabs(DockableWindow savedTab, List<DockableWindow> closeWinList, SplitContainer container)
         {
-            bool revived = false;
+            bool savedTabFound = false;
 
             foreach(FrameworkElement fe in container.Children)
             {
@@ -409,16 +409,16 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.Tabs
                         if (!win.Equals(savedTab))
                             closeWinList.Add(win);
                         else
-                            revived = true;
+                            savedTabFound = true;
                     }
                 }
                 else if ((fe is SplitContainer) && CollectOtherTabs(savedTab, closeWinList, (SplitContainer)fe))
                 {
-                    revived = true;
+                    savedTabFound = true;
                 }
             }
 
-            return revived;
+            return savedTabFound;
         }
         #endregion Methods Helpers
         #endregion Event handlers

@@ -423,11 +423,11 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.Tools
             if (mRecommendationsSection.Visibility == Visibility.Visible) UpdateRecommendations(mVolatilityUnknown.IsChecked == true); 
         }
 
-        private void UpdateRecommendations(bool optionalNoInfo = false)
+        private void UpdateRecommendations(bool volatilityUnknown = false)
         {
             // With volatility unknown, the result is always "Decontamination required" and the
             // chart is hidden.
-            if (optionalNoInfo)
+            if (volatilityUnknown)
             {
                 ShouldDecon = SHOULD_DECON;
                 setChartVisibility(false);

@@ -57,11 +57,11 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.Tools
 			//        InitializeComponent().
 			txtResults.ContextMenu = new ContextMenu();
 			txtResults.ContextMenu.MenuItems.Add("Copy");
-			txtResults.ContextMenu.MenuItems[0].Click += new EventHandler(this.RadiationUnitConverter_Click);
+			txtResults.ContextMenu.MenuItems[0].Click += new EventHandler(this.CopyResults_Click);
 
 			dgResults.ContextMenu = new ContextMenu();
 			dgResults.ContextMenu.MenuItems.Add("Copy");
-			dgResults.ContextMenu.MenuItems[0].Click += new EventHandler(this.RadiationUnitConverter_Click);
+			dgResults.ContextMenu.MenuItems[0].Click += new EventHandler(this.CopyResults_Click);
 		}
 		#endregion
 
@@ -69,7 +69,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.Tools
 		/// All Copy menus and Ctrl+C copy the results box, which mirrors the selected row, rather
 		/// than reading the clicked cell.
 		/// </summary>
-		private void RadiationUnitConverter_Click(object sender, EventArgs e)
+		private void CopyResults_Click(object sender, EventArgs e)
 		{
 			Clipboard.SetText(txtResults.Text);
 		}
@@ -151,7 +151,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.Tools
 				// Only single rows get their own menu strip; factor rows use the grid's menu.
 				row.ContextMenuStrip = new ContextMenuStrip();
 				row.ContextMenuStrip.Items.Add("Copy");
-				((ToolStripMenuItem)row.ContextMenuStrip.Items[0]).Click += new EventHandler(this.RadiationUnitConverter_Click);
+				((ToolStripMenuItem)row.ContextMenuStrip.Items[0]).Click += new EventHandler(this.CopyResults_Click);
 			}
 		}
 

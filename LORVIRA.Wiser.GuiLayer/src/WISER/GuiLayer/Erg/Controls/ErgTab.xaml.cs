@@ -145,11 +145,11 @@ namespace LORVIRA.Wiser.GuiLayer.Erg.Controls
 
             // Names longer than 20 characters are cut to 19 characters plus "...", so a
             // 30-character name becomes 22 characters.
-            string mn = material.Name.Length > MATERIAL_LEN_LIMIT ?
+            string shortName = material.Name.Length > MATERIAL_LEN_LIMIT ?
                 material.Name.Substring(0, MATERIAL_LEN_LIMIT - 1) + MATERIAL_LIMIT_SUFFIX :
                 material.Name;
             
-            builder.Append( mn );
+            builder.Append( shortName );
             mTabName = builder.ToString();
             OnPropertyChanged( new PropertyChangedEventArgs(TAB_NAME_PROP) );
         }

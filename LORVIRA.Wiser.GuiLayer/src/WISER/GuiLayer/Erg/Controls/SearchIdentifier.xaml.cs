@@ -19,8 +19,8 @@ namespace LORVIRA.Wiser.GuiLayer.Erg.Controls
         {
             this.MaterialResults = LORVIRA.Wiser.DataAccess.DAO.ErgMaterialDAO.FindMaterialBySearchID(this.mSearchTextBox.Text);
             this.mResults.ItemsSource = this.MaterialResults;
-            this.mResults.RemoveHandler(System.Windows.Controls.ListView.MouseLeftButtonUpEvent, new System.Windows.RoutedEventHandler(this.mErgDataListView_Click));
-            this.mResults.AddHandler(System.Windows.Controls.ListView.MouseLeftButtonUpEvent, new System.Windows.RoutedEventHandler(this.mErgDataListView_Click));
+            this.mResults.RemoveHandler(System.Windows.Controls.ListView.MouseLeftButtonUpEvent, new System.Windows.RoutedEventHandler(this.mResults_MouseLeftButtonUp));
+            this.mResults.AddHandler(System.Windows.Controls.ListView.MouseLeftButtonUpEvent, new System.Windows.RoutedEventHandler(this.mResults_MouseLeftButtonUp));
         }
         
         public LORVIRA.Wiser.GuiLayer.Erg.ErgMediator Mediator
@@ -96,7 +96,7 @@ namespace LORVIRA.Wiser.GuiLayer.Erg.Controls
             }
         }
         
-        private void mErgDataListView_Click(object sender, System.EventArgs e)
+        private void mResults_MouseLeftButtonUp(object sender, System.EventArgs e)
         {
             this.ViewSelected();
         }

@@ -30,9 +30,9 @@ namespace LORVIRA.Wiser.GuiLayer.Mapping.MapControl
             progBar.Visibility = Visibility.Visible;
         }
 
-        public void SetStatusMsg(string p)
+        public void SetStatusMsg(string statusText)
         {
-            textBlockStatusMsg.Text = p;
+            textBlockStatusMsg.Text = statusText;
         }
 
         private object thisLock = new Object();
