@@ -1,6 +1,5 @@
 using System;
 using LORVIRA.Wiser.GuiLayer.Mapping;
-using ERG_WPF = LORVIRA.Wiser.GuiLayer;
 using WPF = System.Windows;
 using LORVIRA.Wiser.DataAccess.Data;
 using LORVIRA.Wiser.GuiLayer.Util;
@@ -62,7 +61,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.ERG
             return uri;
         }
 
-        protected class WiserSessionAddressRemover : ERG_WPF.Mapping.ProtectiveDistanceMap.SessionAddressRemover
+        protected class WiserSessionAddressRemover : ProtectiveDistanceMap.SessionAddressRemover
         {
             /// <summary>
             /// The constructor is private so the only instance is Instance, which stays subscribed
@@ -91,7 +90,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.ERG
                 }
             }
 
-            public static readonly ERG_WPF.Mapping.ProtectiveDistanceMap.SessionAddressRemover Instance = new WiserSessionAddressRemover();
+            public static readonly ProtectiveDistanceMap.SessionAddressRemover Instance = new WiserSessionAddressRemover();
         }
     }
 }

@@ -3,14 +3,12 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
-using ERG_WPF = LORVIRA.Wiser.GuiLayer;
 using LORVIRA.Wiser.DataAccess.Data;
 using LORVIRA.Wiser.DataAccess.Data;
 using LORVIRA.Wiser.GuiLayer.Controls.SubData;
 using LORVIRA.Wiser.GuiLayer.Properties;
 using LORVIRA.Wiser.GuiLayer.Util;
 using LORVIRA.Wiser.Logic;
-using WPF = System.Windows;
 
 namespace LORVIRA.Wiser.GuiLayer.Controls.KnownSub
 {
@@ -114,8 +112,8 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.KnownSub
 
         public void AddMaterialHistory(ErgMaterial material)
         {
-            ERG_WPF.ErgProperties.ErgSettings.addMaterialHistory(material);
-            ERG_WPF.ErgProperties.SaveSettings();
+            ErgProperties.ErgSettings.addMaterialHistory(material);
+            ErgProperties.SaveSettings();
         }
         public void Print()
         {

@@ -2,7 +2,6 @@ namespace LORVIRA.Wiser.GuiLayer.Erg.Controls {
     using System.Windows;
     using System.Windows.Controls;
     using System.ComponentModel;
-    using FG = System.Drawing;
 
     using Divelements.SandDock;
 
