@@ -67,7 +67,7 @@ namespace LORVIRA.Wiser.GuiLayer {
                         // Link navigation inside a record is kept out of the history, so that back
                         // and forward act on all records in step.
                         dc.PutLinkEventsInHistory = false;
-                        dc.SetSubstance(sub, (DisplaySubstance)null, SubstanceSortOrder.None);
+                        dc.SetSubstance(sub, null, SubstanceSortOrder.None);
                         dc.PropertyChanged += new PropertyChangedEventHandler(dataControl_PropertyChanged);
                         mSubstanceGrid.Children.Add(dc);
                         mDataControlList.Add(dc);

@@ -461,8 +461,7 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
         private void nextQuestion(String question, int answerIndex, String answerText)
         {
 
-            Boolean bCheck = checkInputCurrentQuestion(question, answerIndex, answerText);
-            if (bCheck)
+            if (checkInputCurrentQuestion(question, answerIndex, answerText))
             {
                 // Progress is updated before the scores, because calResults uses the question
                 // count set up for the bar colors.
@@ -634,8 +633,7 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
                         if (!filterDictionary.TryGetValue(aCR.RuleId, out val))
                         {
                             logger.Info("CalcResults: adding to filterMap 1 question rule id=" + aCR.RuleId); 
-                            String value = "Y";                             
-                            filterDictionary[aCR.RuleId] = value; //fire rule (check again later)
+                            filterDictionary[aCR.RuleId] = "Y"; //fire rule (check again later)
                         }
                     }//else
 
@@ -644,8 +642,7 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
                     if(checkQuestionThreshold() && aCR.ConfidenceOthers >= confidenceOthersThreshold)
                     {
                         logger.Info("CalcResults: adding to filterMap 2 question rule id=" + aCR.RuleId); 
-                        String value = "N";
-                        filterDictionary[aCR.RuleId] = value;
+                        filterDictionary[aCR.RuleId] = "N";
                     }//if
                 
                     changeProgBarColorForRuleIndex(i);
@@ -816,10 +813,9 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
             //fire rule (check again later)
             for (int i = 0; i < chemResultMatch.Count; i++)
             {
-                ChemmistRules tmpCR = (ChemmistRules)chemResultMatch[i];
+                ChemmistRules tmpCR = chemResultMatch[i];
                 Console.Out.WriteLine("Setting rule=" + tmpCR.RuleId + " to No");                
-                String value = "N";                
-                filterDictionary[tmpCR.RuleId] = value;
+                filterDictionary[tmpCR.RuleId] = "N";
             }//for
 
             // The current rule is added as fired only if it has no entry yet, so it never
@@ -827,8 +823,7 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
             if (!filterDictionary.ContainsKey(aCR.RuleId))
             {
                 Console.Out.WriteLine("CalcResults:adding to filterMap >2 question rule  " + aCR.RuleId); 
-                String value = "Y";                
-                filterDictionary[aCR.RuleId] = value;
+                filterDictionary[aCR.RuleId] = "Y";
             }//if
         }//removeDuplicateSignSymptomsForRuleIndex
 
@@ -982,8 +977,7 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
             int count = 0;
             foreach (ChemmistQuestionOLD aCQ in questionFlowList)
             {
-                String tmpQuestion = aCQ.Question;
-                if (quest.Equals(tmpQuestion, StringComparison.InvariantCultureIgnoreCase))
+                if (quest.Equals(aCQ.Question, StringComparison.InvariantCultureIgnoreCase))
                 {
                     return count;
                 }

@@ -35,11 +35,9 @@ namespace LORVIRA.Wiser.GuiLayer.Util {
         /// Check for Newer Version
         /// </summary>
         public static void CheckForNewerVersion() {
-            VersionCheckerWiser _versionCheckerWiser = new VersionCheckerWiser();
-
             // Compares the running version against the latest one, using the splash form as the
             // owner of any prompt.
-            _versionCheckerWiser.CheckForNewVersionSilent(VersionInfo.AppVersion, SplashScreen.SplashForm);
+            new VersionCheckerWiser().CheckForNewVersionSilent(VersionInfo.AppVersion, SplashScreen.SplashForm);
         }
     }
 }

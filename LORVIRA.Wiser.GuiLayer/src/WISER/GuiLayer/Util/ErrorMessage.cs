@@ -64,7 +64,7 @@ namespace LORVIRA.Wiser.GuiLayer.Util {
             
             // Owning the box by the splash form keeps it attached to that window rather than
             // behind other windows.
-            MessageBox.Show((IWin32Window)SplashScreen.SplashForm, sb.ToString(), MESSAGE_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            MessageBox.Show(SplashScreen.SplashForm, sb.ToString(), MESSAGE_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         /// <summary>

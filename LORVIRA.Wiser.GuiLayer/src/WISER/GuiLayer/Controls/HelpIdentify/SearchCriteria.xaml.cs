@@ -15,16 +15,11 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.HelpIdentify
         
         protected override void UpdateSearchControl(bool searchReset)
         {
-            System.Collections.ArrayList searchValues = this.CurrentSearch.GetSelectedPropertySearchValues();
-            this.UpdateList(this.mPropStack, "PropView", searchValues);
-            System.Collections.ArrayList searchValues1 = this.CurrentSearch.GetSelectedSymptomSearchValues();
-            this.UpdateList(this.mSympStack, "SympView", searchValues1);
-            System.Collections.ArrayList searchValues2 = this.CurrentSearch.GetSelectedSubstanceCategorySearchValues();
-            this.UpdateList(this.mCatStack, "CatView", searchValues2);
-            System.Collections.ArrayList searchValues3 = this.CurrentSearch.GetSelectedNfpaSearchValues();
-            this.UpdateList(this.mNfpaStack, "NfpaView", searchValues3);
-            System.Collections.ArrayList searchValues4 = this.CurrentSearch.GetSelectedErgImageSearchValues();
-            this.UpdateList(this.mTransStack, "TransView", searchValues4);
+            this.UpdateList(this.mPropStack, "PropView", this.CurrentSearch.GetSelectedPropertySearchValues());
+            this.UpdateList(this.mSympStack, "SympView", this.CurrentSearch.GetSelectedSymptomSearchValues());
+            this.UpdateList(this.mCatStack, "CatView", this.CurrentSearch.GetSelectedSubstanceCategorySearchValues());
+            this.UpdateList(this.mNfpaStack, "NfpaView", this.CurrentSearch.GetSelectedNfpaSearchValues());
+            this.UpdateList(this.mTransStack, "TransView", this.CurrentSearch.GetSelectedErgImageSearchValues());
             System.Windows.Input.CommandManager.InvalidateRequerySuggested();
         }
         

@@ -211,7 +211,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.KnownSub
         private void ShowSelectedResult()
         {
             // Only substance rows and ERG materials are opened; header rows are ignored.
-            object selected = (object)mResultsView.SelectedItem;
+            object selected = mResultsView.SelectedItem;
             if (selected is KnownSubstanceSearchView)
             {
                 Substance selectedSubstance = ((KnownSubstanceSearchView)selected).Substance;

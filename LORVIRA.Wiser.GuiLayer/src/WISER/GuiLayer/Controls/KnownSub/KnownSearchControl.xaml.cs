@@ -156,7 +156,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.KnownSub
 		{
 			PopulateSubstanceList();
 
-			if (((AppMode)AppMode.CustomMode).Equals(mModeCombo.SelectedValue))
+			if (AppMode.CustomMode.Equals(mModeCombo.SelectedValue))
 			{
 				mCategoryButton.Visibility = Visibility.Visible;
 				// Entering custom mode with an inactive filter opens the dialog at once.

@@ -147,8 +147,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
 
         public override ISubstancePrintPreview CreatePrintPreview()
         {
-            PrintWizard print =  new PrintWizard() { SelectedDataItem = this.MenuItem };
-            return print;
+            return new PrintWizard() { SelectedDataItem = this.MenuItem };
         }
 
 

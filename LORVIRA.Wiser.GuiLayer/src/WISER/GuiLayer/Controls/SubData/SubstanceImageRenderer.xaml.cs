@@ -51,7 +51,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
         public override Uri Share() {
             Logic.Share.SubLinkHandler subLinkHandler = new Logic.Share.SubLinkHandler();
             // SelectedImage is null when no picture is chosen.
-            return subLinkHandler.buildUri(this.Substance, (LORVIRA.Wiser.DataAccess.Data.MenuItem)this.MenuItem, this.SelectedImage);
+            return subLinkHandler.buildUri(this.Substance, this.MenuItem, this.SelectedImage);
         }
 
         private void mImageListBox_SelectionChanged(object sender, SelectionChangedEventArgs e) {

@@ -229,16 +229,14 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.SubData
             // names are ignored.
             if (e.PropertyName.Equals("SelectedDataItem") || e.PropertyName.Equals("Material") )
             {
-                mHistorian.AddSlice( (TimeTraveler)this );
+                mHistorian.AddSlice( this );
             }
         }
 
         public string getDisplayName()
         {
 
-            ControlType type = mControlType;
-
-            switch (type)
+            switch (mControlType)
             {
                 case ControlType.DataControl:
                     return mDataControl.Substance.Name;

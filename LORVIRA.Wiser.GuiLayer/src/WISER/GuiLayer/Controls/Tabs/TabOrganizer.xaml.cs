@@ -364,10 +364,9 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.Tabs
         
         public void CloseOtherTabs(DockableWindow savedTab)
         {
-            bool savedTabFound = false;
             List<DockableWindow> closeWinList = new List<DockableWindow>();
 
-            savedTabFound = CollectOtherTabs(savedTab, closeWinList, this.mDataSplit);
+            bool savedTabFound = CollectOtherTabs(savedTab, closeWinList, this.mDataSplit);
             
             // The saved tab was not found: keep the first tab open instead and make it the selected one
             if (!savedTabFound)

@@ -535,9 +535,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.Tools
                     mChartDeconRectangle.ActualWidth - mGradientLabel.Width :
                     0;
 
-                double gradientOpacity = gradientOffset / DISTANCE_TO_FADE;
-
-                mGradientLabel.Opacity = gradientOpacity;
+                mGradientLabel.Opacity = gradientOffset / DISTANCE_TO_FADE;
             }
         }
         private void mHyperlink_Click(object sender, RoutedEventArgs e)

@@ -129,7 +129,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.Tools
 			DataGridViewRow row;
 
 			// hack due to a broken implementation that fails to link corresponding quality factor rows
-			if (((object)conversion.RadiationUnitConversion != null) && (conversion.RadiationUnitConversion.UseQualityFactor))
+			if ((conversion.RadiationUnitConversion != null) && (conversion.RadiationUnitConversion.UseQualityFactor))
 			{
 				foreach (RadiationQualityFactor qf in qualityFactors)
 				{
