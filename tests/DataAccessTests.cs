@@ -99,6 +99,8 @@ namespace LORVIRA.Wiser.Tests
 			Assert.Equal(124, WiserGuidePageDAO.FindBySubstance(Chlorine).Single().GuidePageNumber);
 			Assert.True(WiserTiipadDistanceDAO.TiipadDataExists(Chlorine));
 			Assert.Equal("Hydrogen chloride, anhydrous", ErgMaterialDAO.FindDistances(4).Single().TihGases.Single().Name);
+			Assert.Equal("60 m", new IsoDAO().FindBySubstance(Chlorine).Cast<Tiipad>().Single().SmallDistancesMeter.Isolation);
+			Assert.Equal("Hydrogen chloride, anhydrous", new IsoDAO().FindByMaterialId(4).OfType<TihGas>().Single().GasName);
 			Assert.Equal("Chlorine", ErgMaterialDAO.FindGuideLines(0, 10, null, MaterialSortOrder.GUIDE_NUMBER)[0].Name);
 			Assert.Equal(3, ErgTable3DAO.FindByID(1).Count);
 

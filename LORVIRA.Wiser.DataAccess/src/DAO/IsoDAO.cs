@@ -48,10 +48,6 @@ namespace LORVIRA.Wiser.DataAccess.DAO
             "FROM erg_tiipad_distances tiipad " +
             "INNER JOIN erg_material ergMaterial ON tiipad.erg_material_id = ergMaterial.erg_material_id ";
 
-        /// <summary>
-        /// The WHERE clause names subErgKey, an alias that is not joined in this statement. Any
-        /// change to the FROM list must keep the WHERE clause and the joins in step.
-        /// </summary>
         private const string FIND_ALL_BY_SUBSTANCE_QUERY =
             "SELECT ergMaterial.name, ergMaterial.un_number, tiipad.erg_tiipad_distances_id, tiipad.erg_material_id, tiipad.note, " +
             "tiipad.small_iso_m, tiipad.small_protd_day_m, tiipad.small_protd_night_m, tiipad.large_iso_m, tiipad.large_protd_day_m, " +
@@ -59,6 +55,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
             "tiipad.large_protd_day, tiipad.large_protd_night, tiipad.is_water_reactive " +
             "FROM erg_tiipad_distances tiipad " +
             "INNER JOIN erg_material ergMaterial ON tiipad.erg_material_id = ergMaterial.erg_material_id " +
+            "INNER JOIN substance_erg_material_key subErgKey ON subErgKey.erg_material_id = ergMaterial.erg_material_id " +
             " WHERE subErgKey.substance_id = ";
 
         private const string FIND_ALL_BY_DISTANCE_ID =
@@ -179,9 +176,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
         }
         
         /// <summary>
-        /// Same shape as FindBySubstance, but the TihGas objects built below are never added to the
-        /// list, so only distance rows are returned. The materialId is matched against
-        /// erg_material_id.
+        /// Same shape as FindBySubstance. The materialId is matched against erg_material_id.
         /// </summary>
         public ArrayList FindByMaterialId(int materialId)
         {
@@ -193,7 +188,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
             {
                 tiipadList = FindIsoByMaterialId(materialId);
                 connection = DbConnectionFactory.Instance.GetConnection();
-                foreach (Tiipad tiipad in tiipadList)
+                foreach (Tiipad tiipad in tiipadList.ToArray())
                 {
                     using (IDbCommand cmd = connection.CreateCommand())
                     {
@@ -209,6 +204,7 @@ namespace LORVIRA.Wiser.DataAccess.DAO
 
                         tihGas.Formula = dataRdr.GetString(0);
                         tihGas.GasName = dataRdr.GetString(1);
+                        tiipadList.Add(tihGas);
                     }
                     dataRdr.Close();
                 }
