@@ -154,9 +154,16 @@ namespace LORVIRA.Wiser.Tests
 				Assert.Equal(new[] { "Sarin" }, Names(user.CurrentSearch.GetResults()));
 				Assert.Equal(new[] { "Chlorine" }, Names(user.CurrentSearch.GetHiddenSubstances()));
 
+				// a quick save in a new session, after the named one, counts on from the stored searches
+				WiserUser next = new WiserUser();
+				next.userData.UserDataFilePath = user.userData.UserDataFilePath;
+				next.NewSearch(saved);
+				next.SaveCurrentSearch();
+				Assert.StartsWith("Saved 2 - ", ((SavedSearch)next.Searches[0]).Name);
+
 				// SaveSearchDlg replaces the name checkSearchNameExist found, whatever its case
 				user.DeleteSearch("WHEEZING");
-				Assert.Empty(user.Searches);
+				Assert.Single(user.Searches);
 			}
 			finally
 			{

@@ -155,7 +155,8 @@ namespace LORVIRA.Wiser.Logic
         /// <summary>
         /// Counts up from a value cached in memory. On the first call it is seeded from the name of
         /// the first stored search: word 2 is parsed, falling back to word 3. For example, "Saved 7
-        /// - ..." gives 8. A name with fewer than three words throws.
+        /// - ..." gives 8. A name without such a number, one the user chose, counts on from the
+        /// number of stored searches.
         /// </summary>
         private int GetNextSavedSearchID()
         {
@@ -180,17 +181,9 @@ namespace LORVIRA.Wiser.Logic
             string lastKey = ss.Name;
             char[] delim = { ' ' };
             string[] split = lastKey.Split(delim);
-            if (split.Length < 3)
+            if (split.Length < 3 || !int.TryParse(split[1], out savedSearchNum) && !int.TryParse(split[2], out savedSearchNum))
             {
-                throw new LogicDataException("Could not split " + lastKey);
-            }
-            try
-            {
-                savedSearchNum = int.Parse(split[1]);
-            }
-            catch (Exception)
-            {
-                savedSearchNum = int.Parse(split[2]);
+                savedSearchNum = searches.Count;
             }
 
             savedSearchNum++;
