@@ -60,6 +60,11 @@ namespace LORVIRA.Wiser.Tests
 		{
 			Tool tool = ToolControlFactory.Instance.CreateToolControl(3);
 			RadiationUnitConverter converter = Assert.IsType<RadiationUnitConverter>(tool.Control);
+			// Copy with nothing converted yet, and a digit from the numeric keypad
+			((TextBox)converter.Controls.Find("txtResults", true)[0]).ContextMenu.MenuItems[0].PerformClick();
+			KeyEventArgs keypadDigit = new KeyEventArgs(Keys.NumPad2);
+			Raise(converter.Controls.Find("txtSourceValue", true)[0], "OnKeyDown", keypadDigit);
+			Assert.False(keypadDigit.SuppressKeyPress);
 			converter.Controls.Find("txtSourceValue", true)[0].Text = "2";
 
 			DataGridView results = (DataGridView)converter.Controls.Find("dgResults", true)[0];
@@ -74,6 +79,36 @@ namespace LORVIRA.Wiser.Tests
 
 			converter.Controls.Find("txtSourceValue", true)[0].Text = "-";
 			Assert.Empty(results.Rows);
+		}
+
+		/// <summary>
+		/// ToolManager opens a tool in one window over the form that hosts it, and reuses that window.
+		/// </summary>
+		[Fact]
+		public void ToolManagerOpensAToolWindowOnceOverItsHost()
+		{
+			using (Form host = new Form { Width = 900, Height = 700 })
+			{
+				host.Show();
+				ToolManager manager = new ToolManager(host);
+				manager.ShowTool(ToolDAO.FindToolInfo(3));
+				manager.ShowTool(ToolDAO.FindToolInfo(3));
+				Form[] windows = Application.OpenForms.Cast<Form>().Where(f => f.Controls.OfType<RadiationUnitConverter>().Any()).ToArray();
+				try
+				{
+					Assert.Single(windows);
+				}
+				finally
+				{
+					foreach (Form window in windows)
+						window.Dispose();
+				}
+			}
+		}
+
+		private static void Raise(Control control, string handler, EventArgs args)
+		{
+			typeof(Control).GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { args.GetType() }, null).Invoke(control, new object[] { args });
 		}
 
 		[Fact]

@@ -146,7 +146,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.Tools
 			this.dgResults.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
 			this.dgResults.Size = new System.Drawing.Size(415, 267);
 			this.dgResults.TabIndex = 5;
-			this.dgResults.MouseClick += new System.Windows.Forms.MouseEventHandler(this.dgResults_MouseClick);
+			this.dgResults.MouseDown += new System.Windows.Forms.MouseEventHandler(this.dgResults_MouseDown);
 			this.dgResults.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dgResults_KeyDown);
 			this.dgResults.SelectionChanged += new System.EventHandler(this.dgResults_SelectionChanged);
 			// 

@@ -67,11 +67,15 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.Tools
 
 		/// <summary>
 		/// All Copy menus and Ctrl+C copy the results box, which mirrors the selected row, rather
-		/// than reading the clicked cell.
+		/// than reading the clicked cell. An empty box copies nothing, as the clipboard takes no
+		/// empty text.
 		/// </summary>
 		private void CopyResults_Click(object sender, EventArgs e)
 		{
-			Clipboard.SetText(txtResults.Text);
+			if (txtResults.Text.Length > 0)
+			{
+				Clipboard.SetText(txtResults.Text);
+			}
 		}
 
 		#region methods from Tool
@@ -203,7 +207,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.Tools
 			// Accepts only digits, minus, period, comma (main and numeric keypad), Backspace,
 			// Delete and the left and right arrows. Comma is allowed because the parse follows the
 			// current culture.
-			e.SuppressKeyPress = !(char.IsNumber((char)e.KeyValue)
+			e.SuppressKeyPress = !(char.IsNumber((char)e.KeyValue) || (e.KeyCode >= Keys.NumPad0 && e.KeyCode <= Keys.NumPad9)
 				|| (e.KeyValue == '-' || e.KeyValue == '.' || e.KeyValue == ',')
 				|| (e.KeyCode == Keys.OemMinus || e.KeyCode == Keys.Subtract || e.KeyCode == Keys.OemPeriod || e.KeyCode == Keys.Decimal || e.KeyCode == Keys.Oemcomma)
 				|| (e.KeyData == Keys.Back || e.KeyData == Keys.Delete || e.KeyData == Keys.Left || e.KeyData == Keys.Right));
@@ -234,14 +238,18 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.Tools
 			txtResults.SelectAll();
 		}
 
-		private void dgResults_MouseClick(object sender, MouseEventArgs e)
+		/// <summary>
+		/// A right click selects the row under the mouse before the menu opens, so its Copy takes
+		/// that row.
+		/// </summary>
+		private void dgResults_MouseDown(object sender, MouseEventArgs e)
 		{
 			if (e.Button == MouseButtons.Right)
 			{
-				System.Windows.Forms.Control child = ((DataGridView)sender).GetChildAtPoint(e.Location);
-				if (child != null)
+				DataGridView.HitTestInfo hit = ((DataGridView)sender).HitTest(e.X, e.Y);
+				if (hit.RowIndex >= 0)
 				{
-					child.Select();
+					((DataGridView)sender).Rows[hit.RowIndex].Selected = true;
 				}
 			}
 		}
@@ -251,7 +259,7 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.Tools
 			// Marked handled so the grid's own copy does not replace the results text.
 			if (e.Modifiers == Keys.Control && e.KeyValue == 'C')
 			{
-				Clipboard.SetText(txtResults.Text);
+				CopyResults_Click(sender, e);
 				e.Handled = true;
 			}
 		}

@@ -22,6 +22,14 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.Tools
 
         #endregion
 
+        /// <summary>
+        /// Tool windows are centred on the form that holds host.
+        /// </summary>
+        public ToolManager(Control host)
+        {
+            host_ = host;
+        }
+
         public void ShowTool(ToolInfo toolInfo)
         {
             // A disposed form is never reused. Its entry is replaced by a new window below.
