@@ -285,6 +285,9 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.HelpIdentify
             }
             mResultsTree.ItemsSource = null; // to get it to reset
             mResultsTree.ItemsSource = results;
+            // Generates the new items' containers now, for the lookups that follow. While the
+            // results tab is not shown none are generated, and no group is expanded.
+            mResultsTree.UpdateLayout();
             // Ungrouped, only the removed group can be expanded. Grouped, every entry, including
             // the removed group, is a SubstanceGroup.
             if (mGroupBySubject == null)
@@ -308,7 +311,10 @@ namespace LORVIRA.Wiser.GuiLayer.Controls.HelpIdentify
             if (mExpandedGroupNames.ContainsKey(group.Name))
             {
                 TreeViewItem item = (TreeViewItem) mResultsTree.ItemContainerGenerator.ContainerFromItem(group);
-                item.IsExpanded = true;
+                if (item != null)
+                {
+                    item.IsExpanded = true;
+                }
 			}
         }
 
