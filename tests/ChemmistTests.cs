@@ -160,8 +160,8 @@ namespace LORVIRA.Wiser.Tests
 		/// <summary>
 		/// saveDatatoXML writes the history and index into the user data file; on reopening,
 		/// refreshFromSavedXMLData reads them back and UpdateChemmistFromPreviousSearch (as the
-		/// constructor) ends the assessment when the answers fill the path createQuestionProgress
-		/// counts: 11 unconscious, else 15 when 15 are recorded, otherwise 14.
+		/// constructor) ends the assessment when the saved index is at a question already answered:
+		/// the flow leaves it there only when no question follows.
 		/// </summary>
 		[Theory]
 		[InlineData("Unconscious Normal No No Normal Normal No No Blue/Gray No No")]
@@ -188,9 +188,7 @@ namespace LORVIRA.Wiser.Tests
 					restored.Add(item.FirstAttribute.Value, new ChemmistAnswerIDText { AnswerText = item.LastAttribute.Value });
 				Assert.Equal(mHistory.Keys.Cast<string>(), restored.Keys.Cast<string>());
 
-				bool unconscious = ((ChemmistAnswerIDText)restored["State of Alertness"]).AnswerText.Equals("Unconscious", StringComparison.InvariantCultureIgnoreCase);
-				int maxQuestions = unconscious ? 11 : (restored.Count == 15) ? 15 : 14;
-				Assert.True(index > 0 && maxQuestions == restored.Count);
+				Assert.True(index > 0 && restored.Contains(mFlow[index].Question));
 			}
 			finally
 			{

@@ -99,9 +99,10 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
             {
                 setQuestionProgress();
                 calResults();
-                // When the history already holds as many answers as the progress maximum, the
-                // session is treated as finished and the done text is shown.
-                if (maxQuestions == chemmistHistorian.Count)
+                // The state is saved after each answer, and the index moves on unless that answer
+                // ended the decision. So an index at an answered question means the session is
+                // finished and the done text is shown.
+                if (chemmistHistorian.Contains(currentChemmistQuestion.Question))
                 {
                     end_of_Decision = true;
                 }
@@ -176,7 +177,7 @@ namespace LORVIRA.Wiser.GuiLayer.Chemmist
             {
                 setQuestionProgress();
                 calResults();
-                if (maxQuestions == chemmistHistorian.Count)
+                if (chemmistHistorian.Contains(currentChemmistQuestion.Question))
                 {
                     end_of_Decision = true;
                 }
