@@ -57,7 +57,7 @@ namespace LORVIRA.Wiser.Logic {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Estimate at confidence interval of {0}%:.
+        ///   Looks up a localized string similar to Estimate at confidence interval of 95%: {0:0.00} - {1:0.00} Gy.
         /// </summary>
         public static string ConfidenceLimitFormat {
             get {
